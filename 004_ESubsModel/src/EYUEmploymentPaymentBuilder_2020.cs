@@ -1,0 +1,213 @@
+using System;
+using System.Collections.Generic;
+using EYU;
+
+namespace ESubs.Model
+{
+    /// <summary>
+    /// Builds the 2020 payment record; compared with 2021 it has no postgraduate loan and only
+    /// keeps an "S" regime.
+    /// </summary>
+    public class EYUEmploymentPaymentBuilder_2020 : IEYUEmploymentPaymentBuilder
+    {
+        public EarlierYearUpdateEmployeeEmploymentPayment Build(
+                Interfaces.EYUEmploymentData employment,
+                EarlierYearUpdateEmployeeEmployeeDetailsGender gender)
+        {
+            var taxablePay = MonetaryCalculator.ToNearestPenny(employment.TaxablePay);
+
+            var taxedViaPayroll = MonetaryCalculator.ToNearestPenny(employment.BenefitsTaxedViaPayroll);
+
+            var employeePaid = MonetaryCalculator.ToNearestPenny(employment.EmployeePensionContributionsPaid);
+
+            var employeeNotPaid = MonetaryCalculator.ToNearestPenny(employment.EmployeePensionContributionsNotPaid);
+
+            // Student loan recovered is rounded to whole pounds while the other amounts keep
+            // pence.
+            var studentLoanRecovered = MonetaryCalculator.ToNearestWholePound(employment.StudentLoanRecovered);
+
+            var tax = MonetaryCalculator.ToNearestPenny(employment.Tax);
+
+            var smp = MonetaryCalculator.ToNearestPenny(employment.SMP);
+
+            var spp = MonetaryCalculator.ToNearestPenny(employment.SPP);
+
+            var shpp = MonetaryCalculator.ToNearestPenny(employment.ShPP);
+
+            var sap = MonetaryCalculator.ToNearestPenny(employment.SAP);
+
+            var drIncome = MonetaryCalculator.ToNearestPenny(employment.DRincome);
+
+            return new EarlierYearUpdateEmployeeEmploymentPayment()
+            {
+                TaxCode = BuildTaxCode(employment),
+                TaxablePay = taxablePay,
+                TaxablePaySpecified = taxablePay!=decimal.Zero,
+                BenefitsTaxedViaPayroll = taxedViaPayroll,
+                BenefitsTaxedViaPayrollSpecified = taxedViaPayroll != decimal.Zero,
+                EmpeePenContribnsPaid = employeePaid,
+                EmpeePenContribnsPaidSpecified = employeePaid != decimal.Zero,
+                EmpeePenContribnsNotPaid = employeeNotPaid,
+                EmpeePenContribnsNotPaidSpecified = employeeNotPaid != decimal.Zero,
+                StudentLoanRecovered = studentLoanRecovered,
+                StudentLoanRecoveredSpecified = studentLoanRecovered != decimal.Zero,
+                Tax = tax,
+                TaxSpecified = tax != decimal.Zero,
+                SMP = smp,
+                SMPSpecified = smp != decimal.Zero,
+                SPP = spp,
+                SPPSpecified = spp != decimal.Zero,
+                SAP = sap,
+                SAPSpecified = sap != decimal.Zero,
+                ShPP = shpp,
+                ShPPSpecified = shpp != decimal.Zero,
+                TrivialCommutationPayment = BuildTrivialCommutationPayments(employment),
+                FlexibleDrawdown = BuildFlexibleDrawdown(employment),
+                DRincome = drIncome,
+                DRincomeSpecified = drIncome > 0.01M
+            };
+        }
+
+
+        /// <summary>
+        /// Changes the employment passed in: TaxCode loses its regime prefix and TaxCodeRegime may
+        /// be set or cleared.
+        /// </summary>
+        private EarlierYearUpdateEmployeeEmploymentPaymentTaxCode BuildTaxCode(
+            Interfaces.EYUEmploymentData employment)
+        {
+
+            // "NI" is replaced by "NT" before the prefix test, so it never yields a regime.
+            if (employment.TaxCode == "NI")
+            {
+                employment.TaxCode = "NT";
+            }
+
+            if (!string.IsNullOrEmpty(employment.TaxCode))
+            {
+                foreach (var taxRegime in TaxRegimes.Values) //S C
+                {
+                    if (BuildRegime(taxRegime, employment)) //Test to see if S or C is a prefix to the tax code and if so use it...
+                    {
+                        break;
+                    }
+                }
+            }
+
+            return new EarlierYearUpdateEmployeeEmploymentPaymentTaxCode()
+            {
+                Value = employment.TaxCode,
+                BasisNonCumulativeSpecified = employment.BasisNonCumulative,
+                TaxRegime = string.IsNullOrEmpty(employment.TaxCodeRegime)
+                    ? null
+                    : employment.TaxCodeRegime
+            };
+        }
+
+
+        /// <summary>
+        /// Builds a regime into the given employment if it is present and
+        /// returns True.
+        /// </summary>
+        /// <param name="regime">S or C</param>
+        /// <param name="employment"></param>
+        /// <returns></returns>
+        private bool BuildRegime(string regime, Interfaces.EYUEmploymentData employment)
+        {
+            var retVal = false;
+            // Case-insensitive match; on a hit one leading character is removed, e.g. "C1257L"
+            // becomes "1257L".
+            if (employment.TaxCode.StartsWith(
+                value: regime, 
+                comparisonType: StringComparison.OrdinalIgnoreCase)
+            )
+            {
+                employment.TaxCode = employment.TaxCode.Remove(0, 1);
+                employment.TaxCodeRegime = regime;
+                retVal = true;
+            }
+
+            // Any regime other than "S" is cleared, so a "C" prefix is still removed from the code
+            // but no regime is sent; this also clears a non-S regime already on the employment
+            // even when no prefix matched.
+            if(employment.TaxCodeRegime != null && !employment.TaxCodeRegime.Equals("S", StringComparison.OrdinalIgnoreCase))
+            {
+                employment.TaxCodeRegime = null;
+            }
+            
+            return retVal;
+        }
+
+        private EarlierYearUpdateEmployeeEmploymentPaymentTrivialCommutationPayment[] BuildTrivialCommutationPayments(
+            Interfaces.EYUEmploymentData employment) {
+
+            var result = new List<EarlierYearUpdateEmployeeEmploymentPaymentTrivialCommutationPayment>();
+            
+            if (employment.TrivialCommutationPaymentData != null) 
+            {
+                // Caps the number of entries at the count of output type values; extra entries are
+                // dropped.
+                int maxPayments = System.Enum.GetValues(
+                    typeof(EarlierYearUpdateEmployeeEmploymentPaymentTrivialCommutationPaymentType)).Length;
+
+                foreach(var trivialCommutationPayment in employment.TrivialCommutationPaymentData) {
+                    if (result.Count < maxPayments) {
+                        result.Add(new EarlierYearUpdateEmployeeEmploymentPaymentTrivialCommutationPayment() {
+                            type = GetTrivialCommutationType(trivialCommutationPayment.PaymentType),
+                            Value = MonetaryCalculator.ToNearestWholePound(trivialCommutationPayment.Value)
+                        });
+                    }
+                }
+            }
+
+            return result.ToArray();
+        }
+
+        private EarlierYearUpdateEmployeeEmploymentPaymentTrivialCommutationPaymentType GetTrivialCommutationType(
+            TrivialCommutationPaymentType trivialCommutationPaymentType) {
+            // Any payment type other than Minus75 or Uncrystallised is mapped to Item0.
+            switch (trivialCommutationPaymentType) {
+                case TrivialCommutationPaymentType.Minus75:
+                    return EarlierYearUpdateEmployeeEmploymentPaymentTrivialCommutationPaymentType.Item75;
+                case TrivialCommutationPaymentType.Uncrystallised:
+                    return EarlierYearUpdateEmployeeEmploymentPaymentTrivialCommutationPaymentType.Item100;
+            }
+            return EarlierYearUpdateEmployeeEmploymentPaymentTrivialCommutationPaymentType.Item0;
+        }
+
+        private EarlierYearUpdateEmployeeEmploymentPaymentFlexibleDrawdown BuildFlexibleDrawdown(
+            Interfaces.EYUEmploymentData employment) {
+
+            if (employment.FlexibleDrawdownData != null) {
+                var flexibleDrawdown = employment.FlexibleDrawdownData;
+                // A drawdown block is produced only for pension rights access or a death benefit;
+                // ill-health lump sum alone gives null.
+                if (flexibleDrawdown.FlexiblyAccessingPensionRights || flexibleDrawdown.PensionDeathBenefit) {
+
+                    var taxablePayment = MonetaryCalculator.ToNearestPenny(flexibleDrawdown.TaxablePayment);
+
+                    var nontaxablePayment = MonetaryCalculator.ToNearestPenny(flexibleDrawdown.NonTaxablePayment);
+
+                    // Every flag value is Y; whether each appears is governed by its Specified
+                    // property alone.
+                    return new EarlierYearUpdateEmployeeEmploymentPaymentFlexibleDrawdown() {
+                        FlexiblyAccessingPensionRights = EarlierYearUpdate_YesType.Y,
+                        FlexiblyAccessingPensionRightsSpecified = flexibleDrawdown.FlexiblyAccessingPensionRights,
+                        PensionDeathBenefit = EarlierYearUpdate_YesType.Y,
+                        PensionDeathBenefitSpecified = flexibleDrawdown.PensionDeathBenefit,
+                        SeriousIllHealthLumpSum = EarlierYearUpdate_YesType.Y,
+                        SeriousIllHealthLumpSumSpecified = flexibleDrawdown.SeriousIllHealthLumpSum,
+                        TaxablePayment = taxablePayment,
+                        TaxablePaymentSpecified = true,
+                        NontaxablePayment = nontaxablePayment,
+                        NontaxablePaymentSpecified = true
+                    };
+                }
+            }
+            return null;
+        }
+
+
+    }
+
+}

@@ -1,0 +1,13 @@
+using ESubs.Model.Interfaces;
+
+namespace ESubs.Model
+{
+    public class FPSFormBuilderProxy : FormBuilderProxy
+    {
+        public override int GetSchemaYear(ISubmissionData submissionData)
+        {
+            // The schema year is the calendar year in which the tax year containing the date ends.
+            return DateCalculator.YearEndDateForDate(submissionData.PertainsToDate).Year;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace ValnoZa
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// A ref parameter lets the handler rewrite or cancel the key.
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void _DSGODateEvents_KeyPressEventHandler(ref short KeyAscii);
+}

@@ -1,0 +1,10 @@
+namespace ValnoZa
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Shift is a bit mask of the modifier keys.
+    /// </summary>
+    [ComVisible(false)]
+    public delegate void _DSGOMaskEvents_KeyDownEventHandler(short KeyCode, short Shift);
+}
