@@ -1,0 +1,11 @@
+// Stand-in for the framework's logging library (Sage.Common.Logging): the logger interface.
+using System;
+
+namespace Sage.Common.Logging
+{
+    public interface ILogger
+    {
+        void Info(string message);
+        void Error(Exception exception);
+    }
+}
