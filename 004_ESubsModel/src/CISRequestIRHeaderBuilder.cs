@@ -2,7 +2,6 @@ namespace ESubs.Model
 {
   using System;
   using CISRequest;
-  using Rti.Nordarel;
   using Interfaces;
 
   /// <summary>

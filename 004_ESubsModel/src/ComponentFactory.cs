@@ -1,13 +1,10 @@
-using Developer_Support_Sage_USA;
 using ESubs.Model.Mailbox;
-using ESubs.MailboxComponent;
 using ESubs.Model.Interfaces.Mailbox;
 
 namespace ESubs.Model
 {
     using Interfaces;
     using Interfaces.Mailbox;
-    using Developer_Support_BrareVio;
 
     public static class ComponentFactory
     {

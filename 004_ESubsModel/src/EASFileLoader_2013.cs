@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using ESubs.Model.Interfaces;
 using EAS;
-using SgEData;
 
 namespace ESubs.Model
 {

@@ -1,5 +1,4 @@
 using ESubs.Model.Interfaces;
-using ESubs.Model.Providers;
 
 namespace ESubs.Model
 {

@@ -1,6 +1,5 @@
 using ESubs.Model.Interfaces;
 using System.Xml;
-using ESubs.Model.Interfaces.Messaging.HMRC.GovTalk.Request;
 using ESubs.Model.Interfaces.Messaging.HMRC.Forms;
 
 namespace ESubs.Model

@@ -1,7 +1,6 @@
 using System;
 using ESubs.Model.Interfaces;
 using EPS;
-using SgEData;
 
 namespace ESubs.Model
 {

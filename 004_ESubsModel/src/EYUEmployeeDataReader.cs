@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ESubs.Model.Interfaces;
-using ESubs.Model.Interfaces.EYU;
-using SgeData;
-using SgeData.Wclasses;
 
 namespace ESubs.Model
 {

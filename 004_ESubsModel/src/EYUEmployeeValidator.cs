@@ -1,6 +1,6 @@
 using System;
 using System.Linq;
-using eSubs.EarlierYearUpdate;
+using EYU;
 using ESubs.Model.Interfaces;
 
 namespace ESubs.Model

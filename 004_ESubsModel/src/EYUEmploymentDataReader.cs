@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ESubs.Model.Interfaces;
-using SgeData.Wclasses;
 
 namespace ESubs.Model
 {

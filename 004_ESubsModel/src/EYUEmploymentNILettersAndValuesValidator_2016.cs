@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using EYU = eSubs.EarlierYearUpdate;
 using ESubs.Model.Interfaces;
 
 namespace ESubs.Model

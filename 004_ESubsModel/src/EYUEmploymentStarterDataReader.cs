@@ -1,5 +1,4 @@
 using ESubs.Model.Interfaces;
-using SgeData.Wclasses;
 
 namespace ESubs.Model
 {

@@ -1,5 +1,4 @@
 using System.Linq;
-using EYU = eSubs.EarlierYearUpdate;
 using ESubs.Model.Interfaces;
 
 namespace ESubs.Model

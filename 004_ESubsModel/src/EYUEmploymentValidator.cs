@@ -1,4 +1,4 @@
-using eSubs.EarlierYearUpdate;
+using EYU;
 using ESubs.Model.Interfaces;
 
 namespace ESubs.Model

@@ -3,7 +3,6 @@ namespace ESubs.Model
   using System;
   using EAS;
   using Interfaces;
-  using Rti.Nordarel;
 
   /// <summary>
   /// Builds the IR envelope header for the employer alignment return; the body is attached by the

@@ -1,5 +1,4 @@
 using ESubs.Model.Interfaces;
-using FPS = HMRCRTI.v1_44.FullPaymentSubmission;
 
 namespace ESubs.Model
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using ESubs.Model.Interfaces;
-using FPS = HMRCRTI.v1_44.FullPaymentSubmission;
 
 namespace ESubs.Model
 {

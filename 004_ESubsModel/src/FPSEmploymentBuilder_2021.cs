@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ESubs.Model.Interfaces;
-using FPS = HMRCRTI.v1_51.FullPaymentSubmission;
 
 namespace ESubs.Model
 {

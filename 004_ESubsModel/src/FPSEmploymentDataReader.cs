@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using ESubs.Model.Interfaces;
-using ESubs.Model.Providers;
 
 namespace ESubs.Model
 {

@@ -1,6 +1,5 @@
 using ESubs.Model.Interfaces;
 using FPS;
-using SgEData;
 
 namespace ESubs.Model
 {

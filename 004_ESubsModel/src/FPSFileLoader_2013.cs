@@ -1,7 +1,6 @@
 using System;
 using ESubs.Model.Interfaces;
 using FPS;
-using SgEData;
 using RTI;
 
 namespace ESubs.Model

@@ -1,6 +1,5 @@
 using ESubs.Model.Interfaces;
 using EYU;
-using SgEData;
 
 namespace ESubs.Model
 {

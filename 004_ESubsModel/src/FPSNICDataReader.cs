@@ -1,5 +1,3 @@
-using ESubmissions.Helpers;
-using ESubmissions.Interface;
 using ESubs.Model.Interfaces;
 
 namespace ESubs.Model

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using ESubs.Model.Interfaces;
-using ESubs.Model.Success;
+using Success;
 
 namespace ESubs.Model
 {

@@ -1,6 +1,5 @@
 using ESubs.Model.Interfaces;
 using ESubs.Model.Interfaces.Forms;
-using ESubs.Utilities;
 
 namespace ESubs.Model
 {

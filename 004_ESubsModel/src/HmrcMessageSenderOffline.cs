@@ -1,5 +1,4 @@
 using System;
-using Rti.ORXXMLGateway.Nordarel.CIS;
 
 namespace ESubs.Model
 {

@@ -2,7 +2,6 @@ using System;
 using System.Xml;
 using ESubs.Model.Interfaces;
 using ESubs.Model.Interfaces.Messaging.HMRC.Forms;
-using ESubs.Model.Interfaces.XML;
 
 namespace ESubs.Model
 {

@@ -1,7 +1,6 @@
 using System;
 using EXB;
 using ESubs.Model.Interfaces;
-using ExPdfSigned.Model.Interfaces;
 
 namespace ESubs.Model
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using EXB;
 using ESubs.Model.Interfaces;
-using ExPdfSigned.Model.Interfaces;
 
 namespace ESubs.Model
 {

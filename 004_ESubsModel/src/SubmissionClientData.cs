@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using ESubs.Model.Interfaces;
-using IRenv52.Service_References.GovTalkGateway;
 
 namespace ESubs.Model
 {

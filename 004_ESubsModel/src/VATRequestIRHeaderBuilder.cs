@@ -4,7 +4,6 @@ using VAT;
 namespace ESubs.Model
 {
 	using System;
-	using VAT.GovTalk.HMRC.IR.Mapping;
 
 	/// <summary>
 	/// Builds the IR envelope header for a VAT declaration: VAT registration key, period, principal

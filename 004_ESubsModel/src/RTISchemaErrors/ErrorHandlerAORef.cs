@@ -1,4 +1,3 @@
-using EsubsService.ESubsBusiness.GeneratedMTD.SchemaErrors;
 
 namespace ESubs.Model.RTISchemaErrors {
     public class ErrorHandlerAORef : SchemaErrorHandler {

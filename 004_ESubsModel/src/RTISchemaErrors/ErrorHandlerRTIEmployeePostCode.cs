@@ -1,5 +1,4 @@
 using System;
-using EsubsService.ESubsBusiness.GeneratedMTD.SchemaErrors;
 
 namespace ESubs.Model.RTISchemaErrors
 {

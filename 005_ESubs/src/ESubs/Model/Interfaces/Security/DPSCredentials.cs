@@ -1,4 +1,4 @@
-namespace ESubs.Model.Interfaces.Security {
+namespace ESubs.Model.Interfaces.Mailbox {
     /// <summary>
     /// Filing credentials for one employer; IsTest selects test rather than live submission.
     /// </summary>
