@@ -1,5 +1,8 @@
 using System;
 using ESubs.Model.Interfaces;
+using IEmployeeConfigurableDataProvider = IEmployeeConfigurableDataProvider1;
+using IEmployeeDataProvider = IEmployeeDataProvider1;
+using IIterator = IIterator1;
 
 namespace ESubs.Model
 {

@@ -1,6 +1,8 @@
 using System;
 using EXB;
 using ESubs.Model.Interfaces;
+using P46CarFuelType = P46CarFuelType1;
+using P46CarIntervalOfPaymentType = P46CarIntervalOfPaymentType1;
 
 namespace ESubs.Model
 {

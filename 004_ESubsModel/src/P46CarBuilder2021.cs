@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using EXB;
 using ESubs.Model.Interfaces;
+using P46CarFuelType = P46CarFuelType1;
 
 namespace ESubs.Model
 {

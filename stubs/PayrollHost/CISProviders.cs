@@ -20,6 +20,8 @@ public interface ICISResponseAction1
     string UTR { get; set; }
     string VerificationNumber { get; set; }
     string WorksNumber { get; set; }
+    IIterator1 Iterator { get; }
+    void Action();
 }
 
 public interface ICISReturnDataProvider1

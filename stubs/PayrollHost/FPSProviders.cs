@@ -22,7 +22,7 @@ public interface IFPSCarDataProvider1
     bool CO2Specified { get; }
     IFreeFuelDataProvider1 FreeFuelData { get; }
     FPSCarFuel FuelType { get; }
-    int ID { get; }
+    string ID { get; }
     IIterator1 Iterator { get; }
     string Make { get; }
     double Price { get; }
@@ -39,7 +39,7 @@ public interface IFPSCarDataProvider2
     System.DateTime FirstRegd { get; }
     IFreeFuelDataProvider1 FreeFuelData { get; }
     FPSCarFuel FuelType { get; }
-    int ID { get; }
+    string ID { get; }
     IIterator1 Iterator { get; }
     string Make { get; }
     double Price { get; }

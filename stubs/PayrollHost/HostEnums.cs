@@ -26,7 +26,7 @@ public enum OutgoingFormType
     EPS, Eps = EPS,
     EYU, Rti = EYU,
     EPSNonPayment, DPS, AMEND, SPPSMP, PAYE_EOYBasic, PAYE_EOYEnhanced, EarlyYearEnhanced,
-    PAYE_SUBMISSION, AuthorisationForm, AES1, PCG1,
+    PAYE_SUBMISSION, AES1, PCG1,
     EmployerPAYE_RTI, EmployerPAYERequestTaxCodeRTI, EmployerPDSClassPAYE, EmployerPDSClassPAYE_P11d
 }
 
@@ -37,11 +37,6 @@ public enum OutgoingFormSubType
     EPS, EPSInYear, EPSEndOfYear, EPSEmploymentAllowance, EPSAdjustments, EPSAdjustmentsNoPaymentDue,
     EPSApprenticeshipLevy, EPSApprenticeshipLevyOnly, EPSApprenticeshipLevyNoPaymentFormDue, EPSNoPaymentForFuture,
     FPSA, FpsAmend, SFPS, SmallEmployerFPS
-}
-
-public enum FormCategory1
-{
-    RTI, P9, P6, P6P6B = P6, SL1, SL2, PGL1, PGL2, AR, Reminder = AR, NOT, Notification = NOT, PSA
 }
 
 public enum FormState1

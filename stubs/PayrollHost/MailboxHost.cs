@@ -1,17 +1,18 @@
 // Stand-in for the payroll host's type library (the host program is not here): the host side of the mailbox: mail states and the actions that apply notices.
 // Only the members the module calls.
+using ESubs.Model.Interfaces.Mailbox;
 
 public interface IIncomingFormCategoryStateDataProvider1
 {
     IIncomingFormState1 CurrentItem { get; }
-    int get_HighWatermark(ref FormCategory1 category);
-    void InitialiseCurrentData(ref FormCategory1 category);
+    int get_HighWatermark(ref FormCategory category);
+    void InitialiseCurrentData(ref FormCategory category);
     IIterator1 Iterator { get; }
 }
 
 public interface IIncomingFormState1
 {
-    FormCategory1 Category { get; }
+    FormCategory Category { get; }
     int ID { get; }
     FormState1 State { get; set; }
     IIncomingFormSummary1 Summary { get; }

@@ -1,6 +1,7 @@
 // Stand-in for the payroll host's type library (the host program is not here): the outgoing form data the host hands in, its iterators, notifications and the shared sub-objects.
 // Only the members the module calls.
 using ESubs.Model.Interfaces;
+using ESubs.Model.Interfaces.Mailbox;
 
 public interface IAddressDataProvider1
 {
@@ -42,7 +43,7 @@ public interface ISubmissionLogConverterDataProvider1
     string Forenames { get; }
     int FormCount { get; }
     OutgoingFormType FormType { get; }
-    FormCategory1 IncomingFormCategory { get; }
+    FormCategory IncomingFormCategory { get; }
     System.DateTime LoanStartDate { get; }
     bool LoanStartDateSpecified { get; }
     System.DateTime LoanStopDate { get; }

@@ -7,7 +7,7 @@ public interface IECSaleDataProvider1
     string CountryCode { get; }
     string CustomerVATRegNumber { get; }
     string SubmittersReference { get; }
-    decimal TotalValueOfSupplies { get; }
+    double TotalValueOfSupplies { get; }
     string TransactionIndicator { get; }
 }
 
@@ -26,6 +26,7 @@ public interface IECSalesListAction1
     int TotalAcknowledgedSales { get; set; }
     decimal TotalValueOfSupplies { get; set; }
     string TransactionIndicator { get; set; }
+    void Action();
 }
 
 public interface IECSalesListDataProvider1

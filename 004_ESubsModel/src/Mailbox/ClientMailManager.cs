@@ -1,3 +1,4 @@
+using FormCategory1 = ESubs.Model.Interfaces.Mailbox.FormCategory;
 namespace ESubs.Model.Mailbox
 {
 	using System;

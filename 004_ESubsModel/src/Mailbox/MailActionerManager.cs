@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using ESubs.Model.Interfaces;
+using FormCategory1 = ESubs.Model.Interfaces.Mailbox.FormCategory;
 
 namespace ESubs.Model.Mailbox
 {

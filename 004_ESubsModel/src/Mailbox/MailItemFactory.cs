@@ -1,5 +1,6 @@
 using ESubs.Model.Interfaces;
 using ESubs.Model.Interfaces.Mailbox;
+using FormCategory1 = ESubs.Model.Interfaces.Mailbox.FormCategory;
 
 namespace ESubs.Model.Mailbox
 {

@@ -1,5 +1,6 @@
 using ESubs.Model.Interfaces;
 using ESubs.Model.Interfaces.Mailbox;
+using FormState = FormState1;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -51,6 +51,7 @@ namespace EAS {
     [XmlType(Namespace="EAS", IncludeInSchema=false)]
     public enum ItemChoiceType {
         ForeignCountry, UKPostcode,
+        Country = ForeignCountry, PostCode = UKPostcode,
     }
 
     [XmlType(AnonymousType=true, Namespace="EAS")]

@@ -56,11 +56,13 @@ namespace EYU {
     [XmlType(Namespace="EYU", IncludeInSchema=false)]
     public enum ItemChoiceType {
         ForeignCountry, UKPostcode,
+        Line = ForeignCountry, Postcode = UKPostcode,
     }
 
     [XmlType(Namespace="EYU", IncludeInSchema=false)]
     public enum ItemChoiceType1 {
         InOutUK, Stay183DaysOrMore, StayLessThan183Days,
+        HasNoFinArrangements = Stay183DaysOrMore, HasFinArrangements = StayLessThan183Days, HasPayAgency = InOutUK,
     }
 
     [XmlType(AnonymousType=true, Namespace="EYU")]

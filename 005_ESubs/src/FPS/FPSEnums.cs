@@ -83,14 +83,18 @@ namespace FPS {
     [XmlType(Namespace="FPS", IncludeInSchema=false)]
     public enum ItemChoiceType1 {
         ForeignCountry, UKPostcode,
+        P = UKPostcode,
     }
 
     /// <summary>
-    /// Which stay element of a secondment is written.
+    /// Which stay element of a secondment is written. The builders of different years name the
+    /// three choices after the host's seconded statuses, in the schema's order.
     /// </summary>
     [XmlType(Namespace="FPS", IncludeInSchema=false)]
     public enum ItemChoiceType2 {
         InOutUK, Stay183DaysOrMore, StayLessThan183Days,
+        Gross = Stay183DaysOrMore, Taxable = StayLessThan183Days, NotKnown = InOutUK,
+        CoverPartialDuties = Stay183DaysOrMore, CoverFullDuties = StayLessThan183Days, AllMedicalStaff = InOutUK,
     }
 
     /// <summary>

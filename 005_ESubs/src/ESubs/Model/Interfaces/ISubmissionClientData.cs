@@ -33,7 +33,7 @@ namespace ESubs.Model.Interfaces
         P35P14Data P35P14Data { get; }
         P35P14Data P14PartData { get; }
         DateTime PertainsToDate { get; set; }
-        int PertainsToYearEnd { get; }
+        int PertainsToYearEnd { get; set; }
         int InYearSchema { get; set; }
         int InYearSchemaVersion { get; set; }
         string InitialUrl { get; set; }
@@ -53,6 +53,7 @@ namespace ESubs.Model.Interfaces
     /// </summary>
     public interface IBatchSubmissionClientData
     {
+        EmployerData EmployerData { get; }
         bool MoveFirstSubmission();
         bool MoveNextSubmission();
         bool PrepareData(DateTime date);

@@ -41,10 +41,9 @@ namespace ESubs.Model.Interfaces
     /// <summary>
     /// A batch of submissions worked through one at a time.
     /// </summary>
-    public interface IBatchSubmissionData
+    public interface IBatchSubmissionData : ISubmissionData
     {
         IBatchSubmissionClientData BatchClientData { get; }
-        IConfigurationData ConfigurationData { get; }
         ReadOnlyCollection<BatchResult> BatchResults { get; }
         bool MoveFirstSubmission();
         bool MoveNextSubmission();

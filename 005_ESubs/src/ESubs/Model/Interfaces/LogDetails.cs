@@ -60,6 +60,8 @@ namespace ESubs.Model.Interfaces
         public string NINumber { get; set; }
         public string StartDate { get; set; }
         public string LeaveDate { get; set; }
+        public bool Irregular { get; set; }
+        public string TaxPeriod { get; set; }
         public string PAYELiability { get; set; }
         public string NICLiability { get; set; }
         public string TotalLiability { get; set; }

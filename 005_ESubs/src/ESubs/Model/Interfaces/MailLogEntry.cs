@@ -10,7 +10,7 @@ namespace ESubs.Model.Interfaces
     public class MailLogEntry
     {
         public int ID { get; set; }
-        public FormCategory1 Category { get; set; }
+        public FormCategory Category { get; set; }
         public string AppliedBy { get; set; }
         public DateTime AppliedDate { get; set; }
         public string TaxYearEnd { get; set; }

@@ -3,39 +3,10 @@ namespace ESubs.Model.Interfaces.Mailbox
     using System;
 
     /// <summary>
-    /// Category of a mail item. The Incoming_ names and RTINotification are the same categories
-    /// under the names the mailbox views use.
+    /// One item of the tax office's mailbox, as the host and the mailbox views see it. It is also
+    /// the state of the item that the host keeps, under the host's category.
     /// </summary>
-    public enum FormCategory
-    {
-        Unspecified,
-        P6,
-        P9,
-        SL1,
-        SL2,
-        PGL1,
-        PGL2,
-        RTI,
-        NOT,
-        AR,
-        P11D,
-        P11DB,
-        Incoming_P6 = P6,
-        Incoming_P9 = P9,
-        Incoming_SL1 = SL1,
-        Incoming_SL2 = SL2,
-        Incoming_PGL1 = PGL1,
-        Incoming_PGL2 = PGL2,
-        Incoming_RTI = RTI,
-        Incoming_Notification = NOT,
-        Incoming_Reminder = AR,
-        RTINotification = RTI
-    }
-
-    /// <summary>
-    /// One item of the tax office's mailbox, as the host and the mailbox views see it.
-    /// </summary>
-    public abstract class MailItem
+    public abstract class MailItem : IIncomingFormState1, IIncomingFormSummary1
     {
         protected MailItem(string categoryName)
         {
@@ -68,6 +39,11 @@ namespace ESubs.Model.Interfaces.Mailbox
         public virtual string DisplaySummary
         {
             get { return Subject; }
+        }
+
+        IIncomingFormSummary1 IIncomingFormState1.Summary
+        {
+            get { return this; }
         }
     }
 
