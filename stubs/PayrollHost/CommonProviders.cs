@@ -1,5 +1,5 @@
-// Stand-in for the payroll host's type library (the host program is not here): the providers of application, employer, employee, credentials and options data.
-// Only the members the module calls.
+// Stand-in for the payroll host's type library (the host program is not here).
+// The providers of application, employer, employee, credentials and options data. Only the members the module calls.
 using ESubs.Model.Interfaces;
 
 public interface IApplicationDataProvider1
@@ -43,8 +43,8 @@ public interface IApplicationDataProvider6
 public interface IEmployeeConfigurableDataProvider1
 {
     bool ConfigureAll();
-    bool Constrain(int[] a0);
-    bool DeleteItems(int[] a0);
+    bool Constrain(int[] references);
+    bool DeleteItems(int[] references);
 }
 
 public interface IEmployeeDataProvider1

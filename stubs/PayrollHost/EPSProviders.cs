@@ -1,5 +1,5 @@
-// Stand-in for the payroll host's type library (the host program is not here): the providers of employer payment summary data.
-// Only the members the module calls.
+// Stand-in for the payroll host's type library (the host program is not here).
+// The providers of employer payment summary data. Only the members the module calls.
 
 public interface IEPSAccountProvider1
 {

@@ -1,5 +1,5 @@
-// Stand-in for the payroll host's type library (the host program is not here): the providers of earlier year update data.
-// Only the members the module calls.
+// Stand-in for the payroll host's type library (the host program is not here).
+// The providers of earlier year update data. Only the members the module calls.
 
 public interface IEYUDataProvider1
 {

@@ -1,5 +1,5 @@
-// Stand-in for the payroll host's type library (the host program is not here): the providers of end-of-year return (P35/P14) data.
-// Only the members the module calls.
+// Stand-in for the payroll host's type library (the host program is not here).
+// The providers of end-of-year return (P35/P14) data. Only the members the module calls.
 using ESubs.Model.Interfaces;
 
 public interface IEeNICatBreakdownDataProvider1

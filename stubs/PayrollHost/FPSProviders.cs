@@ -1,5 +1,5 @@
-// Stand-in for the payroll host's type library (the host program is not here): the providers of full payment submission data.
-// Only the members the module calls.
+// Stand-in for the payroll host's type library (the host program is not here).
+// The providers of full payment submission data. Only the members the module calls.
 using ESubs.Model.Interfaces;
 
 public interface IFPSBenefitsDataProvider1

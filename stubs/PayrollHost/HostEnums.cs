@@ -63,7 +63,10 @@ public static class ECSalesListAction2
 }
 
 public enum HoursWorkedType1 { }
-public enum SecondedStatus1 { Unknown, NA, Single, Multiple, Partial, Full, HasOwnFinancialArrangements, HasPayAgency, HasCitizensPayAgency }
+public enum SecondedStatus1
+{
+    Unknown, NA, Single, Multiple, Partial, Full, HasOwnFinancialArrangements, HasPayAgency, HasCitizensPayAgency
+}
 public enum P38ASectionType1 { None }
 public enum P46ClassType2 { None, Unknown, A, B, C, X, StarterA, StarterB }
 public enum P46CarFuelType1 { Electric, Hybrid, PlugInHybrid, ParaffinOrGas }

@@ -1,5 +1,5 @@
-// Stand-in for the payroll host's type library (the host program is not here): the host side of the mailbox: mail states and the actions that apply notices.
-// Only the members the module calls.
+// Stand-in for the payroll host's type library (the host program is not here).
+// The host side of the mailbox: mail states and the actions that apply notices. Only the members the module calls.
 using ESubs.Model.Interfaces.Mailbox;
 
 public interface IIncomingFormCategoryStateDataProvider1
@@ -20,7 +20,7 @@ public interface IIncomingFormState1
 
 public interface IIncomingFormStateDataProvider1
 {
-    bool SetState(ref IIncomingFormState1 a0);
+    bool SetState(ref IIncomingFormState1 state);
 }
 
 public interface IIncomingFormSummary1
@@ -36,6 +36,8 @@ public interface IIncomingNotifActionError
 
 public interface IIncomingNotifActionErrorReceiver
 {
+    bool Receives(ref string errorInterface);
+    void Apply(ref string errorInterface, ref IIncomingNotifActionError error);
 }
 
 public interface IIncomingNotificationAction

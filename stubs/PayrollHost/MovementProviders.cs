@@ -1,5 +1,5 @@
-// Stand-in for the payroll host's type library (the host program is not here): the providers of P45, P46, P46(Car) and P38A data.
-// Only the members the module calls.
+// Stand-in for the payroll host's type library (the host program is not here).
+// The providers of P45, P46, P46(Car) and P38A data. Only the members the module calls.
 using ESubs.Model.Interfaces;
 
 public interface IP38ADataProvider1

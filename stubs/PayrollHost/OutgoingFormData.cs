@@ -1,5 +1,5 @@
-// Stand-in for the payroll host's type library (the host program is not here): the outgoing form data the host hands in, its iterators, notifications and the shared sub-objects.
-// Only the members the module calls.
+// Stand-in for the payroll host's type library (the host program is not here).
+// The outgoing form data the host hands in, its iterators, notifications and the shared sub-objects. Only the members the module calls.
 using ESubs.Model.Interfaces;
 using ESubs.Model.Interfaces.Mailbox;
 

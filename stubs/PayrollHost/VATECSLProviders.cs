@@ -1,5 +1,5 @@
-// Stand-in for the payroll host's type library (the host program is not here): the providers of VAT return and EC sales list data and their response actions.
-// Only the members the module calls.
+// Stand-in for the payroll host's type library (the host program is not here).
+// The providers of VAT return and EC sales list data and their response actions. Only the members the module calls.
 using ESubs.Model.Interfaces;
 
 public interface IECSaleDataProvider1
