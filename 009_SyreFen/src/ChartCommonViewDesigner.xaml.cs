@@ -22,11 +22,11 @@ using Schema.V7_0;
 using SyreFen.Styles;
 
 
-using FilterOperator = Sage.Data.FilterOperator;
+using FilterOperator = Schema.V7_0.FilterOperator;
 
 using ChartSeriesFormatManager = SyreFen.Chart.ChartFormatManager;
 using SeriesDataFieldWrapper = SyreFen.Chart.SeriesDataFieldWrapper;
-using StyleFactory = SyreFen.Styles.StyleManager.Factory;
+using StyleFactory = Sage.Desktop.Workspace.StyleManager.Factory;
 using StyleNameConverter = SyreFen.Convert.StyleNameConverter;
 
 using System.Text.RegularExpressions;

@@ -101,7 +101,7 @@ namespace SyreFen
             {
                 // Convert.ToInt32 throws FormatException on non-numeric text and OverflowException
                 // on values outside the Int32 range.
-                config.ChartSettings.MaxRecords = Convert.ToInt32(_designer.maxRecords.Text);
+                config.ChartSettings.MaxRecords = System.Convert.ToInt32(_designer.maxRecords.Text);
             }
             else
             {
@@ -125,7 +125,7 @@ namespace SyreFen
                     // the form shows the value that gets saved.
                     _designer.YScaleMax.Text = "100";
                 }
-                config.ChartSettings.YScaleMax = Convert.ToDouble(_designer.YScaleMax.Text);
+                config.ChartSettings.YScaleMax = System.Convert.ToDouble(_designer.YScaleMax.Text);
             }
             else
             {

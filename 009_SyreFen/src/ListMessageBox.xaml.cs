@@ -2,7 +2,6 @@ using Infragistics.Windows.DataPresenter.Events;
 using System.Collections.Specialized;
 using System.Windows;
 using System.Windows.Controls;
-using Sage.Diagnostics.Logging;
 
 namespace SyreFen
 {

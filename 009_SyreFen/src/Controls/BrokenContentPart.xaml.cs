@@ -3,7 +3,6 @@ namespace SyreFen.Controls
 	using System.Windows;
 	using System.Windows.Controls;
 	using Sage.Desktop.Workspace;
-    using Sage.Desktop.Workspace.Interfaces;
 
 	/// <summary>
 	/// Interaction logic for BrokenContentPart.xaml

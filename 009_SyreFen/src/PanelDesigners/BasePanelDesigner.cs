@@ -52,7 +52,7 @@ namespace SyreFen.PanelDesigners
             return true;
         }
 
-        public virtual void InjectControlsToHeader(UIElement[] controls)
+        public virtual void InjectControlsToHeader(params UIElement[] controls)
         {
         }
 

@@ -8,7 +8,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using SyreFen.Designers;
 using SyreFen.ExtensionMethods;
 using SyreFen.HelperClasses;
 using Schema.V7_0;

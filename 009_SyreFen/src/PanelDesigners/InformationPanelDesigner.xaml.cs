@@ -5,7 +5,6 @@ using System.Collections.Specialized;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using SyreFen.Designers;
 using SyreFen.ExtensionMethods;
 using SyreFen.HelperClasses;
 using Schema.V7_0;

@@ -7,5 +7,8 @@ namespace Sage.Common.Logging
     {
         void Info(string message);
         void Error(Exception exception);
+        void Debug(string message);
+        void Debug(string message, Exception exception);
+        void Error(string message, Exception exception);
     }
 }

@@ -45,6 +45,12 @@ namespace Sage.Common.Logging
 
             public void Error(Exception exception) => Write("ERROR", exception?.ToString());
 
+            public void Debug(string message) => Write("DEBUG", message);
+
+            public void Debug(string message, Exception exception) => Write("DEBUG", message + Environment.NewLine + exception);
+
+            public void Error(string message, Exception exception) => Write("ERROR", message + Environment.NewLine + exception);
+
             private void Write(string level, string message)
             {
                 string line = $"{DateTime.Now:yyyy-MM-dd HH:mm:ss} {level} {_name}: {message}";

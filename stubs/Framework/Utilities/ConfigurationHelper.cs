@@ -39,5 +39,8 @@ namespace Sage.Common.Utilities
                 store.Close();
             }
         }
+
+        /// <summary>The program's application settings (appSettings of its configuration file).</summary>
+        public static System.Collections.Specialized.NameValueCollection ClientAppSettings => System.Configuration.ConfigurationManager.AppSettings;
     }
 }
