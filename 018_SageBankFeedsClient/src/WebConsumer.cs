@@ -341,20 +341,20 @@ namespace Sage.BankFeeds.Client
 
 					if (response.StatusCode == HttpStatusCode.Accepted)
 					{ // We have a tracking ID to use to retrieve the content
-						JsonResponse jsonResponse = GetContent<JsonResponse>(response);
+						JsonResponse tracking = GetContent<JsonResponse>(response);
 						
 						
 						// The server's polling interval is taken as a magnitude and capped at
 						// MaxSleepTime. For example, -5000 becomes 5000 and 45000 becomes 30000. A
 						// zero interval never advances the accumulated time, so the loop then
 						// waits only on the server.
-						_pollingMillis = Math.Abs(jsonResponse.PollingMillis);	// Get the number of ms to wait for non-zero responses
-						if (jsonResponse.PollingMillis > MaxSleepTime)
+						_pollingMillis = Math.Abs(tracking.PollingMillis);	// Get the number of ms to wait for non-zero responses
+						if (tracking.PollingMillis > MaxSleepTime)
 						{
 							_pollingMillis = MaxSleepTime;                              // Limit our waiting to 30 seconds
 						}
 
-						requestURL = BfGetResponse + jsonResponse.uuid;
+						requestURL = BfGetResponse + tracking.uuid;
 					}
 					else
 					{
