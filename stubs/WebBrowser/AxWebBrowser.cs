@@ -1,12 +1,12 @@
 // Stand-in for the web-browser ActiveX wrapper (AxSHDocVw.AxWebBrowser): a plain WinForms
-// control that keeps the HTML page written to its document and shows the page's text in a
+// panel that keeps the HTML page written to its document and shows the page's text in a
 // read-only text box. It renders no HTML and loads no address but about:blank.
 using System;
 using System.Windows.Forms;
 
 namespace AxSHDocVw
 {
-    public class AxWebBrowser : Control
+    public class AxWebBrowser : Panel
     {
         private readonly TextBox _view = new TextBox { Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Dock = DockStyle.Fill };
         private mshtml.HTMLDocumentClass _document;
