@@ -28,6 +28,7 @@ namespace Sage.Manufacturing.Srd2007Helper.Properties
         /// </summary>
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("437, 367")]
         public global::System.Drawing.Size RunReportSize
         {
             get
