@@ -88,6 +88,128 @@ namespace AxZenreRex
   }
 
 
+  public class _DSGOListEvents_SelChangeEvent
+  {
+    public ZenreRex.Item currentItem;
+    public _DSGOListEvents_SelChangeEvent(ZenreRex.Item currentItem)
+    {
+      this.currentItem = currentItem;
+    }
+  }
+
+
+  public class _DSGOListEvents_MouseClickEvent
+  {
+    public short button;
+    public short shift;
+    public ZenreRex.Item currentItem;
+    public _DSGOListEvents_MouseClickEvent(short button, short shift, ZenreRex.Item currentItem)
+    {
+      this.button = button;
+      this.shift = shift;
+      this.currentItem = currentItem;
+    }
+  }
+
+
+  public class _DSGOListEvents_CaptionMouseClickEvent
+  {
+    public short button;
+    public short shift;
+    public ZenreRex.Column column;
+    public _DSGOListEvents_CaptionMouseClickEvent(short button, short shift, ZenreRex.Column column)
+    {
+      this.button = button;
+      this.shift = shift;
+      this.column = column;
+    }
+  }
+
+
+  public class _DSGOListEvents_PagedFillEvent
+  {
+    public int fillFrom;
+    public int fillTo;
+    public _DSGOListEvents_PagedFillEvent(int fillFrom, int fillTo)
+    {
+      this.fillFrom = fillFrom;
+      this.fillTo = fillTo;
+    }
+  }
+
+
+  public class _DSGOListEvents_OLEDragDropEvent
+  {
+    public ZenreRex.VBDataObject data;
+    /// <summary>
+    /// Writable by handlers; its final value is passed back to the control.
+    /// </summary>
+    public int effect;
+    public short button;
+    public short shift;
+    public double x;
+    public double y;
+    public _DSGOListEvents_OLEDragDropEvent(ZenreRex.VBDataObject data, int effect, short button, short shift, double x, double y)
+    {
+      this.data = data;
+      this.effect = effect;
+      this.button = button;
+      this.shift = shift;
+      this.x = x;
+      this.y = y;
+    }
+  }
+
+
+  public class _DSGOListEvents_OLEDragOverEvent
+  {
+    public ZenreRex.VBDataObject data;
+    /// <summary>
+    /// Writable by handlers; its final value is passed back to the control.
+    /// </summary>
+    public int effect;
+    public short button;
+    public short shift;
+    public double x;
+    public double y;
+    public short state;
+    public _DSGOListEvents_OLEDragOverEvent(ZenreRex.VBDataObject data, int effect, short button, short shift, double x, double y, short state)
+    {
+      this.data = data;
+      this.effect = effect;
+      this.button = button;
+      this.shift = shift;
+      this.x = x;
+      this.y = y;
+      this.state = state;
+    }
+  }
+
+
+  public class _DSGOListEvents_OLEStartDragEvent
+  {
+    public ZenreRex.VBDataObject data;
+    /// <summary>
+    /// Writable by handlers; its final value is passed back to the control.
+    /// </summary>
+    public int allowedEffects;
+    public _DSGOListEvents_OLEStartDragEvent(ZenreRex.VBDataObject data, int allowedEffects)
+    {
+      this.data = data;
+      this.allowedEffects = allowedEffects;
+    }
+  }
+
+
+  public class _DSGOListEvents_StateChangeEvent
+  {
+    public ZenreRex.Item item;
+    public _DSGOListEvents_StateChangeEvent(ZenreRex.Item item)
+    {
+      this.item = item;
+    }
+  }
+
   //Handles _DSGOListEvents
 
   [ClassInterface(ClassInterfaceType.None)]

@@ -25,5 +25,44 @@ namespace ValnoZa
         /// </summary>
         [DispId(-552), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void AboutBox();
+        [DispId(1)]
+        public virtual extern short MaxLength { get; set; }
+        [DispId(2)]
+        public virtual extern short DecimalPlaces { get; set; }
+        [DispId(3)]
+        public virtual extern bool Locked { get; set; }
+        [DispId(4)]
+        public virtual extern bool ButtonVisible { get; set; }
+        [DispId(5)]
+        public virtual extern double MinValue { get; set; }
+        [DispId(6)]
+        public virtual extern double MaxValue { get; set; }
+        [DispId(7)]
+        public virtual extern object Value { get; set; }
+        [DispId(8)]
+        public virtual extern bool Dirty { get; set; }
+        [DispId(0)]
+        public virtual extern object _Value { get; set; }
+        [DispId(-520)]
+        public virtual extern Appearance Appearance { get; set; }
+        [DispId(-504)]
+        public virtual extern short BorderStyle { get; set; }
+        [DispId(-514)]
+        public virtual extern bool Enabled { get; set; }
+        [DispId(-512)]
+        public virtual extern stdole.StdFont Font { get; set; }
+        [DispId(-501)]
+        public virtual extern uint BackColor { get; set; }
+        [DispId(-513)]
+        public virtual extern uint ForeColor { get; set; }
+        [DispId(-515)]
+        public virtual extern int hWnd { get; set; }
+        [DispId(100)]
+        public virtual extern bool NoF4 { get; set; }
+        public virtual extern event _DSGOCalcEvents_KeyPressEventHandler KeyPress;
+        public virtual extern event _DSGOCalcEvents_KeyDownEventHandler KeyDown;
+        public virtual extern event _DSGOCalcEvents_KeyUpEventHandler KeyUp;
+        public virtual extern event _DSGOCalcEvents_ClickEventHandler Click;
+        public virtual extern event _DSGOCalcEvents_ChangeEventHandler Change;
     }
 }

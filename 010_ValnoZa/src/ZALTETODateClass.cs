@@ -49,5 +49,10 @@ namespace ValnoZa
         public virtual extern void ShowPopup();
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(-552)]
         public virtual extern void AboutBox();
+        public virtual extern event _DSGODateEvents_KeyPressEventHandler KeyPress;
+        public virtual extern event _DSGODateEvents_KeyDownEventHandler KeyDown;
+        public virtual extern event _DSGODateEvents_KeyUpEventHandler KeyUp;
+        public virtual extern event _DSGODateEvents_ClickEventHandler Click;
+        public virtual extern event _DSGODateEvents_ChangeEventHandler Change;
     }
 }

@@ -21,5 +21,10 @@ namespace ValnoZa
         public virtual extern void Clear();
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(-552)]
         public virtual extern void AboutBox();
+        public virtual extern event _DSGOMaskEvents_KeyPressEventHandler KeyPress;
+        public virtual extern event _DSGOMaskEvents_KeyDownEventHandler KeyDown;
+        public virtual extern event _DSGOMaskEvents_KeyUpEventHandler KeyUp;
+        public virtual extern event _DSGOMaskEvents_ClickEventHandler Click;
+        public virtual extern event _DSGOMaskEvents_ChangeEventHandler Change;
     }
 }

@@ -15,5 +15,10 @@ namespace ValnoZa
         public virtual extern void SetFocus();
         [DispId(-552), MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void AboutBox();
+        public virtual extern event _DSGONumberEvents_KeyPressEventHandler KeyPress;
+        public virtual extern event _DSGONumberEvents_KeyDownEventHandler KeyDown;
+        public virtual extern event _DSGONumberEvents_KeyUpEventHandler KeyUp;
+        public virtual extern event _DSGONumberEvents_ClickEventHandler Click;
+        public virtual extern event _DSGONumberEvents_ChangeEventHandler Change;
     }
 }

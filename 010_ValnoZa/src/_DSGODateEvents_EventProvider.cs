@@ -12,7 +12,7 @@ namespace ValnoZa
     // When needed by the event infrastructure,
     // the `<Event>_SinkHelper` class is automatically instantiated.
 
-    internal sealed class _DSGODateEvents_EventProvider :
+    internal sealed partial class _DSGODateEvents_EventProvider :
                                     _DSGODateEvents_Event, System.IDisposable
     {
         // Private Member(s)

@@ -12,7 +12,7 @@ namespace ValnoZa
     // When needed by the event infrastructure,
     // the `<Event>_SinkHelper` class is automatically instantiated.
 
-    internal sealed class _DSGONumberEvents_EventProvider :
+    internal sealed partial class _DSGONumberEvents_EventProvider :
                                     _DSGONumberEvents_Event, System.IDisposable
     {
         // Private Member(s)

@@ -229,6 +229,100 @@ namespace ZenreRex {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(-552)]
         public virtual extern void AboutBox();
+
+        [DispId(1)]
+        public virtual extern bool AllowRowSize { get; set; }
+        [DispId(2)]
+        public virtual extern bool IntegralHeight { get; set; }
+        [DispId(3)]
+        public virtual extern bool CaptionVisible { get; set; }
+        [DispId(4)]
+        public virtual extern bool GuideVisible { get; set; }
+        [DispId(5)]
+        public virtual extern bool GridLinesVisible { get; set; }
+        [DispId(6)]
+        public virtual extern int FixedItemCount { get; set; }
+        [DispId(7)]
+        public virtual extern int VisibleItems { get; set; }
+        [DispId(8)]
+        public virtual extern short AlternateItems { get; set; }
+        [DispId(9)]
+        public virtual extern uint AlternateBackColor { get; set; }
+        [DispId(10)]
+        public virtual extern uint AlternateForeColor { get; set; }
+        [DispId(11)]
+        public virtual extern uint AlternateHighlightedBackColor { get; set; }
+        [DispId(12)]
+        public virtual extern uint AlternateHighlightedForeColor { get; set; }
+        [DispId(14)]
+        public virtual extern object DataSource { get; set; }
+        [DispId(15)]
+        public virtual extern Columns Columns { get; set; }
+        [DispId(16)]
+        public virtual extern Items Items { get; set; }
+        [DispId(17)]
+        public virtual extern Cell CurrentCell { get; set; }
+        [DispId(18)]
+        public virtual extern Item CurrentItem { get; set; }
+        [DispId(19)]
+        public virtual extern bool Dirty { get; set; }
+        [DispId(22)]
+        public virtual extern OLEDragMode OLEDragMode { get; set; }
+        [DispId(23)]
+        public virtual extern OLEDropMode OLEDropMode { get; set; }
+        [DispId(-520)]
+        public virtual extern Appearance Appearance { get; set; }
+        [DispId(-504)]
+        public virtual extern BorderStyle BorderStyle { get; set; }
+        [DispId(-512)]
+        public virtual extern stdole.StdFont Font { get; set; }
+        [DispId(-515)]
+        public virtual extern int hWnd { get; set; }
+        [DispId(-514)]
+        public virtual extern bool Enabled { get; set; }
+        [DispId(13)]
+        public virtual extern bool AutoRedraw { get; set; }
+        [DispId(20)]
+        public virtual extern bool Sort { get; set; }
+        [DispId(21)]
+        public virtual extern bool ValidateOnLostFocus { get; set; }
+        [DispId(26)]
+        public virtual extern bool AutoCalculate { get; set; }
+        [DispId(27)]
+        public virtual extern Cell NextCell { get; set; }
+        [DispId(28)]
+        public virtual extern int PagedCount { get; set; }
+        [DispId(29)]
+        public virtual extern bool AllowBlankLastRow { get; set; }
+        [DispId(-521)]
+        public virtual extern MousePointer MousePointer { get; set; }
+        [DispId(30)]
+        public virtual extern bool IgnoreForwardSlash { get; set; }
+        public virtual extern event _DSGOGridEvents_KeyPressEventHandler KeyPress;
+        public virtual extern event _DSGOGridEvents_KeyDownEventHandler KeyDown;
+        public virtual extern event _DSGOGridEvents_KeyUpEventHandler KeyUp;
+        public virtual extern event _DSGOGridEvents_ColumnSelChangeEventHandler ColumnSelChange;
+        public virtual extern event _DSGOGridEvents_ItemSelChangeEventHandler ItemSelChange;
+        public virtual extern event _DSGOGridEvents_SelChangeEventHandler SelChange;
+        public virtual extern event _DSGOGridEvents_ValidateCellEventHandler ValidateCell;
+        public virtual extern event _DSGOGridEvents_DblClkEventHandler DblClk;
+        public virtual extern event _DSGOGridEvents_NewItemEventHandler NewItem;
+        public virtual extern event _DSGOGridEvents_MouseClickEventHandler MouseClick;
+        public virtual extern event _DSGOGridEvents_CaptionMouseClickEventHandler CaptionMouseClick;
+        public virtual extern event _DSGOGridEvents_PreColumnSelChangeEventHandler PreColumnSelChange;
+        public virtual extern event _DSGOGridEvents_PreItemSelChangeEventHandler PreItemSelChange;
+        public virtual extern event _DSGOGridEvents_PreSelChangeEventHandler PreSelChange;
+        public virtual extern event _DSGOGridEvents_ValidateOnChangeEventHandler ValidateOnChange;
+        public virtual extern event _DSGOGridEvents_PopupEventHandler Popup;
+        public virtual extern event _DSGOGridEvents_OLECompleteDragEventHandler OLECompleteDrag;
+        public virtual extern event _DSGOGridEvents_OLEDragDropEventHandler OLEDragDrop;
+        public virtual extern event _DSGOGridEvents_OLEDragOverEventHandler OLEDragOver;
+        public virtual extern event _DSGOGridEvents_OLEGiveFeedbackEventHandler OLEGiveFeedback;
+        public virtual extern event _DSGOGridEvents_OLEStartDragEventHandler OLEStartDrag;
+        public virtual extern event _DSGOGridEvents_PagedFillEventHandler PagedFill;
+        public virtual extern event _DSGOGridEvents_ComboboxSelChangeEventHandler ComboboxSelChange;
+        public virtual extern event _DSGOGridEvents_PreItemLostFocusEventHandler PreItemLostFocus;
+        public virtual extern event _DSGOGridEvents_DrillDownButtonClickEventHandler DrillDownButtonClick;
     }
     
     [Guid("752F5345-B7BC-11D0-9DF4-008048AADD4E")]
@@ -253,6 +347,78 @@ namespace ZenreRex {
         [DispId(-552)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void AboutBox();
+
+        /// <summary>
+        /// Properties the grid wrapper forwards, bound by DispId like the methods.
+        /// </summary>
+        [DispId(1)]
+        bool AllowRowSize { get; set; }
+        [DispId(2)]
+        bool IntegralHeight { get; set; }
+        [DispId(3)]
+        bool CaptionVisible { get; set; }
+        [DispId(4)]
+        bool GuideVisible { get; set; }
+        [DispId(5)]
+        bool GridLinesVisible { get; set; }
+        [DispId(6)]
+        int FixedItemCount { get; set; }
+        [DispId(7)]
+        int VisibleItems { get; set; }
+        [DispId(8)]
+        short AlternateItems { get; set; }
+        [DispId(9)]
+        uint AlternateBackColor { get; set; }
+        [DispId(10)]
+        uint AlternateForeColor { get; set; }
+        [DispId(11)]
+        uint AlternateHighlightedBackColor { get; set; }
+        [DispId(12)]
+        uint AlternateHighlightedForeColor { get; set; }
+        [DispId(14)]
+        object DataSource { get; set; }
+        [DispId(15)]
+        Columns Columns { get; set; }
+        [DispId(16)]
+        Items Items { get; set; }
+        [DispId(17)]
+        Cell CurrentCell { get; set; }
+        [DispId(18)]
+        Item CurrentItem { get; set; }
+        [DispId(19)]
+        bool Dirty { get; set; }
+        [DispId(22)]
+        OLEDragMode OLEDragMode { get; set; }
+        [DispId(23)]
+        OLEDropMode OLEDropMode { get; set; }
+        [DispId(-520)]
+        Appearance Appearance { get; set; }
+        [DispId(-504)]
+        BorderStyle BorderStyle { get; set; }
+        [DispId(-512)]
+        stdole.StdFont Font { get; set; }
+        [DispId(-515)]
+        int hWnd { get; set; }
+        [DispId(-514)]
+        bool Enabled { get; set; }
+        [DispId(13)]
+        bool AutoRedraw { get; set; }
+        [DispId(20)]
+        bool Sort { get; set; }
+        [DispId(21)]
+        bool ValidateOnLostFocus { get; set; }
+        [DispId(26)]
+        bool AutoCalculate { get; set; }
+        [DispId(27)]
+        Cell NextCell { get; set; }
+        [DispId(28)]
+        int PagedCount { get; set; }
+        [DispId(29)]
+        bool AllowBlankLastRow { get; set; }
+        [DispId(-521)]
+        MousePointer MousePointer { get; set; }
+        [DispId(30)]
+        bool IgnoreForwardSlash { get; set; }
     }
 
     /// <summary>
@@ -294,6 +460,89 @@ namespace ZenreRex {
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         [DispId(-552)]
         public virtual extern void AboutBox();
+
+        [DispId(1)]
+        public virtual extern ListStyle Style { get; set; }
+        [DispId(2)]
+        public virtual extern SelectStyle SelectStyle { get; set; }
+        [DispId(3)]
+        public virtual extern bool Sort { get; set; }
+        [DispId(4)]
+        public virtual extern bool AllowRowSize { get; set; }
+        [DispId(5)]
+        public virtual extern bool IntegralHeight { get; set; }
+        [DispId(6)]
+        public virtual extern bool CaptionVisible { get; set; }
+        [DispId(7)]
+        public virtual extern bool GuideVisible { get; set; }
+        [DispId(8)]
+        public virtual extern string ImageList { get; set; }
+        [DispId(9)]
+        public virtual extern string SmallImageList { get; set; }
+        [DispId(10)]
+        public virtual extern int VisibleItems { get; set; }
+        [DispId(11)]
+        public virtual extern short AlternateItems { get; set; }
+        [DispId(12)]
+        public virtual extern uint AlternateBackColor { get; set; }
+        [DispId(13)]
+        public virtual extern uint AlternateForeColor { get; set; }
+        [DispId(14)]
+        public virtual extern uint AlternateHighlightedBackColor { get; set; }
+        [DispId(15)]
+        public virtual extern uint AlternateHighlightedForeColor { get; set; }
+        [DispId(16)]
+        public virtual extern int PagedCount { get; set; }
+        [DispId(17)]
+        public virtual extern bool AutoRedraw { get; set; }
+        [DispId(18)]
+        public virtual extern object DataSource { get; set; }
+        [DispId(19)]
+        public virtual extern Columns Columns { get; set; }
+        [DispId(20)]
+        public virtual extern Items Items { get; set; }
+        [DispId(21)]
+        public virtual extern Item CurrentItem { get; set; }
+        [DispId(22)]
+        public virtual extern SelectedItems SelectedItems { get; set; }
+        [DispId(24)]
+        public virtual extern OLEDragMode OLEDragMode { get; set; }
+        [DispId(25)]
+        public virtual extern OLEDropMode OLEDropMode { get; set; }
+        [DispId(-520)]
+        public virtual extern Appearance Appearance { get; set; }
+        [DispId(-504)]
+        public virtual extern BorderStyle BorderStyle { get; set; }
+        [DispId(-512)]
+        public virtual extern stdole.StdFont Font { get; set; }
+        [DispId(-515)]
+        public virtual extern int hWnd { get; set; }
+        [DispId(-514)]
+        public virtual extern bool Enabled { get; set; }
+        [DispId(28)]
+        public virtual extern bool RefreshOnScroll { get; set; }
+        [DispId(-521)]
+        public virtual extern MousePointer MousePointer { get; set; }
+        [DispId(29)]
+        public virtual extern bool AlwaysShowIcon { get; set; }
+        public virtual extern event _DSGOListEvents_KeyPressEventHandler KeyPress;
+        public virtual extern event _DSGOListEvents_KeyDownEventHandler KeyDown;
+        public virtual extern event _DSGOListEvents_KeyUpEventHandler KeyUp;
+        public virtual extern event _DSGOListEvents_SelChangeEventHandler SelChange;
+        public virtual extern event _DSGOListEvents_DblClkEventHandler DblClk;
+        public virtual extern event _DSGOListEvents_MouseClickEventHandler MouseClick;
+        public virtual extern event _DSGOListEvents_CaptionMouseClickEventHandler CaptionMouseClick;
+        public virtual extern event _DSGOListEvents_PreSelChangeEventHandler PreSelChange;
+        public virtual extern event _DSGOListEvents_PagedFillEventHandler PagedFill;
+        public virtual extern event _DSGOListEvents_OLECompleteDragEventHandler OLECompleteDrag;
+        public virtual extern event _DSGOListEvents_OLEDragDropEventHandler OLEDragDrop;
+        public virtual extern event _DSGOListEvents_OLEDragOverEventHandler OLEDragOver;
+        public virtual extern event _DSGOListEvents_OLEGiveFeedbackEventHandler OLEGiveFeedback;
+        public virtual extern event _DSGOListEvents_OLEStartDragEventHandler OLEStartDrag;
+        public virtual extern event _DSGOListEvents_StateChangeEventHandler StateChange;
+        public virtual extern event _DSGOListEvents_PostStateChangeEventHandler PostStateChange;
+        public virtual extern event _DSGOListEvents_PreItemLostFocusEventHandler PreItemLostFocus;
+        public virtual extern event _DSGOListEvents_DrillDownButtonClickEventHandler DrillDownButtonClick;
     }
     
     [Guid("B07FF802-C087-11D0-9E09-008048AADD4E")]

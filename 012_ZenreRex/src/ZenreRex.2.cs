@@ -522,6 +522,74 @@ namespace ZenreRex
         [DispId(-552)]
         [MethodImpl(MethodImplOptions.PreserveSig | MethodImplOptions.InternalCall)]
         void AboutBox();
+
+        /// <summary>
+        /// Properties the list wrapper forwards, bound by DispId like the methods.
+        /// </summary>
+        [DispId(1)]
+        ListStyle Style { get; set; }
+        [DispId(2)]
+        SelectStyle SelectStyle { get; set; }
+        [DispId(3)]
+        bool Sort { get; set; }
+        [DispId(4)]
+        bool AllowRowSize { get; set; }
+        [DispId(5)]
+        bool IntegralHeight { get; set; }
+        [DispId(6)]
+        bool CaptionVisible { get; set; }
+        [DispId(7)]
+        bool GuideVisible { get; set; }
+        [DispId(8)]
+        string ImageList { get; set; }
+        [DispId(9)]
+        string SmallImageList { get; set; }
+        [DispId(10)]
+        int VisibleItems { get; set; }
+        [DispId(11)]
+        short AlternateItems { get; set; }
+        [DispId(12)]
+        uint AlternateBackColor { get; set; }
+        [DispId(13)]
+        uint AlternateForeColor { get; set; }
+        [DispId(14)]
+        uint AlternateHighlightedBackColor { get; set; }
+        [DispId(15)]
+        uint AlternateHighlightedForeColor { get; set; }
+        [DispId(16)]
+        int PagedCount { get; set; }
+        [DispId(17)]
+        bool AutoRedraw { get; set; }
+        [DispId(18)]
+        object DataSource { get; set; }
+        [DispId(19)]
+        Columns Columns { get; set; }
+        [DispId(20)]
+        Items Items { get; set; }
+        [DispId(21)]
+        Item CurrentItem { get; set; }
+        [DispId(22)]
+        SelectedItems SelectedItems { get; set; }
+        [DispId(24)]
+        OLEDragMode OLEDragMode { get; set; }
+        [DispId(25)]
+        OLEDropMode OLEDropMode { get; set; }
+        [DispId(-520)]
+        Appearance Appearance { get; set; }
+        [DispId(-504)]
+        BorderStyle BorderStyle { get; set; }
+        [DispId(-512)]
+        stdole.StdFont Font { get; set; }
+        [DispId(-515)]
+        int hWnd { get; set; }
+        [DispId(-514)]
+        bool Enabled { get; set; }
+        [DispId(28)]
+        bool RefreshOnScroll { get; set; }
+        [DispId(-521)]
+        MousePointer MousePointer { get; set; }
+        [DispId(29)]
+        bool AlwaysShowIcon { get; set; }
     }
 
     /// <summary>

@@ -1,0 +1,13 @@
+namespace ValnoZa
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Coclass interface of the control: its dispatch interface and its events, with the Guid of
+    /// _DSGOCalc, as the control's type library names them together.
+    /// </summary>
+    [ComImport, Guid("7f8693da-b641-11d0-8ae2-008048ab0b3a"), CoClass(typeof(ZALTETOCalcClass))]
+    public interface ZALTETOCalc : _DSGOCalc, _DSGOCalcEvents_Event
+    {
+    }
+}

@@ -1,0 +1,13 @@
+namespace ValnoZa
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// Coclass interface of the control: its dispatch interface and its events, with the Guid of
+    /// _DSGODate, as the control's type library names them together.
+    /// </summary>
+    [ComImport, Guid("7f8693d6-b641-11d0-8ae2-008048ab0b3a"), CoClass(typeof(ZALTETODateClass))]
+    public interface ZALTETODate : _DSGODate, _DSGODateEvents_Event
+    {
+    }
+}

@@ -1,0 +1,63 @@
+namespace ValnoZa
+{
+    using System.Runtime.InteropServices;
+
+    /// <summary>
+    /// The events of _DSGOCalcEvents_Event, each handed to the add_ and remove_ methods of the
+    /// other part of this class.
+    /// </summary>
+    internal sealed partial class _DSGOCalcEvents_EventProvider
+    {
+        event _DSGOCalcEvents_KeyPressEventHandler _DSGOCalcEvents_Event.KeyPress
+        {
+            add { add_KeyPress(value); }
+            remove { remove_KeyPress(value); }
+        }
+
+        event _DSGOCalcEvents_KeyDownEventHandler _DSGOCalcEvents_Event.KeyDown
+        {
+            add { add_KeyDown(value); }
+            remove { remove_KeyDown(value); }
+        }
+
+        event _DSGOCalcEvents_KeyUpEventHandler _DSGOCalcEvents_Event.KeyUp
+        {
+            add { add_KeyUp(value); }
+            remove { remove_KeyUp(value); }
+        }
+
+        event _DSGOCalcEvents_ClickEventHandler _DSGOCalcEvents_Event.Click
+        {
+            add { add_Click(value); }
+            remove { remove_Click(value); }
+        }
+
+        event _DSGOCalcEvents_ChangeEventHandler _DSGOCalcEvents_Event.Change
+        {
+            add { add_Change(value); }
+            remove { remove_Change(value); }
+        }
+
+        /// <summary>
+        /// Called by Dispose: unadvises every sink still listed and releases the connection point,
+        /// as the last remove does.
+        /// </summary>
+        private void Finalize()
+        {
+            lock (this)
+            {
+                if (m_ConnectionPoint == null)
+                {
+                    return;
+                }
+                foreach (_DSGOCalcEvents_SinkHelper sinkHelper in m_aEventSinkHelpers)
+                {
+                    m_ConnectionPoint.Unadvise(sinkHelper.m_dwCookie);
+                }
+                Marshal.ReleaseComObject(m_ConnectionPoint);
+                m_ConnectionPoint = null;
+                m_aEventSinkHelpers = null;
+            }
+        }
+    }
+}
