@@ -6,6 +6,7 @@ using System.Security.Permissions;
 using System.Drawing;
 using System.Windows.Forms;
 using stdole;
+using Font = System.Drawing.Font;
 using AxHost = System.Windows.Forms.AxHost;
 
 namespace AxBridaVan 

@@ -12,7 +12,7 @@ namespace BridaVan {
 	[
 		Guid("6A014979-EA16-4103-A32E-8963C73989BB")
 	]
-	public enum cmAutoShow {
+	public enum AutoShow {
 		
 		None = 0,
 		

@@ -14,6 +14,8 @@ namespace BridaVan {
         [SpecialName]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void set_ItemData([In, Out] ref short Index, [In] int p1);
+        public virtual extern event __JalrirelSageSelect_ClickEventHandler Click;
+        public virtual extern event __JalrirelSageSelect_RecSelectedEventHandler RecSelected;
     }
 
     [ComImport(), Guid("131348C9-6D81-423E-985E-FC8AC35E6132"), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
@@ -32,15 +34,5 @@ namespace BridaVan {
     public enum SgStyle : int {
         SgStylePopup = 0,
         SgStyleEllipse = 1
-    }
-
-    [ComImport(), Guid("13D3FD2B-13FD-4F70-AF6A-E015D526D1E3"), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsDual)]
-    public interface _JalrirelPopup {
-        [DispId(1610809376)]
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        void Refresh();
-        [DispId(1610809387)]
-        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        void OLEDrag();
     }
 }

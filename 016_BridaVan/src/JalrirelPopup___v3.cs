@@ -11,8 +11,8 @@ namespace BridaVan {
     /// must not change or late-bound callers reach the wrong member. The order of declarations sets
     /// the vtable layout and must stay as it is.
     /// </summary>
-    [ComImport(), Guid("3749C443-4A36-49C0-8F9B-19D597082B85"), InterfaceType(ComInterfaceType.InterfaceIsDual), TypeLibType(TypeLibTypeFlags.FHidden)]
-    public interface JalrirelPopup___v3 {
+    [ComImport(), Guid("13D3FD2B-13FD-4F70-AF6A-E015D526D1E3"), TypeLibType(TypeLibTypeFlags.FHidden | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), InterfaceType(ComInterfaceType.InterfaceIsDual)]
+    public interface _JalrirelPopup {
         // Properties
         [DispId(1745027096)]
         bool Enabled { [DispId(1745027096), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; [param: In] [DispId(1745027096), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] set; }

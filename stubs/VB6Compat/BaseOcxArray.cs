@@ -43,7 +43,7 @@ namespace Microsoft.VisualBasic.Compatibility.VB6
         /// <summary>
         /// Puts the control at Index; a control that joins the array has its events hooked up.
         /// </summary>
-        protected void BaseSetIndex(object o, short Index, bool fIsDynamic)
+        protected void BaseSetIndex(object o, short Index, bool fIsDynamic = false)
         {
             bool joins = !indices.Contains(o);
             BaseResetIndex(o);

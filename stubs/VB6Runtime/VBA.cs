@@ -1,0 +1,8 @@
+// Stands in for VBA, the VB6 runtime's language library. Two sink helpers of 016 import its
+// namespace and call none of its members; this empty module gives the namespace.
+namespace VBA
+{
+    public static class Information
+    {
+    }
+}
