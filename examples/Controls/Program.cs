@@ -1,13 +1,16 @@
-// Puts each wrapper of the calc, list and grid controls in front of its control stand-in, sets and
-// reads a property through it, and receives an event through its multicaster; then two wrappers
-// in each control array, whose event names the Index of the control that raised it.
+// Puts each wrapper of the calc, list, grid, popup and text box controls in front of its control
+// stand-in, sets and reads a property through it, and receives an event through its multicaster
+// (the select and wizard wrappers, which have no property, only the event); then two wrappers in
+// each control array, whose event names the Index of the control that raised it.
 using System;
 using ActiveXControls;
+using AxBridaVan;
 using AxValnoZa;
 using AxZenreRex;
 using ZenreRex;
 using ListArray = AxZALTETOListArray.AxZALTETOListArray;
 using GridArray = AxZALTETOGridArray.AxZALTETOGridArray;
+using PopupArray = AxJalrirelPopupArray.AxJalrirelPopupArray;
 
 internal static class Program
 {
@@ -53,5 +56,42 @@ internal static class Program
             grids.SetIndex(member, index);
         }
         grids[1].CurrentCell = new GridCell();
+
+        AxJalrirelPopup popup = new AxJalrirelPopup();
+        PopupControl popupControl = new PopupControl();
+        OcxSite.Attach(popup, popupControl);
+        popup.RecordSelected += (sender, e) => Console.WriteLine("popup: RecordSelected, record " + e.recNumber);
+        popup.QtyDP = 3;
+        Console.WriteLine("popup: QtyDP = " + popup.QtyDP);
+        popupControl.SelectRecord(42);
+
+        AxJalrirelTextBox textBox = new AxJalrirelTextBox();
+        OcxSite.Attach(textBox, new TextBoxControl());
+        textBox.Change += (sender, e) => Console.WriteLine("text box: Change, CtlText = " + textBox.CtlText);
+        textBox.CtlText = "Invoice 7";
+
+        AxJalrirelSageSelect select = new AxJalrirelSageSelect();
+        SelectControl selectControl = new SelectControl();
+        OcxSite.Attach(select, selectControl);
+        select.RecSelected += (sender, e) => Console.WriteLine("select: RecSelected, record " + e.recNo + " " + e.recRef);
+        selectControl.SelectRecord(5, "ACME01");
+
+        AxJalrirelWizard wizard = new AxJalrirelWizard();
+        WizardControl wizardControl = new WizardControl();
+        OcxSite.Attach(wizard, wizardControl);
+        wizard.AfterStep += (sender, e) => Console.WriteLine("wizard: AfterStep, step " + e.previousStep + " -> " + e.currentStep);
+        wizardControl.Step(1);
+
+        PopupArray popups = new PopupArray();
+        popups.RecordSelected += (sender, e) => Console.WriteLine("popup array: RecordSelected from Index " + popups.GetIndex((AxJalrirelPopup)sender));
+        PopupControl secondPopup = null;
+        for (short index = 0; index < 2; index++)
+        {
+            AxJalrirelPopup member = new AxJalrirelPopup();
+            secondPopup = new PopupControl();
+            OcxSite.Attach(member, secondPopup);
+            popups.SetIndex(member, index);
+        }
+        secondPopup.SelectRecord(7);
     }
 }
