@@ -111,23 +111,9 @@ namespace Sage.Workspace.Core
         public bool PositionLegendAtBottom { get; set; }
     }
 
-    public class SeriesDataField
+    /// <summary>A column of a chart, with its series settings.</summary>
+    public class SeriesDataField : Column
     {
-        [XmlAttribute]
-        public string FieldName { get; set; }
-
-        [XmlAttribute]
-        public string DisplayName { get; set; }
-
-        [XmlAttribute]
-        public string FieldType { get; set; }
-
-        [XmlAttribute]
-        public string DefaultStyle { get; set; }
-
-        [XmlAttribute]
-        public FilterOperator FilterOperator { get; set; }
-
         [XmlAttribute]
         public string FilterFromValue { get; set; }
 
@@ -145,18 +131,6 @@ namespace Sage.Workspace.Core
 
         [XmlIgnore]
         public bool AggregatorSpecified { get; set; }
-
-        [XmlAttribute]
-        public bool IsAggregatable { get; set; }
-
-        [XmlAttribute]
-        public bool IsAlwaysHidden { get; set; }
-
-        [XmlAttribute]
-        public bool IsSortable { get; set; }
-
-        [XmlAttribute]
-        public bool IsVisible { get; set; }
 
         [XmlAttribute]
         public string MarkerFormat { get; set; }
