@@ -105,16 +105,26 @@ namespace Infragistics.Windows.DataPresenter
             CellUpdated?.Invoke(this, new CellUpdatedEventArgs(cell));
         }
 
+        protected override void OnInitialized(EventArgs e)
+        {
+            base.OnInitialized(e);
+            BuildColumns();
+        }
+
         private void OnDataSourceChanged(IEnumerable source)
         {
             ItemsSource = source;
-            var layout = FieldLayouts.FirstOrDefault();
-            if (layout == null)
+            if (IsInitialized)
             {
-                layout = new FieldLayout();
-                FieldLayouts.Add(layout);
+                BuildColumns();
             }
+        }
 
+        /// <summary>Shows the fields of the first field layout, or of one generated from the items' properties.</summary>
+        private void BuildColumns()
+        {
+            var source = DataSource;
+            var layout = FieldLayouts.FirstOrDefault() ?? _initializedLayout ?? new FieldLayout();
             if (layout.Fields.Count == 0 && FieldLayoutSettings.AutoGenerateFields && source != null)
             {
                 var first = source.Cast<object>().FirstOrDefault();
@@ -180,20 +190,20 @@ namespace Infragistics.Windows.DataPresenter
                     Style = _settings.LabelPresenterStyle ?? fallback.LabelPresenterStyle ?? grid.FieldSettings.LabelPresenterStyle
                 };
                 AllowEdit = _settings.AllowEdit ?? fallback.AllowEdit ?? grid.FieldSettings.AllowEdit ?? true;
-                CellStyle = _settings.CellValuePresenterStyle ?? fallback.CellValuePresenterStyle ?? grid.FieldSettings.CellValuePresenterStyle;
+                PresenterStyle = _settings.CellValuePresenterStyle ?? fallback.CellValuePresenterStyle ?? grid.FieldSettings.CellValuePresenterStyle;
             }
 
             private bool AllowEdit { get; }
 
-            private Style CellStyle { get; }
+            private Style PresenterStyle { get; }
 
             protected override FrameworkElement GenerateElement(DataGridCell cell, object dataItem)
             {
                 var record = _grid.RecordFor(dataItem);
                 var presenter = new CellValuePresenter { Field = _field, Record = record, DataContext = record, IsReadOnly = !AllowEdit };
-                if (CellStyle != null)
+                if (PresenterStyle != null)
                 {
-                    presenter.Style = CellStyle;
+                    presenter.Style = PresenterStyle;
                 }
 
                 var property = dataItem == null ? null : TypeDescriptor.GetProperties(dataItem)[_field.Name];
