@@ -82,7 +82,7 @@ namespace ESubs.Model
     private static mov_PAYEInternationalAddressStructure CreateAgentAddress(SubmissionCredentials credentials)
     {
       if (credentials.AgentAddress == null) return null;
-      return new mov_PAYEInternationalAddressStructure {Country = AddressBuilder.Country(credentials.AgentAddress.Country), PostCode = AddressBuilder.PostCode(credentials.AgentAddress.PostCode), Line = AddressBuilder.Lines(credentials.AgentAddress.Lines)};
+      return new mov_PAYEInternationalAddressStructure {Country = AddressBuilder.Country(credentials.AgentAddress.Country), PostCode = AddressBuilder.PostCode(credentials.AgentAddress.PostCode), Line = AddressBuilder.Lines(credentials.AgentAddress.Lines, false)};
     }
 
     /// <summary>

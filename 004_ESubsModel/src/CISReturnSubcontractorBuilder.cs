@@ -45,7 +45,7 @@ namespace ESubs.Model
             {
                 // Payments and materials are truncated to whole pounds, so 1234.99 is sent as
                 // 1234.00. TotalDeducted keeps its pence.
-                return MonetaryCalculator.ToNearestPennyString(decimal.Truncate(subContractorData.TotalPayments));
+                return MonetaryCalculator.ToNearestPennyString(System.Math.Truncate(subContractorData.TotalPayments));
             }
             return null;
         }
@@ -54,7 +54,7 @@ namespace ESubs.Model
         {
             if (cisData.NilReturnDeclaration != YesNoNAType1.Yes)
             {
-                return MonetaryCalculator.ToNearestPennyString(decimal.Truncate(subContractorData.CostOfMaterials));
+                return MonetaryCalculator.ToNearestPennyString(System.Math.Truncate(subContractorData.CostOfMaterials));
             }
             return null;
         }

@@ -182,7 +182,7 @@ namespace ESubs.Model {
             return new IRheaderAgentAddress() {
                 Country = AddressBuilder.Country(credentials.AgentAddress.Country),
                 PostCode = AddressBuilder.PostCode(credentials.AgentAddress.PostCode),
-                Line = AddressBuilder.Lines(credentials.AgentAddress.Lines, doNotUseCodeOnEmpty: false)
+                Line = AddressBuilder.Lines(credentials.AgentAddress.Lines, false)
             };                            
         }
 

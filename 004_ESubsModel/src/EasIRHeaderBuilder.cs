@@ -62,7 +62,7 @@ namespace ESubs.Model
     {
       // With no agent address the Address element is omitted rather than sent empty.
       if (credentials.AgentAddress == null) return null;
-      return new IRheaderAgentAddress {Country = AddressBuilder.Country(credentials.AgentAddress.Country), PostCode = AddressBuilder.PostCode(credentials.AgentAddress.PostCode), Line = AddressBuilder.Lines(credentials.AgentAddress.Lines)};
+      return new IRheaderAgentAddress {Country = AddressBuilder.Country(credentials.AgentAddress.Country), PostCode = AddressBuilder.PostCode(credentials.AgentAddress.PostCode), Line = AddressBuilder.Lines(credentials.AgentAddress.Lines, false)};
     }
 
     private static EmployerAlignmentSubmission_ContactDetailsStructure CreateAgentContactDetails(SubmissionCredentials credentials)

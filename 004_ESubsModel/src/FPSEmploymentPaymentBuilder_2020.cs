@@ -379,7 +379,7 @@ namespace ESubs.Model
                         CashEquiv = MonetaryCalculator.ToNearestPenny(car.CashEquivalent),
                         CO2 = BuildCO2(car),
                         FreeFuel = BuildFreeFuel(car.FreeFuel),
-                        Fuel = car.Fuel,
+                        Fuel = (FullPaymentSubmissionEmployeeEmploymentPaymentBenefitsCarFuel)car.Fuel,
                         ID = car.ID,
                         IDSpecified = !string.IsNullOrEmpty(car.ID),
                         Make = car.Make,
@@ -429,7 +429,7 @@ namespace ESubs.Model
                 return new FullPaymentSubmissionEmployeeEmploymentPaymentStudentLoanRecovered
                 {
                     Value = MonetaryCalculator.ToNearestWholePound(employmentData.StudentLoanRecovered),
-                    PlanType = employmentData.StudentLoanPlanType,
+                    PlanType = (FullPaymentSubmissionEmployeeEmploymentPaymentStudentLoanRecoveredPlanType)employmentData.StudentLoanPlanType,
                     PlanTypeSpecified = true
                 };
             }

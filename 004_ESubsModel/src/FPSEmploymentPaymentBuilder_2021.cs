@@ -377,7 +377,7 @@ namespace ESubs.Model
                         CashEquiv = MonetaryCalculator.ToNearestPenny(car.CashEquivalent),
                         CO2 = this.BuildCO2(car),
                         FreeFuel = this.BuildFreeFuel(car.FreeFuel),
-                        Fuel = car.Fuel,
+                        Fuel = (FullPaymentSubmissionEmployeeEmploymentPaymentBenefitsCarFuel)car.Fuel,
                         ID = car.ID,
                         IDSpecified = !string.IsNullOrEmpty(car.ID),
                         Make = car.Make,
@@ -433,7 +433,7 @@ namespace ESubs.Model
                 return new FullPaymentSubmissionEmployeeEmploymentPaymentStudentLoanRecovered
                 {
                     Value = MonetaryCalculator.ToNearestWholePound(employmentData.StudentLoanRecovered),
-                    PlanType = employmentData.StudentLoanPlanType,
+                    PlanType = (FullPaymentSubmissionEmployeeEmploymentPaymentStudentLoanRecoveredPlanType)employmentData.StudentLoanPlanType,
                     PlanTypeSpecified = true
                 };
             }

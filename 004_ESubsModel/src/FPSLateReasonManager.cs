@@ -175,7 +175,7 @@ namespace ESubs.Model
             unpaidDate = employment.PaymentDate.AddMonths(-(periodsCounter));
             break;
           default:
-            Logger.Log(LogEntryType.ErrorAlert, "Unsupported pay frequency for FPS Late Reason : " + employment.PaymentFrequency);
+            Logger.Log(LogEntryType.Error, "Unsupported pay frequency for FPS Late Reason : " + employment.PaymentFrequency);
             // Unknown frequencies are logged and counted as not late rather than throwing.
             return false;
         }

@@ -25,7 +25,7 @@ public static class MonetaryCalculator
         return decimal.Parse(Math.Round(amount, 2, MidpointRounding.AwayFromZero).ToString("0.00"));
     }
 
-    public static decimal ToNearestPenny(double amount)
+    public static decimal ToNearestPenny(this double amount)
     {
         return ToNearestPenny(ConvertWithCap(amount));
     }
@@ -55,7 +55,7 @@ public static class MonetaryCalculator
         return Math.Round(value, 0, MidpointRounding.AwayFromZero) >= 1;
     }
 
-    public static bool IsNonNegative(decimal value)
+    public static bool IsNonNegative(this decimal value)
     {
         return value >= Zero;
     }

@@ -166,7 +166,7 @@ namespace ESubs.Model
                 {
                     return "http://www.govtalk.gov.uk/taxation/EOY";
                 }
-                Logger.Log(LogEntryType.WARNING, "P35P14 namespace not found for InYearSchema version " + YearEndDate.Year);
+                Logger.Log(LogEntryType.Warning, "P35P14 namespace not found for InYearSchema version " + YearEndDate.Year);
                 return defaultNamespace;
             }
         }

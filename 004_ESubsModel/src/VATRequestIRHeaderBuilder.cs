@@ -64,7 +64,7 @@ namespace ESubs.Model
 			{
 				Country = AddressBuilder.Country(credentials.AgentAddress.Country),
 				PostCode = AddressBuilder.PostCode(credentials.AgentAddress.PostCode),
-				Line = AddressBuilder.Lines(credentials.AgentAddress.Lines, includeMaxLineLimit: false)
+				Line = AddressBuilder.Lines(credentials.AgentAddress.Lines, false)
 			};
 		}
 

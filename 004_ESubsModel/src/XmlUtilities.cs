@@ -68,7 +68,7 @@ namespace ESubs.Model
             return s;
         }
 
-        public static XmlDocument ToXmlDocument<T>(T item)
+        public static XmlDocument ToXmlDocument<T>(this T item)
         {
             XmlDocument doc = new XmlDocument();
             XmlSerializer serializer = new XmlSerializer(typeof(T));
@@ -88,7 +88,7 @@ namespace ESubs.Model
             return doc;
         }
 
-        public static XmlElement ToXmlElement<T>(T item)
+        public static XmlElement ToXmlElement<T>(this T item)
         {
             XmlDocument doc = ToXmlDocument(item);
 
@@ -165,7 +165,7 @@ namespace ESubs.Model
             return default(T);
         }
 
-        public static T FromString<T>(string s)
+        public static T FromString<T>(this string s)
         {
             T result = default(T);
             XmlSerializer xmlizer = new XmlSerializer(typeof(T));
@@ -186,7 +186,7 @@ namespace ESubs.Model
             return result;
         }
 
-        public static T FromXmlElement<T>(XmlElement xmlElement)
+        public static T FromXmlElement<T>(this XmlElement xmlElement)
         {
             return FromString<T>(xmlElement.OuterXml);
         }

@@ -33,4 +33,8 @@ public interface IEASEmploymentDataProvider2
 
 public interface INVRDataProvider2
 {
+    IEmployeeDataProvider1 EmployeeData { get; }
+    string ForeignCountry { get; }
+    IIterator1 Iterator { get; }
+    string PayrollID { get; }
 }

@@ -48,10 +48,40 @@ public interface IFPSCarDataProvider2
 
 public interface IFPSDataProvider9
 {
+    IRTIDeclarationsDataProvider1 Declarations { get; }
+    IRTIFinalSubmissionDataProvider3 FinalSubmission { get; }
+    IFPSEmployeeDataProvider9 FPSEmployeeData9 { get; }
 }
 
 public interface IFPSDataProvider10
 {
+    IRTIDeclarationsDataProvider1 Declarations { get; }
+    IRTIFinalSubmissionDataProvider3 FinalSubmission { get; }
+    IFPSEmployeeDataProvider10 FPSEmployeeData10 { get; }
+}
+
+public interface IFPSEmployeeDataProvider9
+{
+    System.Collections.ICollection EmployeeCount { get; }
+    IEmployeeDataProvider1 EmployeeData { get; }
+    IFPSEmploymentDataProvider8 FPSEmploymentData8 { get; }
+    IIterator1 Iterator { get; }
+    string PartnerForenames { get; }
+    string PartnerNINO { get; }
+    string PartnerSurname { get; }
+    string PassportNumber { get; }
+}
+
+public interface IFPSEmployeeDataProvider10
+{
+    System.Collections.ICollection EmployeeCount { get; }
+    IEmployeeDataProvider1 EmployeeData { get; }
+    IFPSEmploymentDataProvider9 FPSEmploymentData9 { get; }
+    IIterator1 Iterator { get; }
+    string PartnerForenames { get; }
+    string PartnerNINO { get; }
+    string PartnerSurname { get; }
+    string PassportNumber { get; }
 }
 
 public interface IFPSEmploymentDataProvider8

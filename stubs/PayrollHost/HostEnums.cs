@@ -75,8 +75,8 @@ public enum TaxPeriodType { TaxMonthly }
 public enum NonPAYETaxReferenceType { None, SCN }
 public enum DeclarationType { NO, YES }
 public enum FPSDirectorNIMethod { NotApplicable, Annual }
-public enum FPSCarFuel { }
-public enum StudentLoanPlanType { }
+public enum FPSCarFuel { A, D, E, F }
+public enum StudentLoanPlanType { Plan1, Plan2, Plan4 }
 
 public enum TaxPeriodUnit { Week, W1 = Week, Month, M1 = Month }
 

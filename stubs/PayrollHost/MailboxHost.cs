@@ -42,6 +42,10 @@ public interface IIncomingNotifActionErrorReceiver
 
 public interface IIncomingNotificationAction
 {
+    string ActionedBy { get; }
+    System.DateTime DateOfBirth { get; }
+    long Reference { get; }
+    bool Action(ref IIncomingNotifActionErrorReceiver errorReceiver);
 }
 
 public interface IIncomingNotificationData

@@ -61,6 +61,12 @@ namespace ESubs.Model.Interfaces.Mailbox
     /// </summary>
     public interface IEmployeeMailItem
     {
+        string Forename1 { get; }
+        string Forename2 { get; }
+        string Surname { get; }
+        string NINumber { get; }
+        string WorksNumber { get; }
+        string PayrollID { get; }
     }
 
     /// <summary>
