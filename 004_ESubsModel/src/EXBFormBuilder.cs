@@ -2,6 +2,7 @@ using System;
 using System.IO.Compression;
 using ESubs.Model.Interfaces;
 using EXB;
+using GenderType = EXB.GenderType;
 
 
 namespace ESubs.Model

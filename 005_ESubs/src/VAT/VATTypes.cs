@@ -20,6 +20,55 @@ namespace VAT
     public partial class VATDeclarationRequest_ContactDetailsStructure
     {
         public VATDeclarationRequest_ContactDetailsStructureName Name { get; set; }
+
+        [XmlElement("Email")]
+        public VATDeclarationRequest_ContactDetailsStructureEmail[] Email { get; set; }
+
+        [XmlElement("Telephone")]
+        public VATDeclarationRequest_TelephoneStructure[] Telephone { get; set; }
+    }
+
+    [XmlType(AnonymousType = true, Namespace = "http://www.govtalk.gov.uk/taxation/vat/vatdeclaration/2")]
+    public partial class VATDeclarationRequest_ContactDetailsStructureEmail
+    {
+        [XmlAttribute]
+        public VATDeclarationRequest_WorkHomeType Type { get; set; }
+
+        [XmlIgnore]
+        public bool TypeSpecified { get; set; }
+
+        [XmlAttribute]
+        public VATDeclarationRequest_YesNoType Preferred { get; set; }
+
+        [XmlIgnore]
+        public bool PreferredSpecified { get; set; }
+
+        [XmlText]
+        public string Value { get; set; }
+    }
+
+    [XmlType(Namespace = "http://www.govtalk.gov.uk/taxation/vat/vatdeclaration/2")]
+    public partial class VATDeclarationRequest_TelephoneStructure
+    {
+        public string Number { get; set; }
+
+        [XmlAttribute]
+        public VATDeclarationRequest_WorkHomeType Type { get; set; }
+
+        [XmlIgnore]
+        public bool TypeSpecified { get; set; }
+
+        [XmlAttribute]
+        public VATDeclarationRequest_YesNoType Mobile { get; set; }
+
+        [XmlIgnore]
+        public bool MobileSpecified { get; set; }
+
+        [XmlAttribute]
+        public VATDeclarationRequest_YesNoType Preferred { get; set; }
+
+        [XmlIgnore]
+        public bool PreferredSpecified { get; set; }
     }
 
     [XmlType(AnonymousType = true, Namespace = "http://www.govtalk.gov.uk/taxation/vat/vatdeclaration/2")]
@@ -47,5 +96,42 @@ namespace VAT
     public enum VATDeclarationRequestFinalReturn
     {
         yes,
+    }
+
+    [XmlType(Namespace = "http://www.govtalk.gov.uk/taxation/vat/vatdeclaration/2")]
+    public enum VATDeclarationRequest_YesNoType
+    {
+        [XmlEnum("yes")] Yes,
+        [XmlEnum("no")] No,
+    }
+
+    [XmlType(Namespace = "http://www.govtalk.gov.uk/taxation/vat/vatdeclaration/2")]
+    public enum VATDeclarationRequest_WorkHomeType
+    {
+        [XmlEnum("work")] W,
+        [XmlEnum("home")] H,
+    }
+
+    [XmlType(AnonymousType = true, Namespace = "http://www.govtalk.gov.uk/taxation/vat/vatdeclaration/2")]
+    public enum IRheaderDefaultCurrency
+    {
+        GBP,
+    }
+
+    [XmlType(AnonymousType = true, Namespace = "http://www.govtalk.gov.uk/taxation/vat/vatdeclaration/2")]
+    public enum IRheaderIRmarkType
+    {
+        generic,
+    }
+
+    /// <summary>
+    /// The kind of sender; the module stores the index of the value.
+    /// </summary>
+    [XmlType(AnonymousType = true, Namespace = "http://www.govtalk.gov.uk/taxation/vat/vatdeclaration/2")]
+    public enum IRheaderSender
+    {
+        Individual, Company, Agent, Bureau, Partnership, Trust, Employer, Government,
+        [XmlEnum("Acting in Capacity")] ActinginCapacity,
+        Other,
     }
 }

@@ -1,0 +1,83 @@
+namespace AR {
+    using System;
+    using System.Xml.Serialization;
+
+    // Schema classes of a notice from the tax office's mailbox, read by its mail loader.
+
+    /// <summary>
+    /// A reminder that a return is due.
+    /// </summary>
+    [XmlType(AnonymousType=true, Namespace="AR")]
+    [XmlRoot(Namespace="AR", IsNullable=false)]
+    public class ReminderAR {
+        [XmlElement(DataType="date")]
+        public DateTime IssueDate { get; set; }
+
+        public string SequenceNumber { get; set; }
+
+        public string TaxYearEnd { get; set; }
+
+        public ReminderARFormType FormType { get; set; }
+
+        public ReminderAREmployerDetails EmployerDetails { get; set; }
+    }
+
+    [XmlType(AnonymousType=true, Namespace="AR")]
+    public class ReminderAREmployerDetails {
+        public string EmployerRef { get; set; }
+
+        public string AORef { get; set; }
+
+        [XmlElement("LiabilityType")]
+        public string[] LiabilityType { get; set; }
+
+        public InternationalAddressStructure Address { get; set; }
+
+        public AgentDetailsStructure AgentDetails { get; set; }
+
+        public HMRCofficeStructure HMRCoffice { get; set; }
+    }
+
+    [XmlType(Namespace="AR")]
+    public class InternationalAddressStructure {
+        [XmlElement("Line")]
+        public string[] Line { get; set; }
+
+        public string PostCode { get; set; }
+
+        public string Country { get; set; }
+    }
+
+    [XmlType(Namespace="AR")]
+    public class AgentDetailsStructure {
+        public string Name { get; set; }
+
+        public InternationalAddressStructure Address { get; set; }
+    }
+
+    [XmlType(Namespace="AR")]
+    public class HMRCofficeStructure {
+        public string Name { get; set; }
+
+        public string Number { get; set; }
+
+        public string Reference { get; set; }
+
+        public TelephoneStructure Telephone { get; set; }
+
+        public InternationalAddressStructure Address { get; set; }
+    }
+
+    [XmlType(Namespace="AR")]
+    public class TelephoneStructure {
+        public string Number { get; set; }
+    }
+
+    /// <summary>
+    /// The reminder sent; its name is read back.
+    /// </summary>
+    [XmlType(AnonymousType=true, Namespace="AR")]
+    public enum ReminderARFormType {
+        AR6, AR1n, AR2n,
+    }
+}

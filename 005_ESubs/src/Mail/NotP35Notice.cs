@@ -1,0 +1,86 @@
+namespace NotP35 {
+    using System;
+    using System.Xml.Serialization;
+
+    // Schema classes of a notice from the tax office's mailbox, read by its mail loader.
+
+    /// <summary>
+    /// A notification about the P35 return.
+    /// </summary>
+    [XmlType(AnonymousType=true, Namespace="NotP35")]
+    [XmlRoot(Namespace="NotP35", IsNullable=false)]
+    public class P35Notif {
+        [XmlElement(DataType="date")]
+        public DateTime IssueDate { get; set; }
+
+        public string SequenceNumber { get; set; }
+
+        public string TaxYearEnd { get; set; }
+
+        public string HeaderText { get; set; }
+
+        public P35NotifFormType FormType { get; set; }
+
+        public P35NotifEmployerDetails EmployerDetails { get; set; }
+
+        public string NotificationText { get; set; }
+    }
+
+    [XmlType(AnonymousType=true, Namespace="NotP35")]
+    public class P35NotifEmployerDetails {
+        public string EmployerRef { get; set; }
+
+        public string AORef { get; set; }
+
+        public string Name { get; set; }
+
+        public InternationalAddressStructure Address { get; set; }
+
+        public AgentDetailsStructure AgentDetails { get; set; }
+
+        public HMRCofficeStructure HMRCoffice { get; set; }
+    }
+
+    [XmlType(Namespace="NotP35")]
+    public class InternationalAddressStructure {
+        [XmlElement("Line")]
+        public string[] Line { get; set; }
+
+        public string PostCode { get; set; }
+
+        public string Country { get; set; }
+    }
+
+    [XmlType(Namespace="NotP35")]
+    public class AgentDetailsStructure {
+        public string Name { get; set; }
+
+        public InternationalAddressStructure Address { get; set; }
+    }
+
+    [XmlType(Namespace="NotP35")]
+    public class HMRCofficeStructure {
+        public string Name { get; set; }
+
+        public string Number { get; set; }
+
+        public string Reference { get; set; }
+
+        public TelephoneStructure Telephone { get; set; }
+
+        public InternationalAddressStructure Address { get; set; }
+    }
+
+    [XmlType(Namespace="NotP35")]
+    public class TelephoneStructure {
+        public string Number { get; set; }
+    }
+
+    /// <summary>
+    /// The form notified; its name starts the subject.
+    /// </summary>
+    [XmlType(AnonymousType=true, Namespace="NotP35")]
+    public enum P35NotifFormType {
+        P35,
+    }
+}

@@ -1,0 +1,39 @@
+namespace PGL1 {
+    using System;
+    using System.Xml.Serialization;
+
+    // Schema classes of a notice from the tax office's mailbox, read by its mail loader.
+
+    /// <summary>
+    /// A postgraduate loan start notice (PGL1).
+    /// </summary>
+    [XmlType(AnonymousType=true, Namespace="PGL1")]
+    [XmlRoot(Namespace="PGL1", IsNullable=false)]
+    public class PostgraduateLoanStart {
+        [XmlElement(DataType="date")]
+        public DateTime IssueDate { get; set; }
+
+        public string SequenceNumber { get; set; }
+
+        public string TaxYearEnd { get; set; }
+
+        public NameStructure Name { get; set; }
+
+        public string NINO { get; set; }
+
+        public string WorksNumber { get; set; }
+
+        [XmlElement(DataType="date")]
+        public DateTime LoanStartDate { get; set; }
+    }
+
+    [XmlType(Namespace="PGL1")]
+    public class NameStructure {
+        public string Title { get; set; }
+
+        [XmlElement("Forename")]
+        public string[] Forename { get; set; }
+
+        public string Surname { get; set; }
+    }
+}
