@@ -1,7 +1,34 @@
 namespace P35P14
 {
     using System.Xml.Serialization;
-    
+
+    /// <summary>
+    /// The end-of-year return's envelope. A new envelope holds an empty return for the builder to
+    /// fill; the form builder writes the year's namespace in place of the unversioned one.
+    /// </summary>
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="P35P14")]
+    [System.Xml.Serialization.XmlRootAttribute(Namespace="P35P14", IsNullable=false)]
+    public class IRenvelope {
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public const string NS = "P35P14";
+
+        public IRenvelope() {
+            this.EndOfYearReturn = new IRenvelopeEndOfYearReturn();
+        }
+
+        public IRheader IRheader { get; set; }
+
+        public IRenvelopeEndOfYearReturn EndOfYearReturn { get; set; }
+
+        /// <summary>
+        /// The element must already carry an xmlns attribute, or this throws.
+        /// </summary>
+        public static void InsertUnversionedNamespace(System.Xml.XmlElement xmlElement) {
+            xmlElement.Attributes["xmlns"].Value = NS;
+        }
+    }
+
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="P35P14")]
     public class IRenvelopeEndOfYearReturn {
         

@@ -1,7 +1,42 @@
 namespace P35P14
 {
     using System.Xml.Serialization;
-    
+
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="P35P14")]
+    public class IRheader {
+
+        [System.Xml.Serialization.XmlArrayItemAttribute("Key", IsNullable=false)]
+        public IRheaderKey[] Keys { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(DataType="date")]
+        public System.DateTime PeriodEnd { get; set; }
+
+        public IRheaderPrincipal Principal { get; set; }
+
+        public IRheaderAgent Agent { get; set; }
+
+        public IRheaderDefaultCurrency DefaultCurrency { get; set; }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool DefaultCurrencySpecified { get; set; }
+
+        public IRheaderManifest Manifest { get; set; }
+
+        public IRheaderIRmark IRmark { get; set; }
+
+        public IRheaderSender Sender { get; set; }
+    }
+
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="P35P14")]
+    public class IRheaderKey {
+
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string Type { get; set; }
+
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string Value { get; set; }
+    }
+
     /// <summary>
     /// Anonymous types are written inline under the parent element and have no named schema type of
     /// their own.

@@ -127,6 +127,21 @@ namespace P35P14
     }
 
     [XmlType(AnonymousType=true, Namespace="P35P14")]
+    public enum IRheaderDefaultCurrency {
+        GBP,
+    }
+
+    /// <summary>
+    /// The kind of sender; the module stores the index of the value.
+    /// </summary>
+    [XmlType(AnonymousType=true, Namespace="P35P14")]
+    public enum IRheaderSender {
+        Individual, Company, Agent, Bureau, Partnership, Trust, Employer, Government,
+        [XmlEnum("Acting in Capacity")] ActinginCapacity,
+        Other,
+    }
+
+    [XmlType(AnonymousType=true, Namespace="P35P14")]
     public enum IRenvelopeEndOfYearReturnReturnType {
         NonRepayment,
     }
