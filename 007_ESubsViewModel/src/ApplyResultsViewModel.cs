@@ -1,4 +1,5 @@
 using ESubs.Model.Interfaces.Mailbox;
+using FormCategory1 = ESubs.Model.Interfaces.Mailbox.FormCategory;
 using ESubs.ViewModel.Resources;
 using System;
 using System.Collections.Generic;

@@ -1,6 +1,7 @@
 namespace ESubs.ViewModel
 {
     using System.Windows;
+    using ESubs.Model.Interfaces;
 
     /// <summary>
     /// View model for the batch submission wizard

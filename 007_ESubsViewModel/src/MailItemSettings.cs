@@ -39,35 +39,41 @@ namespace ESubs.ViewModel
 
         public string Description
         {
-            get
+            get { return GetDescription(Category); }
+        }
+
+        /// <summary>
+        /// The description of a category of mail, also the title of its applied-mail details;
+        /// empty for a category with none.
+        /// </summary>
+        public static string GetDescription(FormCategory category)
+        {
+            var descr = string.Empty;
+            switch (category)
             {
-                var descr = string.Empty;
-                switch (Category)
-                {
-                    case (FormCategory.Incoming_P6):
-                        descr = ViewModelResources.IncomingFormP6;
-                        break;
-                    case (FormCategory.Incoming_P9):
-                        descr = ViewModelResources.IncomingFormP9;
-                        break;
-                    case (FormCategory.Incoming_SL1):
-                        descr = ViewModelResources.IncomingFormSL1;
-                        break;
-                    case (FormCategory.Incoming_SL2):
-                        descr = ViewModelResources.IncomingFormSL2;
-                        break;
-                    case (FormCategory.Incoming_RTI):
-                        descr = ViewModelResources.IncomingFormRTI;
-                        break;
-                    case (FormCategory.Incoming_PGL1):
-                        descr = ViewModelResources.IncomingFormPGL1;
-                        break;
-                    case (FormCategory.Incoming_PGL2):
-                        descr = ViewModelResources.IncomingFormPGL2;
-                        break;
-                }
-                return descr;
+                case (FormCategory.Incoming_P6):
+                    descr = ViewModelResources.IncomingFormP6;
+                    break;
+                case (FormCategory.Incoming_P9):
+                    descr = ViewModelResources.IncomingFormP9;
+                    break;
+                case (FormCategory.Incoming_SL1):
+                    descr = ViewModelResources.IncomingFormSL1;
+                    break;
+                case (FormCategory.Incoming_SL2):
+                    descr = ViewModelResources.IncomingFormSL2;
+                    break;
+                case (FormCategory.Incoming_RTI):
+                    descr = ViewModelResources.IncomingFormRTI;
+                    break;
+                case (FormCategory.Incoming_PGL1):
+                    descr = ViewModelResources.IncomingFormPGL1;
+                    break;
+                case (FormCategory.Incoming_PGL2):
+                    descr = ViewModelResources.IncomingFormPGL2;
+                    break;
             }
+            return descr;
         }
 
         public string Date

@@ -3,6 +3,7 @@ namespace ESubs.ViewModel
     using System.Collections.Generic;
 
     using ESubs.Model.Interfaces;
+    using FormCategory1 = ESubs.Model.Interfaces.Mailbox.FormCategory;
 
     /// <summary>
     /// Filters received mail log entries by form category. The selected value is matched against

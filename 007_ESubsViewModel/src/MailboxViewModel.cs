@@ -28,6 +28,7 @@ namespace ESubs.ViewModel
             Mailbox = mailbox;
 
             Mailbox.MailChanged += Mailbox_MailChanged;
+            Mailbox.ErrorRaised += mailbox_ErrorRaised;
         }
 
         public bool Connected { get; set; }

@@ -1,4 +1,5 @@
 using ESubs.Model.Interfaces;
+using FormCategory1 = ESubs.Model.Interfaces.Mailbox.FormCategory;
 using ESubs.Model.Interfaces.Mailbox;
 using System;
 using System.Collections;

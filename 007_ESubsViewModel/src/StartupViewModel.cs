@@ -204,11 +204,17 @@ namespace ESubs.ViewModel
 
 		private string _progress = ViewModelResources.Preparing;
 
+		/// <summary>
+		/// The processes of the views name the contexts Complete, Reconnect and BatchWizard.
+		/// </summary>
 		public enum StartupContext
 		{
 			SingleSubmission,
 			BatchSubmission,
-			Mailbox
+			Mailbox,
+			Complete = SingleSubmission,
+			Reconnect = SingleSubmission,
+			BatchWizard = BatchSubmission
 		}
 	}
 }

@@ -78,7 +78,10 @@ namespace ESubs.ViewModel
 		/// <param name="page">The page for which to return viewmodel</param>
 		public ViewModelBase GetViewModel(WizardPage page)
 		{
-			return ViewModels[page];
+			// A page the wizard does not register, such as the PDF viewer that the window's close
+			// check compares with, gives null.
+			ViewModelBase viewModel;
+			return ViewModels.TryGetValue(page, out viewModel) ? viewModel : null;
 		}
 
 		/// <summary>

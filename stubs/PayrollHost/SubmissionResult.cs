@@ -4,7 +4,8 @@ namespace ESubs.Model.Interfaces
 {
     /// <summary>
     /// Outcome of a submission, from the engine, the gateway's answer and the wizards. OK is the
-    /// gateway's success, which the engine and the views also read as Success.
+    /// gateway's success, which the engine and the views also read as Success, and the wizards
+    /// as Passed.
     /// </summary>
     public enum SubmissionResult
     {
@@ -14,7 +15,7 @@ namespace ESubs.Model.Interfaces
         InProgress,
         OK,
         Success = OK,
-        Passed,
+        Passed = OK,
         Failed,
         Failure,
         FailHmrc,

@@ -16,12 +16,14 @@ namespace ESubs.Model.Interfaces
         event EventHandler<BuildFormCompleteArgs> BuildFormComplete;
         event EventHandler<PollResultArgs> SubmissionProgress;
         event EventHandler<SubmissionResultArgs> SubmissionComplete;
+        event EventHandler<DisconnectArgs> DisconnectEnabled;
         void SendSageVersionCheckMessage();
         void SendSageInitialMessage();
         void GatherData();
         void BuildForm();
         void Submit();
         void DisconnectSubmission();
+        void ReconnectSubmission();
         IFPSLateReasonManager FPSLateReasonManager { get; }
         SupportedFormResult MeetsRequirements();
     }

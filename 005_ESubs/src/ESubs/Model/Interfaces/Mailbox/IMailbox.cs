@@ -35,6 +35,8 @@ namespace ESubs.Model.Interfaces.Mailbox
         DateTime ProcessingDate { get; }
         void MarkSubmittedItems(IMailboxCategory formCategory, IList<EmployeeData> employees);
         void DeleteItems(IMailboxCategory category, IList<EmployeeData> employees);
+        IList<IMailboxCategory> OutgoingCategoriesUnsent { get; }
+        IList<IMailboxCategory> OutgoingCategoriesSent { get; }
     }
 
     /// <summary>
