@@ -89,7 +89,12 @@ namespace ESubs.ViewModel
 
 			var result = WizardViewModel.SubmissionResult;
 			if (result == SubmissionResult.DisconnectedAfterSubmission || result == SubmissionResult.DisconnectedBeforeSubmission)
+			{
+				// The submission goes on in the background: the window closes from the submission
+				// page only while the submission is in progress.
+				SubmissionData.SubmissionResult = SubmissionResult.InProgress;
 				WizardViewModel.DisconnectCompleted();
+			}
 			else
 				WizardViewModel.ChangeView(WizardPage.Results);
 		}
