@@ -1,0 +1,127 @@
+// The host's outgoing form data: each provider interface of the host's type library that the sample data file
+// names is served from that element. A provider's properties are its child elements; an element of <Item>
+// children is a list of records that the provider's iterator moves through; a property of a provider type is
+// the provider over the child element; a method answers the child element of its name. Values set by the
+// module (response actions, notices) are written into the record.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using System.Xml;
+using System.Xml.Linq;
+
+namespace ESubsHost
+{
+    public class HostData : IOutgoingFormData
+    {
+        private readonly XElement _root;
+
+        public HostData(XElement root)
+        {
+            _root = root;
+        }
+
+        public bool Provides(ref string interfaceName)
+        {
+            return _root.Element(interfaceName) != null;
+        }
+
+        public object GetProvider(ref string interfaceName)
+        {
+            return HostProvider.Create(typeof(IOutgoingFormData).Assembly.GetType(interfaceName), _root.Element(interfaceName));
+        }
+    }
+
+    public class HostProvider : RealProxy, IIterator1
+    {
+        private readonly List<XElement> _records;
+        private readonly Dictionary<XElement, object> _children = new Dictionary<XElement, object>();
+        private int _current;
+
+        private HostProvider(Type type, XElement element) : base(type)
+        {
+            _records = element.Elements("Item").Any() ? element.Elements("Item").ToList() : new List<XElement> { element };
+        }
+
+        public static object Create(Type type, XElement element)
+        {
+            return element == null ? null : new HostProvider(type, element).GetTransparentProxy();
+        }
+
+        public bool MoveFirst()
+        {
+            _current = 0;
+            return _records.Count > 0;
+        }
+
+        public bool MoveNext()
+        {
+            return ++_current < _records.Count;
+        }
+
+        public override IMessage Invoke(IMessage message)
+        {
+            var call = (IMethodCallMessage)message;
+            var method = (MethodInfo)call.MethodBase;
+            var name = method.IsSpecialName ? method.Name.Substring(4) : method.Name;
+            var record = _current < _records.Count ? _records[_current] : null;
+            object result = null;
+            if (method.Name.StartsWith("set_"))
+            {
+                record.SetElementValue(name, Text(call.Args[0]));
+            }
+            else if (method.ReturnType == typeof(IIterator1))
+            {
+                result = this;
+            }
+            else if (method.ReturnType == typeof(ICollection))
+            {
+                result = _records;
+            }
+            else if (method.ReturnType != typeof(void))
+            {
+                result = Value(method.ReturnType, record?.Element(name));
+            }
+            return new ReturnMessage(result, call.Args, call.ArgCount, call.LogicalCallContext, call);
+        }
+
+        private object Value(Type type, XElement element)
+        {
+            if (type.IsInterface)
+            {
+                object child = null;
+                if (element != null && !_children.TryGetValue(element, out child))
+                {
+                    _children[element] = child = Create(type, element);
+                }
+                return child;
+            }
+            if (element == null)
+            {
+                return type.IsValueType ? Activator.CreateInstance(type) : null;
+            }
+            if (type.IsEnum)
+            {
+                return Enum.Parse(type, element.Value);
+            }
+            if (type == typeof(DateTime))
+            {
+                return XmlConvert.ToDateTime(element.Value, XmlDateTimeSerializationMode.Unspecified);
+            }
+            if (type == typeof(bool))
+            {
+                return XmlConvert.ToBoolean(element.Value);
+            }
+            return Convert.ChangeType(element.Value, type, System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        private static string Text(object value)
+        {
+            return value is DateTime date ? XmlConvert.ToString(date, XmlDateTimeSerializationMode.Unspecified)
+                : value is bool flag ? XmlConvert.ToString(flag) : Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
+        }
+    }
+}

@@ -1,0 +1,31 @@
+// The payroll host's part, run here: submits one form of the sample data file to the gateway of the settings and
+// prints the result. Arguments: the form type (e.g. FPS), the date the form pertains to (yyyy-MM-dd), and
+// optionally the settings file and the data file (settings.xml, HostData.xml beside the program).
+using System;
+using System.IO;
+using ESubs.Model.Interfaces;
+
+namespace ESubsHost
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            var folder = AppDomain.CurrentDomain.BaseDirectory;
+            var settings = HostSettings.Load(args.Length > 2 ? args[2] : Path.Combine(folder, "settings.xml"));
+            var data = new HostData(settings.LoadData(args.Length > 3 ? args[3] : Path.Combine(folder, "HostData.xml")));
+            var result = HostSubmission.Run(settings, data, (OutgoingFormType)Enum.Parse(typeof(OutgoingFormType), args[0]), DateTime.Parse(args[1]));
+
+            foreach (var error in result.ValidationResults.Errors)
+            {
+                Console.WriteLine("Validation: " + error.Description);
+            }
+            Console.WriteLine(result.FormType + ": " + result.SubmissionResult + " " + result.CorrelationID + " IRmark " + result.IRMark);
+            foreach (var error in result.SubmissionErrors ?? new System.Collections.ObjectModel.ReadOnlyCollection<SubmissionError>(new SubmissionError[0]))
+            {
+                Console.WriteLine(error.Number + " " + error.Location + " " + error.Description);
+            }
+            return result.SubmissionResult == SubmissionResult.OK ? 0 : 1;
+        }
+    }
+}
