@@ -1,3 +1,4 @@
+using ESubs.Model.Interfaces;
 using ESubs.ViewModel;
 using System.Windows.Interop;
 

@@ -1,3 +1,4 @@
+using FormCategory1 = ESubs.Model.Interfaces.Mailbox.FormCategory;
 using System;
 using System.Linq;
 using System.Text;

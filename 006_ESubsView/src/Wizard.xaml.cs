@@ -1,3 +1,4 @@
+using ESubs.Model.Interfaces;
 using System;
 using System.ComponentModel;
 using System.Linq;
