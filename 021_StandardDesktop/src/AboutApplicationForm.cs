@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Sage.Accounting;
 using Sage.Accounting.Common;
 using Sage.Accounting.Common.Forms;
-using Sage.Accounting.Financials;
 using Sage.MMS;
 using Sage.MMS.SAA.Client;
 using Sage.Common.Controls;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Sage.Application.Factory;
 using Sage.Common.Contexts;
-using Sage.Common.ErrorLogging;
 using Sage.Common.Exceptions;
 using Sage.Common.UI;
 using Sage.MMS.Controls;

@@ -2,15 +2,12 @@ namespace StandardDesktop
 {
     using Sage.Accounting.Common;
     using Sage.Accounting.Common.Forms;
-    using Sage.Common.Collections.Generic;
     using Sage.Common.Configuration;
     using Sage.Common.Contexts;
     using Sage.Common.Controls;
     using Sage.Common.Interfaces;
     using Sage.Common.Locking;
-    using Sage.Common.Modularity;
     using Sage.Common.UI;
-    using Sage.Common.UI.Messages;
     using Sage.Desktop.Lists;
     using Sage.Desktop.Lists.FilterExpressions;
     using System;
@@ -22,6 +19,7 @@ namespace StandardDesktop
     using System.Management;
     using System.Windows.Forms;
     using System.Xml.Serialization;
+    using BaseForm = Sage.MMS.BaseForm;
 
     public class FormStateData
     {

@@ -22,7 +22,6 @@ using StandardDesktop.Helper;
 using Sage.Common;
 using Sage.Common.Contexts;
 using Sage.Common.Contracts;
-using Sage.Common.CustomAttributes;
 using Sage.Common.Exceptions;
 using Sage.Common.IdentityProvider;
 using Sage.Common.Logging;
@@ -51,6 +50,7 @@ using Sage.Application.Factory;
 using Sage.JobManager;
 using Sage.Hub.Client;
 using Sage.Desktop.Workspace;
+using BaseForm = Sage.MMS.BaseForm;
 
 namespace StandardDesktop
 {
@@ -751,7 +751,7 @@ namespace StandardDesktop
         {
             try
             {
-                using (AboutForm aboutForm = new AboutForm())
+                using (AboutApplicationForm aboutForm = new AboutApplicationForm())
                 {
                     aboutForm.ShowDialog(this);
                 }
@@ -2449,6 +2449,7 @@ namespace StandardDesktop
                 switch (launchAction.ActionType)
                 {
                     case ActionType.Form:
+                    case ActionType.OpenWindow:
                     case ActionType.WebWorkspace:
                         LaunchForm(launchAction, showInDesktop);
                         break;
@@ -3055,6 +3056,7 @@ namespace StandardDesktop
             CheckValidUserAndConnection();
             if (_firstLogon)
             {
+                CheckExpiryDateOfTrialSite();
                 _firstLogon = false;
             }
             _logger.Debug("PostLoginProcess}");

@@ -7,7 +7,6 @@ using Sage.Accounting.Common.Forms;
 using Sage.Accounting.SystemManager;
 using Sage.Common.Controls;
 using Sage.Common.UI;
-using Sage.Common.UI.ObjectStore;
 using Sage.MMS;
 
 namespace StandardDesktop

@@ -45,6 +45,22 @@ namespace Sage.Common.Logging
 
             public void Error(Exception exception) => Write("ERROR", exception?.ToString());
 
+            public void Debug(string message) => Write("DEBUG", message);
+
+            public void Debug(string message, Exception exception) => Write("DEBUG", message + Environment.NewLine + exception);
+
+            public void Error(string message, Exception exception) => Write("ERROR", message + Environment.NewLine + exception);
+
+            public void Error(string message) => Write("ERROR", message);
+
+            public void Warn(string message) => Write("WARN", message);
+
+            public void Fatal(string message, Exception exception) => Write("FATAL", message + Environment.NewLine + exception);
+
+            public void InfoFormat(string format, params object[] args) => Write("INFO", string.Format(format, args));
+
+            public void UnhandledException(Exception exception) => Write("FATAL", "Unhandled exception " + exception);
+
             private void Write(string level, string message)
             {
                 string line = $"{DateTime.Now:yyyy-MM-dd HH:mm:ss} {level} {_name}: {message}";
