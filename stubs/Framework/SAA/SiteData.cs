@@ -78,6 +78,8 @@ namespace Sage.MMS.SAA.Client
                 {
                     new XmlSerializer(typeof(SiteData)).Serialize(stream, this);
                 }
+                _loaded = this;
+                _loadedPath = FilePath;
                 _loadedTime = File.GetLastWriteTimeUtc(FilePath);
             }
         }

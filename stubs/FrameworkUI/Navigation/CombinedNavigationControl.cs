@@ -28,7 +28,7 @@ namespace Sage.MMS.Controls
 
         private readonly TreeView _tree = new TreeView { Dock = DockStyle.Fill, HideSelection = false };
         private readonly SearchTextBox _search = new SearchTextBox { Dock = DockStyle.Top, Cue = "Search..." };
-        private readonly FlowLayoutPanel _buttons = new FlowLayoutPanel { Dock = DockStyle.Top, Height = 30 };
+        private readonly FlowLayoutPanel _buttons = new FlowLayoutPanel { Dock = DockStyle.Top, AutoSize = true };
         private readonly System.Windows.Forms.Button _pin = new System.Windows.Forms.Button { AutoSize = true };
         private bool _hostedInDesktop;
         private bool _pinned;
@@ -92,6 +92,12 @@ namespace Sage.MMS.Controls
         }
 
         public void Reset() => Fill();
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            Fill();
+        }
 
         private void Fill()
         {
