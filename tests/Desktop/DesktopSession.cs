@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -49,7 +50,8 @@ namespace Tests.Desktop
 
         public List<string> Dialogs { get; } = new List<string>();
 
-        // Gives the answer to a modal window, or null to leave it open.
+        // Gives the answer to a modal window, or null to leave it open. A window that another
+        // dialog follows is to be acted on through BeginInvoke, as this runs inside a timer tick.
         public Func<Form, string, DialogResult?> Responder { get; set; } = (form, text) => DialogResult.OK;
 
         public void Permit(TargetType type, string action)
@@ -92,6 +94,29 @@ namespace Tests.Desktop
 
         public static T OpenForm<T>() where T : Form => Application.OpenForms.OfType<T>().LastOrDefault();
 
+        // A private field of the desktop's classes.
+        public static T Field<T>(object owner, string name) =>
+            (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+
+        // Writes a program that records its start in the file "started" beside it.
+        public static string FakeProgram(string folder, string name)
+        {
+            Directory.CreateDirectory(folder);
+            string path = Path.Combine(folder, name);
+            File.WriteAllText(path, "#!/bin/sh\ntouch \"$(dirname \"$0\")/started\"\n");
+            Process.Start("chmod", "+x \"" + path + "\"").WaitForExit();
+            return Path.Combine(folder, "started");
+        }
+
+        public static bool WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 100 && !condition(); i++)
+            {
+                Pump(50);
+            }
+            return condition();
+        }
+
         private void AnswerDialogs()
         {
             foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
@@ -109,7 +134,11 @@ namespace Tests.Desktop
 
         public void Dispose()
         {
-            _timer.Stop();
+            foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f != _desktop && f.TopLevel).ToList())
+            {
+                form.Close();
+            }
+            Pump(100);
             if (_desktop != null && !_desktop.IsDisposed)
             {
                 _desktop.Close();
@@ -119,6 +148,7 @@ namespace Tests.Desktop
             {
                 form.Dispose();
             }
+            _timer.Stop();
             _timer.Dispose();
             SAADesktopAPI.Logoff();
             SessionContextValues.LastLogonTime = DateTime.MinValue;
