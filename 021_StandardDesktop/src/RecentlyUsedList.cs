@@ -36,7 +36,7 @@ namespace StandardDesktop
 
         public void AddLink(LaunchAction launchAction, bool shownInDesktop)
         {
-            RemoveLinkFromDesktopTarget(launchAction);
+            _recent.RemoveAll(r => r.Key.Equals(launchAction));
             _recent.Insert(0, new KeyValuePair<LaunchAction, bool>(launchAction, shownInDesktop));
             if (_recent.Count > MAXIMUM_LINKS)
             {
@@ -48,11 +48,11 @@ namespace StandardDesktop
         }
 
         /// <summary>
-        /// Drops the action's link without releasing what it showed.
+        /// Drops the link of this action object without releasing what it showed.
         /// </summary>
         public void RemoveLinkFromDesktopTarget(LaunchAction launchAction)
         {
-            _recent.RemoveAll(r => r.Key.Equals(launchAction));
+            _recent.RemoveAll(r => ReferenceEquals(r.Key, launchAction));
             ShowLinks();
         }
 

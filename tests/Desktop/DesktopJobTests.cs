@@ -238,6 +238,8 @@ namespace Tests.Desktop
                 desktop.LaunchAction(new LaunchAction("Customers", "sales/customers", ActionType.Workspace), true);
                 DesktopSession.Pump();
                 Assert.Equal("customers", Header(desktop));
+                RecentlyUsedList recent = DesktopSession.Field<RecentlyUsedList>(desktop, "recentlyUsedList");
+                Assert.Contains(recent.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<LinkLabel>(), l => l.Text == "customers");
 
                 DesktopSession.Click(desktop, "buttonAddRemoveFavourite_Click");
                 Assert.Contains(SiteData.Current.Favourites, f => f.Action == "sales/customers");
