@@ -1,6 +1,6 @@
 // Stand-in for the administration service's client API (Sage.MMS.SAA.Client.SAAClientAPI): the
-// company connection, licence, menu items, favourites and add-ons of the site data (SiteData),
-// which it reads and writes.
+// company connection, licence, menu items, favourites, add-ons, roles and workspace features of
+// the site data (SiteData), which it reads and writes.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -158,5 +158,33 @@ namespace Sage.MMS.SAA.Client
         }
 
         public static string GetLatestSurveyForUser() => SiteData.Current.LatestSurvey;
+
+        public static List<Role> GetRoles() => SiteData.Current.Roles.ToList();
+
+        /// <summary>Adds the feature; the messages returned tell why it could not be added (none on success).</summary>
+        public static List<string> CreateFeatureAndTargetForWorkspace(string workspaceId, string workspaceName, int roleId, FeatureSource source)
+        {
+            List<string> messages = new List<string>();
+            SiteData site = SiteData.Current;
+            Role role = site.Roles.FirstOrDefault(r => r.Id == roleId);
+            if (role == null)
+            {
+                messages.Add("The role " + roleId + " does not exist.");
+            }
+            else if (site.TargetsOf(new[] { role }).Any(t => t.Type == Sage.Common.Contracts.TargetType.Workspace && t.Name == workspaceName))
+            {
+                messages.Add("The feature '" + workspaceName + "' already exists for this role.");
+            }
+            else
+            {
+                Target target = new Target { Guid = Guid.NewGuid().ToString(), Name = workspaceName, Action = workspaceId, Type = Sage.Common.Contracts.TargetType.Workspace };
+                site.Targets.Add(target);
+                site.Features.Add(new FeatureItem { Id = site.Features.Select(f => f.Id).DefaultIfEmpty(0).Max() + 1, Name = workspaceName + " (" + source + ")", TargetGuids = { target.Guid } });
+                role.Targets.Add(target.Guid);
+                site.Save();
+            }
+
+            return messages;
+        }
     }
 }

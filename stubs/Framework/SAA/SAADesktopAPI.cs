@@ -1,14 +1,19 @@
 // Stand-in for the administration service's desktop API (Sage.MMS.SAA.Client.SAADesktopAPI):
 // the session's sign-in and the permission checks, answered from the site data (SiteData): a
-// user reaches a target or a feature only through the roles the data gives the user.
+// user reaches a target or a feature only through the roles the data gives the user. The signed-in
+// session is also kept in the file Desktop/session.xml of the user's local application data
+// (<Session Id="..." UserNumber="1" />), which other programs join (Sage.MMS.Connect).
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
+using System.Xml.Linq;
 using Sage.Common.Contexts;
 using Sage.Common.Contracts;
 using Sage.Common.IdentityProvider;
+using Sage.MMS.Connect;
 
 namespace Sage.MMS.SAA.Client
 {
@@ -35,6 +40,8 @@ namespace Sage.MMS.SAA.Client
             SessionContextValues.SessionID = Guid.NewGuid().ToString();
             user.LastLogonTime = DateTime.UtcNow;
             site.Save();
+            Directory.CreateDirectory(Path.GetDirectoryName(ConnectHelper.SessionFilePath));
+            new XElement("Session", new XAttribute("Id", SessionContextValues.SessionID), new XAttribute("UserNumber", user.Number)).Save(ConnectHelper.SessionFilePath);
         }
 
         public static void Logoff()
@@ -43,6 +50,7 @@ namespace Sage.MMS.SAA.Client
             SessionContextValues.ActiveUserNumber = 0;
             SessionContextValues.ActiveUserName = null;
             SessionContextValues.SessionID = null;
+            File.Delete(ConnectHelper.SessionFilePath);
         }
 
         public static string Hash(string password) =>
@@ -83,6 +91,23 @@ namespace Sage.MMS.SAA.Client
         {
             SiteData site = SiteData.Current;
             targets = site.TargetsOf(site.Roles.Where(r => roleNames.Contains(r.Name)));
+        }
+
+        /// <summary>The stored settings of the session's user, or null when the user is not stored.</summary>
+        public static UserSettings CurrentUserSettings
+        {
+            get
+            {
+                User user = CurrentUser;
+                return user == null ? null : new UserSettings { CanEditWorkspaces = user.CanEditWorkspaces };
+            }
+        }
+
+        // The target's ID is matched against the actions of the user's targets of any kind.
+        public static void HasUserAccessToTarget(int userNumber, string targetId, out bool hasAccess)
+        {
+            SiteData site = SiteData.Current;
+            hasAccess = site.TargetsOf(site.RolesOf(userNumber)).Any(t => t.Action == targetId);
         }
     }
 }

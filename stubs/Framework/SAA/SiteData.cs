@@ -139,21 +139,13 @@ namespace Sage.MMS.SAA.Client
         // signs in without a password (WindowsAuthentication).
         [XmlAttribute] public string PasswordHash { get; set; }
         [XmlAttribute] public bool WindowsAuthentication { get; set; }
+        // Whether the user may add and change workspaces (in the workspace designer).
+        [XmlAttribute] public bool CanEditWorkspaces { get; set; }
         [XmlElement("Role")] public List<string> Roles { get; set; } = new List<string>();
         // The companies the user may open; none listed means all of them.
         [XmlElement("Company")] public List<int> Companies { get; set; } = new List<int>();
         // In UTC.
         public DateTime LastLogonTime { get; set; }
-    }
-
-    public class Role
-    {
-        [XmlAttribute] public long Id { get; set; }
-        [XmlAttribute] public string Name { get; set; }
-        // A restricted role may not launch forms, workspaces, lists or reports.
-        [XmlAttribute] public bool Restricted { get; set; }
-        [XmlElement("Target")] public List<string> Targets { get; set; } = new List<string>();
-        [XmlElement("Feature")] public List<string> Features { get; set; } = new List<string>();
     }
 
     public class Target

@@ -34,7 +34,7 @@ namespace Sage.MMS.Desktop.NetLauncher
 
     public static class NetLauncherHelper
     {
-        public static NetLauncher Create(CanLaunch canLaunchForm, CanLaunch canLaunchReport, SageApplication application, Hashtable parameters) =>
+        public static NetLauncher Create(CanLaunch canLaunchForm, CanLaunch canLaunchReport, DesktopApplication application, Hashtable parameters) =>
             new NetLauncher(canLaunchForm) { Parameters = parameters };
     }
 
