@@ -11,5 +11,10 @@ namespace Sage.Application.Factory
         {
             return _application;
         }
+
+        public static DesktopApplication CurrentApplication()
+        {
+            return _application;
+        }
     }
 }

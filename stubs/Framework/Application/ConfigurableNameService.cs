@@ -5,7 +5,7 @@ using Sage.Common.Utilities;
 
 namespace Sage.Application.Factory
 {
-    public class ConfigurableNameService
+    public class ConfigurableNameService : IConfigurableNameService
     {
         private const string PREFIX = "ConfigurableName.";
 
