@@ -7,5 +7,16 @@ namespace Sage.Common.Contexts
         public static string SessionID { get; set; }
 
         public static int ActiveUserNumber { get; set; }
+
+        public static string ActiveUserName { get; set; }
+
+        public static int CompanyNumber { get; set; }
+
+        public static string CompanyName { get; set; }
+
+        // The previous logon of the signed-in user, in UTC.
+        public static System.DateTime LastLogonTime { get; set; }
+
+        public static bool IsValidUserAndCompany => ActiveUserNumber > 0 && CompanyNumber > 0;
     }
 }

@@ -25,5 +25,11 @@ namespace Sage.MMS.Desktop.Help
         {
             ShowHelp(formType.Name + ".htm");
         }
+
+        /// <summary>Opens the help's contents page, index.htm in the Help folder.</summary>
+        public static void ShowHelp()
+        {
+            ShowHelp("index.htm");
+        }
     }
 }

@@ -15,5 +15,15 @@ namespace Sage.Common.MessageBox
         {
             return System.Windows.Forms.MessageBox.Show(text, caption, buttons, icon, defaultButton);
         }
+
+        public static DialogResult Show(string text, MessageBoxButtons buttons, MessageBoxIcon icon)
+        {
+            return System.Windows.Forms.MessageBox.Show(text, Sage.Common.Utilities.AppData.ApplicationName, buttons, icon);
+        }
+
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
+        {
+            return System.Windows.Forms.MessageBox.Show(owner, text, caption, buttons, icon, defaultButton);
+        }
     }
 }
