@@ -57,6 +57,15 @@ namespace ESubs.Model
                 Register(OutgoingFormType.VatQuarterly, configurationData.VatUrlTest, configurationData.VatUrlLive);
                 Register(OutgoingFormType.CISPartnerReturnMonthly, configurationData.CisUrlTest, configurationData.CisUrlLive);
                 Register(OutgoingFormType.CISPartnerReturnQuarterly, configurationData.CisUrlTest, configurationData.CisUrlLive);
+                // The other forms the message factory builds take the pair of their family.
+                foreach (var formType in new[] { OutgoingFormType.EAS, OutgoingFormType.NVR, OutgoingFormType.P35, OutgoingFormType.P35Part, OutgoingFormType.P14Part, OutgoingFormType.P38A, OutgoingFormType.P45Starter, OutgoingFormType.P45Leaver, OutgoingFormType.P46 })
+                {
+                    Register(formType, configurationData.PayeUrlTest, configurationData.PayeUrlLive);
+                }
+                Register(OutgoingFormType.VATReturn, configurationData.VatUrlTest, configurationData.VatUrlLive);
+                Register(OutgoingFormType.ECSL, configurationData.VatUrlTest, configurationData.VatUrlLive);
+                Register(OutgoingFormType.CISRequest, configurationData.CisUrlTest, configurationData.CisUrlLive);
+                Register(OutgoingFormType.CISReturn, configurationData.CisUrlTest, configurationData.CisUrlLive);
             }
         }
 

@@ -298,7 +298,8 @@ namespace ESubs.Model
                            }
                        : new P35CheckListEmployeesPayToThirdParty()
                            {
-                               IsIncludedSpecified = false
+                               IsIncludedSpecified = false,
+                               Value = YesNoType.N
                            };
         }
 
@@ -313,7 +314,8 @@ namespace ESubs.Model
                            }
                        : new P35CheckListServicePayments()
                            {
-                               IsIncludedSpecified = false
+                               IsIncludedSpecified = false,
+                               Value = YesNoType.N
                            };
         }
 
@@ -328,7 +330,8 @@ namespace ESubs.Model
                            }
                        : new P35CheckListEmployeesOutOfUK()
                            {
-                               IsIncludedSpecified = false
+                               IsIncludedSpecified = false,
+                               Value = YesNoType.N
                            };
         }
 

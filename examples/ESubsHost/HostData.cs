@@ -1,6 +1,7 @@
 // The host's outgoing form data: each provider interface of the host's type library that the sample data file
 // names is served from that element. A provider's properties are its child elements; an element of <Item>
-// children is a list of records that the provider's iterator moves through; a property of a provider type is
+// children is a list of records that the provider's iterator moves through (a value that is not in the record
+// is the list's own); a property of a provider type is
 // the provider over the child element; a method answers the child element of its name. Values set by the
 // module (response actions, notices) are written into the record.
 using System;
@@ -37,12 +38,14 @@ namespace ESubsHost
 
     public class HostProvider : RealProxy, IIterator1
     {
+        private readonly XElement _element;
         private readonly List<XElement> _records;
         private readonly Dictionary<XElement, object> _children = new Dictionary<XElement, object>();
         private int _current;
 
         private HostProvider(Type type, XElement element) : base(type)
         {
+            _element = element;
             _records = element.Elements("Item").Any() ? element.Elements("Item").ToList() : new List<XElement> { element };
         }
 
@@ -83,7 +86,7 @@ namespace ESubsHost
             }
             else if (method.ReturnType != typeof(void))
             {
-                result = Value(method.ReturnType, record?.Element(name));
+                result = Value(method.ReturnType, record?.Element(name) ?? _element.Element(name));
             }
             return new ReturnMessage(result, call.Args, call.ArgCount, call.LogicalCallContext, call);
         }

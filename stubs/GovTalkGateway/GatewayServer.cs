@@ -113,7 +113,7 @@ namespace GovTalkGateway
                     _submissions.Remove(correlationId);
                     return Reply(messageClass, "response", function, correlationId, null, null, null);
                 }
-                return FinalAnswer(messageClass, correlationId, body);
+                return FinalAnswer(messageClass, correlationId, body, url);
             }
 
             var sender = request.Descendants(Env + "IDAuthentication").FirstOrDefault();
@@ -136,14 +136,14 @@ namespace GovTalkGateway
             return Reply(messageClass, "acknowledgement", function, correlationId, url, null, null);
         }
 
-        private XElement FinalAnswer(string messageClass, string correlationId, XElement document)
+        private XElement FinalAnswer(string messageClass, string correlationId, XElement document, string url)
         {
             var irMark = document.Descendants().Where(e => e.Name.LocalName == "IRmark").Select(e => e.Value).FirstOrDefault();
             if (Classes[messageClass] && string.IsNullOrEmpty(irMark))
             {
                 var error = new XElement(Errors + "Error", new XElement(Errors + "RaisedBy", "Department"), new XElement(Errors + "Number", "2021"),
                     new XElement(Errors + "Type", "business"), new XElement(Errors + "Text", "The IRmark is missing."), new XElement(Errors + "Location", "IRheader"));
-                return Reply(messageClass, "error", "submit", correlationId, null,
+                return Reply(messageClass, "error", "submit", correlationId, url,
                     new XElement(Env + "Error", error.Elements().Select(e => new XElement(Env + e.Name.LocalName, e.Value))),
                     new XElement(Errors + "ErrorResponse", new XAttribute("SchemaVersion", "2.0"), new XElement(Errors + "Application"), error));
             }
@@ -155,7 +155,7 @@ namespace GovTalkGateway
                 new XElement(Success + "Message", new XAttribute("code", "0000"),
                     "The " + messageClass + " document was received at " + now.ToString("HH:mm 'on' dd/MM/yyyy", CultureInfo.InvariantCulture) + ". The associated IRmark was: " + irMark + "."));
             var data = ResponseData(messageClass, correlationId, document, now);
-            return Reply(messageClass, "response", "submit", correlationId, null, null,
+            return Reply(messageClass, "response", "submit", correlationId, url, null,
                 new XElement(Success + "SuccessResponse", receipt,
                     new XElement(Success + "Message", new XAttribute("code", "0000"), "Thank you for your submission."),
                     new XElement(Success + "AcceptedTime", XmlConvert.ToString(now, XmlDateTimeSerializationMode.Local)),

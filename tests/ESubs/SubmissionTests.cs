@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Xml.Linq;
+using System.Xml.XPath;
+using ESubs.Model;
+using ESubs.Model.Interfaces;
+using ESubsHost;
+using GovTalkGateway;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Tests.ESubs
+{
+    /// <summary>
+    /// The gateway stand-in on a free loopback port, taking the sample data's sender. Mono's registry lacks the
+    /// machine keys that the vendor messages describe (the .NET versions, the processors), which Windows always
+    /// has: they are seeded with this machine's values, as the README's start command does.
+    /// </summary>
+    public class GatewayFixture : IDisposable
+    {
+        private readonly GatewayServer _server;
+
+        public GatewayFixture()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/submission/";
+            probe.Stop();
+            _server = new GatewayServer(Url, new Dictionary<string, string> { { "ESUBSUSER1", "testing1" } });
+            _server.Start();
+
+            Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\NET Framework Setup\NDP\v" + Environment.Version.ToString(3)).Dispose();
+            using (var processor = Registry.LocalMachine.CreateSubKey(@"HARDWARE\DESCRIPTION\System\CentralProcessor\0"))
+            {
+                var mhz = File.ReadLines("/proc/cpuinfo").FirstOrDefault(l => l.StartsWith("cpu MHz"));
+                processor.SetValue("~MHz", mhz == null ? 1000 : (int)double.Parse(mhz.Split(':')[1], System.Globalization.CultureInfo.InvariantCulture));
+            }
+        }
+
+        public string Url { get; private set; }
+
+        public void Dispose()
+        {
+            _server.Dispose();
+        }
+    }
+
+    /// <summary>
+    /// Each form family the message factory registers, built from the host example's sample data and submitted
+    /// to the gateway stand-in as the wizard submits it; the submission log then holds its result.
+    /// </summary>
+    public class SubmissionTests : IClassFixture<GatewayFixture>
+    {
+        private readonly GatewayFixture _gateway;
+
+        public SubmissionTests(GatewayFixture gateway)
+        {
+            _gateway = gateway;
+        }
+
+        [Theory]
+        [InlineData(OutgoingFormType.FPS, "2021-01-29", null)]
+        [InlineData(OutgoingFormType.EPS, "2021-01-29", null)]
+        [InlineData(OutgoingFormType.EYU, "2020-03-31", null)]
+        [InlineData(OutgoingFormType.EAS, "2021-01-29", null)]
+        [InlineData(OutgoingFormType.NVR, "2021-01-29", null)]
+        [InlineData(OutgoingFormType.P46Car, "2021-01-29", null)]
+        [InlineData(OutgoingFormType.P45Starter, "2021-01-29", null)]
+        [InlineData(OutgoingFormType.P45Leaver, "2021-01-29", null)]
+        [InlineData(OutgoingFormType.P46, "2021-01-29", null)]
+        [InlineData(OutgoingFormType.P38A, "2013-03-31", null)]
+        [InlineData(OutgoingFormType.P35, "2013-03-31", null)]
+        [InlineData(OutgoingFormType.CISRequest, "2021-01-29", "ICISRequestDataProvider1/ResponseHandler/Item[2]/VerificationNumber")]
+        [InlineData(OutgoingFormType.CISReturn, "2021-01-05", null)]
+        [InlineData(OutgoingFormType.VATReturn, "2020-12-31", "IVATReturnDataProvider1/ResponseHandler/HMRCReference")]
+        [InlineData(OutgoingFormType.ECSL, "2020-12-31", "IECSalesListDataProvider2/ResponseHandler/Item/SubmissionLineResult")]
+        public void FormIsAcceptedWithTheIRmarkItWasSentWith(OutgoingFormType formType, string pertainsTo, string actioned)
+        {
+            Submit(formType, pertainsTo, "testing1", (data, host, folder) =>
+            {
+                Assert.Empty(data.ValidationResults.Errors);
+                Assert.Equal(SubmissionResult.OK, data.SubmissionResult);
+                var irMark = XDocument.Load(Path.Combine(folder, data.FileName)).Descendants().FirstOrDefault(e => e.Name.LocalName == "IRmark");
+                Assert.Equal(irMark == null ? "" : irMark.Value, data.IRMark);
+                if (actioned != null)
+                {
+                    Assert.NotEmpty(host.XPathSelectElement(actioned).Value);
+                }
+            });
+        }
+
+        [Fact]
+        public void GatewayRejectsAnUnknownPassword()
+        {
+            Submit(OutgoingFormType.FPS, "2021-01-29", "wrong", (data, host, folder) =>
+            {
+                Assert.Equal(SubmissionResult.FailHmrc, data.SubmissionResult);
+                Assert.Equal("1046", Assert.Single(data.SubmissionErrors).Number);
+            });
+        }
+
+        /// <summary>
+        /// Runs one submission of the host example with its settings, the gateway stand-in and a folder of its own,
+        /// checks it through the given assertions, and checks that the submission log records its result.
+        /// </summary>
+        private void Submit(OutgoingFormType formType, string pertainsTo, string password, Action<SubmissionData, XElement, string> check)
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "esubs-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                var settings = HostSettings.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "settings.xml"));
+                settings.GatewayUrl = _gateway.Url;
+                settings.DataFolder = folder;
+                settings.Configuration.Credentials[0].Password = password;
+                var host = settings.LoadData(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HostData.xml"));
+                host.Element("ISubmissionCredentialsDataProvider1").SetElementValue("Password", password);
+
+                var data = HostSubmission.Run(settings, new HostData(host), formType, DateTime.Parse(pertainsTo));
+
+                check(data, host, folder);
+                var log = ComponentFactory.BuildSubmissionLogManager(new XmlFileHandlerPlainText(), null, null);
+                log.LogFilePath = Path.Combine(folder, "SubmissionLog.xml");
+                Assert.Equal(data.SubmissionResult, log.LogEntries.Single(e => e.CorrelationID == data.CorrelationID).Status);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
