@@ -74,6 +74,8 @@ namespace Tests.ESubs
         [InlineData(OutgoingFormType.P46, "2021-01-29", null)]
         [InlineData(OutgoingFormType.P38A, "2013-03-31", null)]
         [InlineData(OutgoingFormType.P35, "2013-03-31", null)]
+        [InlineData(OutgoingFormType.P35Part, "2013-03-31", null)]
+        [InlineData(OutgoingFormType.P14Part, "2013-03-31", null)]
         [InlineData(OutgoingFormType.CISRequest, "2021-01-29", "ICISRequestDataProvider1/ResponseHandler/Item[2]/VerificationNumber")]
         [InlineData(OutgoingFormType.CISReturn, "2021-01-05", null)]
         [InlineData(OutgoingFormType.VATReturn, "2020-12-31", "IVATReturnDataProvider1/ResponseHandler/HMRCReference")]

@@ -12,6 +12,7 @@ namespace ESubs.Model.Interfaces
         public Configuration()
         {
             Credentials = new List<ConfigurationCredential>();
+            BypassHmrcMessaging = new BypassHmrcMessaging();
         }
 
         public List<ConfigurationCredential> Credentials { get; set; }
