@@ -134,4 +134,18 @@ namespace Tests.ESubs
             }
         }
     }
+
+    public class P35BuilderTests
+    {
+        [Fact]
+        public void ChecklistAnswersYesOnlyWhereTheHostDoes()
+        {
+            var p35 = new P35Builder(new P35CombinedAmountsBuilder()).Build(
+                new P35Data { ServicePayments = true, ServicePaymentsIsIncluded = true }, new EmployerData { CompanyName = "Example Trading Ltd" }, 2013);
+
+            Assert.Equal(P35P14.YesNoType.N, p35.CheckList.EmployeesOutOfUK.Value);
+            Assert.Equal(P35P14.YesNoType.N, p35.CheckList.EmployeesPayToThirdParty.Value);
+            Assert.Equal(P35P14.YesNoType.Y, p35.CheckList.ServicePayments.Value);
+        }
+    }
 }
