@@ -75,7 +75,7 @@ namespace ESubs.Model
                 TaxDeductedOrRefunded = MonetaryCalculator.ToNearestPenny(employment.TaxDeductedOrRefunded),
 
                 SMPYTD = sMPPaidTD,
-                SMPYTDSpecified = gender == FullPaymentSubmissionEmployeeEmployeeDetailsGender.M && MonetaryCalculator.IsNonNegative(sMPPaidTD) || gender == FullPaymentSubmissionEmployeeEmployeeDetailsGender.F && MonetaryCalculator.AtLeastAPenny(sMPPaidTD),
+                SMPYTDSpecified = gender == FullPaymentSubmissionEmployeeEmployeeDetailsGender.F && MonetaryCalculator.IsNonNegative(sMPPaidTD) || gender == FullPaymentSubmissionEmployeeEmployeeDetailsGender.M && MonetaryCalculator.AtLeastAPenny(sMPPaidTD),
                 SAPYTD = sAPPaidTD,
                 SAPYTDSpecified = MonetaryCalculator.IsNonNegative(sAPPaidTD),
                 SPPYTD = sPPPaidTD,

@@ -26,7 +26,7 @@ namespace Tests.ESubs
             var error = Assert.Single(BuildForm("NE14").ValidationResults.Errors);
 
             Assert.Equal("The postcode has an invalid format.", error.Description);
-            Assert.Equal("Ms Jane Smith", error.Location);
+            Assert.Equal("Mr John Smith", error.Location);
         }
 
         /// <summary>
@@ -52,8 +52,8 @@ namespace Tests.ESubs
                 {
                     new FPSEmployeeData
                     {
-                        EmployeeReference = 1, Title = "Ms", Forenames = "Jane", Surname = "Smith", DateOfBirth = new DateTime(1980, 3, 7),
-                        Gender = GenderType.Female, Address = new Address { Line1 = "1 High Street", Line2 = "Newtown", PostCode = postcode },
+                        EmployeeReference = 1, Title = "Mr", Forenames = "John", Surname = "Smith", DateOfBirth = new DateTime(1980, 3, 7),
+                        Gender = GenderType.Male, Address = new Address { Line1 = "1 High Street", Line2 = "Newtown", PostCode = postcode },
                         Employments =
                         {
                             new FPSEmploymentData
