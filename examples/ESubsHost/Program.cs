@@ -3,6 +3,7 @@
 // optionally the settings file and the data file (settings.xml, HostData.xml beside the program).
 using System;
 using System.IO;
+using System.Linq;
 using ESubs.Model.Interfaces;
 
 namespace ESubsHost
@@ -21,7 +22,7 @@ namespace ESubsHost
                 Console.WriteLine("Validation: " + error.Description);
             }
             Console.WriteLine(result.FormType + ": " + result.SubmissionResult + " " + result.CorrelationID + " IRmark " + result.IRMark);
-            foreach (var error in result.SubmissionErrors ?? new System.Collections.ObjectModel.ReadOnlyCollection<SubmissionError>(new SubmissionError[0]))
+            foreach (var error in result.SubmissionErrors ?? Enumerable.Empty<SubmissionError>())
             {
                 Console.WriteLine(error.Number + " " + error.Location + " " + error.Description);
             }
