@@ -3,12 +3,15 @@
 // children is a list of records that the provider's iterator moves through (a value that is not in the record
 // is the list's own); a property of a provider type is
 // the provider over the child element; a method answers the child element of its name. Values set by the
-// module (response actions, notices) are written into the record.
+// module (response actions) are written into the record. In a batch (IBatchSubmissionDataProvider), the
+// company's record gives the providers it holds in place of the file's. The mailbox's providers are the host's
+// mail (HostMail).
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Remoting;
 using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Xml;
@@ -19,20 +22,38 @@ namespace ESubsHost
     public class HostData : IOutgoingFormData
     {
         private readonly XElement _root;
+        private HostProvider _batch;
 
         public HostData(XElement root)
         {
             _root = root;
+            Mail = new HostMail(root);
         }
+
+        public HostMail Mail { get; private set; }
 
         public bool Provides(ref string interfaceName)
         {
-            return _root.Element(interfaceName) != null;
+            return Element(interfaceName) != null || Mail.GetType().GetInterface(interfaceName) != null;
         }
 
         public object GetProvider(ref string interfaceName)
         {
-            return HostProvider.Create(typeof(IOutgoingFormData).Assembly.GetType(interfaceName), _root.Element(interfaceName));
+            if (Mail.GetType().GetInterface(interfaceName) != null)
+            {
+                return Mail;
+            }
+            var provider = HostProvider.Create(typeof(IOutgoingFormData).Assembly.GetType(interfaceName), Element(interfaceName));
+            if (provider != null && interfaceName == nameof(IBatchSubmissionDataProvider))
+            {
+                _batch = (HostProvider)RemotingServices.GetRealProxy(provider);
+            }
+            return provider;
+        }
+
+        private XElement Element(string interfaceName)
+        {
+            return _batch?.Current?.Element(interfaceName) ?? _root.Element(interfaceName);
         }
     }
 
@@ -54,6 +75,11 @@ namespace ESubsHost
             return element == null ? null : new HostProvider(type, element).GetTransparentProxy();
         }
 
+        public XElement Current
+        {
+            get { return _current < _records.Count ? _records[_current] : null; }
+        }
+
         public bool MoveFirst()
         {
             _current = 0;
@@ -70,7 +96,7 @@ namespace ESubsHost
             var call = (IMethodCallMessage)message;
             var method = (MethodInfo)call.MethodBase;
             var name = method.IsSpecialName ? method.Name.Substring(4) : method.Name;
-            var record = _current < _records.Count ? _records[_current] : null;
+            var record = Current;
             object result = null;
             if (method.Name.StartsWith("set_"))
             {
@@ -121,7 +147,7 @@ namespace ESubsHost
             return Convert.ChangeType(element.Value, type, System.Globalization.CultureInfo.InvariantCulture);
         }
 
-        private static string Text(object value)
+        internal static string Text(object value)
         {
             return value is DateTime date ? XmlConvert.ToString(date, XmlDateTimeSerializationMode.Unspecified)
                 : value is bool flag ? XmlConvert.ToString(flag) : Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);

@@ -7,8 +7,10 @@ namespace ESubs.Model.Interfaces
     /// <summary>
     /// Outcome of a submission, from the engine, the gateway's answer and the wizards. OK is the
     /// gateway's success, which the engine and the views also read as Success, and the wizards
-    /// as Passed. The descriptions are the text of the statuses a log entry holds (the log's
-    /// printout shows them); every name of a value carries it.
+    /// as Passed. A submission disconnected once sent (the engine's Disconnected) is the log's and
+    /// the views' Unknown and the submitter's DisconnectedAfterSubmission. The descriptions are the
+    /// text of the statuses a log entry holds (the log's printout shows them); every name of a
+    /// value carries it.
     /// </summary>
     public enum SubmissionResult
     {
@@ -27,9 +29,9 @@ namespace ESubs.Model.Interfaces
         UnexpectedError,
         FileError,
         [Description("Unknown")] Unknown,
-        Disconnected,
-        DisconnectedBeforeSubmission,
-        DisconnectedAfterSubmission,
+        [Description("Unknown")] Disconnected = Unknown,
+        [Description("Unknown")] DisconnectedAfterSubmission = Unknown,
+        DisconnectedBeforeSubmission = Unknown + 1,
         ConnectionRetrievalMailSent,
         Cancel,
         Cancelled,

@@ -107,31 +107,61 @@ namespace Tests.ESubs
 
         /// <summary>
         /// Runs one submission of the host example with its settings, the gateway stand-in and a folder of its own,
-        /// checks it through the given assertions, and checks that the submission log records its result.
+        /// checks it through the given assertions, and checks that the submission log records its result and, as the
+        /// log window shows them, the details of the form sent: the forms whose saved files the log reads (FPS, EPS,
+        /// EAS, EYU); for the other kinds the log has no details.
         /// </summary>
         private void Submit(OutgoingFormType formType, string pertainsTo, string password, Action<SubmissionData, XElement, string> check)
         {
-            var folder = Path.Combine(Path.GetTempPath(), "esubs-" + Guid.NewGuid().ToString("N"));
-            try
+            using (var host = new HostFolder(_gateway.Url, password))
             {
-                var settings = HostSettings.Load(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "settings.xml"));
-                settings.GatewayUrl = _gateway.Url;
-                settings.DataFolder = folder;
-                settings.Configuration.Credentials[0].Password = password;
-                var host = settings.LoadData(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "HostData.xml"));
-                host.Element("ISubmissionCredentialsDataProvider1").SetElementValue("Password", password);
+                var data = HostSubmission.Run(host.Settings, host.Data, formType, DateTime.Parse(pertainsTo));
 
-                var data = HostSubmission.Run(settings, new HostData(host), formType, DateTime.Parse(pertainsTo));
+                check(data, host.Host, host.Path);
+                var log = host.Log(null);
+                var entry = log.LogEntries.Single(e => e.CorrelationID == data.CorrelationID);
+                Assert.Equal(data.SubmissionResult, entry.Status);
+                var details = log.ReadLogDetails(entry);
+                Assert.Equal(new[] { OutgoingFormType.FPS, OutgoingFormType.EPS, OutgoingFormType.EAS, OutgoingFormType.EYU }.Contains(formType), details != null);
+            }
+        }
+    }
 
-                check(data, host, folder);
-                var log = ComponentFactory.BuildSubmissionLogManager(new XmlFileHandlerPlainText(), null, null);
-                log.LogFilePath = Path.Combine(folder, "SubmissionLog.xml");
-                Assert.Equal(data.SubmissionResult, log.LogEntries.Single(e => e.CorrelationID == data.CorrelationID).Status);
-            }
-            finally
-            {
-                Directory.Delete(folder, true);
-            }
+    /// <summary>
+    /// The host example's settings and sample data in a folder of their own (its submissions, logs and mail), with
+    /// the gateway's URL and the sender's password given; the folder is removed when disposed.
+    /// </summary>
+    public sealed class HostFolder : IDisposable
+    {
+        public HostFolder(string gatewayUrl, string password = "testing1")
+        {
+            var program = AppDomain.CurrentDomain.BaseDirectory;
+            Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "esubs-" + Guid.NewGuid().ToString("N"));
+            Settings = HostSettings.Load(System.IO.Path.Combine(program, "settings.xml"));
+            Settings.GatewayUrl = gatewayUrl;
+            Settings.DataFolder = Path;
+            Settings.Configuration.Credentials[0].Password = password;
+            Host = Settings.LoadData(System.IO.Path.Combine(program, "HostData.xml"));
+            Host.Element("ISubmissionCredentialsDataProvider1").SetElementValue("Password", password);
+            Data = new HostData(Host);
+        }
+
+        public string Path { get; private set; }
+        public HostSettings Settings { get; private set; }
+        public XElement Host { get; private set; }
+        public HostData Data { get; private set; }
+
+        /// <summary>The folder's submission log, as the host builds it for the log window.</summary>
+        public SubmissionLogManager Log(ISubmissionReconnector reconnector)
+        {
+            var log = ComponentFactory.BuildSubmissionLogManager(new XmlFileHandlerPlainText(), Data, reconnector);
+            log.LogFilePath = System.IO.Path.Combine(Path, "SubmissionLog.xml");
+            return log;
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(Path, true);
         }
     }
 

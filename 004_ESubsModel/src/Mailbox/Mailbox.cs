@@ -152,10 +152,10 @@ namespace ESubs.Model.Mailbox
 				{
 					foreach (var item in _mail)
 					{
-						if (deleted.Exists(d => d.ID == item.ID))
+						if (deleted.Exists(d => d.ID == item.ID && d.FormType == item.FormType))
 						{
 							// Marked on the cached copies too, since the loaded items may be
-							// different objects with the same ID.
+							// different objects with the same ID and form type (IDs repeat across form types).
 							item.State = FormState1.formStateTobeDeleted;
 						}
 					}

@@ -13,6 +13,7 @@ namespace NotIncentive {
         [XmlElement(DataType="date")]
         public DateTime IssueDate { get; set; }
 
+        [XmlAttribute]
         public string SequenceNumber { get; set; }
 
         public string FirstTaxYear { get; set; }

@@ -13,6 +13,7 @@ namespace PGL2 {
         [XmlElement(DataType="date")]
         public DateTime IssueDate { get; set; }
 
+        [XmlAttribute]
         public string SequenceNumber { get; set; }
 
         public string TaxYearEnd { get; set; }

@@ -15,6 +15,7 @@ public class RTINot {
     [XmlElement(DataType="date")]
     public DateTime IssueDate { get; set; }
 
+    [XmlAttribute]
     public string SequenceNumber { get; set; }
 
     public string MessageID { get; set; }
@@ -48,6 +49,7 @@ public class GenericNotification {
     [XmlElement(DataType="date")]
     public DateTime IssueDate { get; set; }
 
+    [XmlAttribute]
     public string SequenceNumber { get; set; }
 
     public string EmployerRef { get; set; }
