@@ -77,14 +77,13 @@ namespace ESubsHost
 
         private static void Await<T>(Action<EventHandler<T>> subscribe, Action start)
         {
-            using (var done = new ManualResetEvent(false))
+            // Not disposed: the handler stays subscribed, and the same step of a batch's next company raises it again.
+            var done = new ManualResetEvent(false);
+            subscribe((sender, e) => done.Set());
+            start();
+            if (!done.WaitOne(TimeSpan.FromMinutes(2)))
             {
-                subscribe((sender, e) => done.Set());
-                start();
-                if (!done.WaitOne(TimeSpan.FromMinutes(2)))
-                {
-                    throw new TimeoutException(start.Method.Name);
-                }
+                throw new TimeoutException(start.Method.Name);
             }
         }
     }

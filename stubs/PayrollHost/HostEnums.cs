@@ -30,11 +30,12 @@ public enum OutgoingFormType
     EmployerPAYE_RTI, EmployerPAYERequestTaxCodeRTI, EmployerPDSClassPAYE, EmployerPDSClassPAYE_P11d
 }
 
+// The EPS data reader names the in-year EPS EPS, the submission log EPSInYear.
 public enum OutgoingFormSubType
 {
     NotSet, None = NotSet,
     Invalid,
-    EPS, EPSInYear, EPSEndOfYear, EPSEmploymentAllowance, EPSAdjustments, EPSAdjustmentsNoPaymentDue,
+    EPS, EPSInYear = EPS, EPSEndOfYear, EPSEmploymentAllowance, EPSAdjustments, EPSAdjustmentsNoPaymentDue,
     EPSApprenticeshipLevy, EPSApprenticeshipLevyOnly, EPSApprenticeshipLevyNoPaymentFormDue, EPSNoPaymentForFuture,
     FPSA, FpsAmend, SFPS, SmallEmployerFPS
 }

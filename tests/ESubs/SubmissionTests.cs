@@ -106,6 +106,24 @@ namespace Tests.ESubs
         }
 
         /// <summary>
+        /// The batch first asks the vendor's server for updates, which has no stand-in and whose failure the batch
+        /// does not go past: the module's own switch for running without it is on.
+        /// </summary>
+        [Fact]
+        public void ABatchSubmitsEachCompanyInTurn()
+        {
+            using (var host = new HostFolder(_gateway.Url))
+            {
+                host.Settings.Configuration.BypassSageMessaging = true;
+                var results = HostSubmission.RunBatch(host.Settings, host.Data, OutgoingFormType.FPS, new DateTime(2021, 1, 29));
+
+                Assert.Equal(new[] { "Example Trading Ltd", "Example Services Ltd" }, results.Select(r => r.CompanyName));
+                Assert.All(results, r => Assert.Equal(SubmissionResult.OK, r.SubmissionResult));
+                Assert.Equal(2, host.Log(null).LogEntries.Count(e => e.Status == SubmissionResult.OK));
+            }
+        }
+
+        /// <summary>
         /// Runs one submission of the host example with its settings, the gateway stand-in and a folder of its own,
         /// checks it through the given assertions, and checks that the submission log records its result and, as the
         /// log window shows them, the details of the form sent: the forms whose saved files the log reads (FPS, EPS,

@@ -1,28 +1,22 @@
 using System.Collections.Generic;
 using ESubs.Model.Interfaces;
 using ESubs.Model.Interfaces.Mailbox;
+using ESubs.Model.Mailbox;
 using ESubs.ViewModel;
+using ESubsHost;
 using Xunit;
 
 namespace Tests.ESubsViewModel
 {
-    /// <summary>The results shown once mail has been applied to the employees.</summary>
+    /// <summary>The results shown once mail has been applied to the employees, as the engine reports them.</summary>
     public class ApplyResultsViewModelTests
     {
-        private class Result : IMailActionResult
-        {
-            public MailItem Mail { get; set; }
-            public MailLogEntry LogEntry { get; set; }
-            public bool Success { get; set; }
-            public string ErrorDescription { get; set; }
-        }
-
         [Fact]
         public void OneSuccessfulResultShowsTheSingularSuccessAndNoErrorColumn()
         {
             var viewModel = new ApplyResultsViewModel
             {
-                Results = new List<IMailActionResult> { new Result { Mail = new SL2MailItem(), Success = true } }
+                Results = new List<IMailActionResult> { new MailActionResult(new SL2MailItem()) { Success = true } }
             };
 
             Assert.Equal("The employee's record has been updated successfully.", viewModel.Footer);
@@ -38,12 +32,12 @@ namespace Tests.ESubsViewModel
             var changed = new List<string>();
             var viewModel = new ApplyResultsViewModel();
             viewModel.PropertyChanged += (sender, e) => changed.Add(e.PropertyName);
+            var failure = new MailActionResult(new P6MailItem());
+            var name = "IActionErrEmployeeNotFound1";
+            IIncomingNotifActionError error = new HostActionError();
+            failure.Apply(ref name, ref error);
 
-            viewModel.Results = new List<IMailActionResult>
-            {
-                new Result { Mail = new P6MailItem(), Success = true },
-                new Result { Mail = new P6MailItem(), Success = false, ErrorDescription = "Employee not found" }
-            };
+            viewModel.Results = new List<IMailActionResult> { new MailActionResult(new P6MailItem()) { Success = true }, failure };
 
             Assert.Equal(new[] { "Results", "Footer", "EffectiveDateText" }, changed);
             Assert.StartsWith("Not all of the employees' records could be updated.", viewModel.Footer);

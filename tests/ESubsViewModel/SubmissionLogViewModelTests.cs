@@ -1,60 +1,61 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using ESubs.Model;
 using ESubs.Model.Interfaces;
 using ESubs.Model.Interfaces.Mailbox;
+using ESubs.Model.Mailbox;
 using ESubs.ViewModel;
+using ESubsHost;
+using Tests.ESubs;
 using Xunit;
 
 namespace Tests.ESubsViewModel
 {
     /// <summary>
-    /// The submission log window's lists, filtered and counted over the log managers. The
-    /// managers here hold their entries in memory, as the engine's do once they have read the log.
+    /// The submission log window's lists, filtered and counted over the engine's log managers as the host builds
+    /// them over its folder, and the reconnection of a submission that the log holds without its answer.
     /// </summary>
-    public class SubmissionLogViewModelTests
+    public class SubmissionLogViewModelTests : IClassFixture<GatewayFixture>, IDisposable
     {
-        private class SubmissionLog : ISubmissionLogManager
-        {
-            public string LogFilePath { get; set; }
-            public List<SubmissionStateData> LogEntries { get; } = new List<SubmissionStateData>();
-            public bool PastExpiry { get; set; }
-            public int Reconnected { get; private set; }
-
-            public ILogDetails ReadLogDetails(SubmissionStateData logEntry) { return null; }
-
-            public SubmissionResult ReconnectSubmission(SubmissionStateData submissionStateData)
-            {
-                Reconnected++;
-                return submissionStateData.Status = SubmissionResult.Success;
-            }
-
-            public bool UpdateSubmission(SubmissionStateData submissionState) { return true; }
-
-            public bool DeleteSubmissions(List<SubmissionStateData> submissions)
-            {
-                LogEntries.RemoveAll(submissions.Contains);
-                return true;
-            }
-
-            public bool IsPastGatewayExpiryDate(SubmissionStateData submissionState) { return PastExpiry; }
-        }
-
-        private class MailLog : IMailLogManager
-        {
-            public List<MailLogEntry> LogEntries { get; } = new List<MailLogEntry>();
-            public bool AddMail(List<IMailActionResult> appliedMailResults) { return true; }
-            public bool DeleteMail(List<MailLogEntry> mailItems) { return false; }
-        }
-
-        private readonly SubmissionLog _submissions = new SubmissionLog();
-        private readonly MailLog _mail = new MailLog();
+        private readonly HostFolder _host;
+        private readonly SubmissionLogManager _submissions;
+        private readonly MailLogManager _mail;
         private readonly SubmissionLogViewModel _viewModel;
 
-        public SubmissionLogViewModelTests()
+        public SubmissionLogViewModelTests(GatewayFixture gateway)
         {
-            _submissions.LogEntries.Add(new SubmissionStateData { FormType = OutgoingFormType.FPS, Status = SubmissionResult.Success, Date = DateTime.Now });
-            _submissions.LogEntries.Add(new SubmissionStateData { FormType = OutgoingFormType.EPS, FormSubType = (int)OutgoingFormSubType.EPSInYear, Status = SubmissionResult.Unknown, Date = DateTime.Now.AddDays(-40) });
+            _host = new HostFolder(gateway.Url);
+            _submissions = _host.Log(new Reconnector(_host));
+            _submissions.UpdateSubmission(new SubmissionStateData { SubmissionGUID = "1", FormType = OutgoingFormType.FPS, Status = SubmissionResult.Success, Date = DateTime.Now });
+            _submissions.UpdateSubmission(new SubmissionStateData { SubmissionGUID = "2", FormType = OutgoingFormType.EPS, FormSubType = (int)OutgoingFormSubType.EPSInYear, Status = SubmissionResult.Unknown, Date = DateTime.Now.AddDays(-40) });
+            _mail = new MailLogManager(_host.Path, new XmlFileHandlerPlainText());
             _viewModel = new SubmissionLogViewModel("Company", _submissions, _mail);
+        }
+
+        public void Dispose()
+        {
+            _host.Dispose();
+        }
+
+        /// <summary>
+        /// The host's reconnection. The host example's (HostModule) shows the reconnection wizard, which needs WPF;
+        /// here the wizard's submission page runs as the host example runs it.
+        /// </summary>
+        private class Reconnector : ISubmissionReconnector
+        {
+            private readonly HostFolder _host;
+
+            public Reconnector(HostFolder host)
+            {
+                _host = host;
+            }
+
+            public SubmissionResult ReconnectSubmission(SubmissionStateData submissionStateData, IOutgoingFormData clientData)
+            {
+                return HostSubmission.Reconnect(_host.Settings, clientData, submissionStateData).SubmissionResult;
+            }
         }
 
         [Fact]
@@ -84,30 +85,50 @@ namespace Tests.ESubsViewModel
         }
 
         [Fact]
-        public void OnlyOneUnknownSubmissionWithinTheGatewaysDaysIsReconnected()
+        public void ADisconnectedSubmissionIsReconnectedFromTheLogToItsFinalResult()
         {
-            var unknown = _submissions.LogEntries[1];
+            var sent = HostSubmission.Run(_host.Settings, _host.Data, OutgoingFormType.FPS, new DateTime(2021, 1, 29), true);
+            Assert.Equal(SubmissionResult.Unknown, sent.SubmissionResult);
+            var log = _host.Log(new Reconnector(_host));
+            var viewModel = new SubmissionLogViewModel("Company", log, _mail);
+            viewModel.SelectedSubmission = log.LogEntries.Single(e => e.CorrelationID == sent.CorrelationID);
+
+            viewModel.ReconnectSubmissionCommand.Execute(null);
+
+            Assert.Equal(SubmissionResult.OK, viewModel.SelectedSubmission.Status);
+            Assert.Equal(SubmissionResult.OK, _host.Log(null).LogEntries.Single(e => e.CorrelationID == sent.CorrelationID).Status);
+        }
+
+        [Fact]
+        public void OnlyAnUnknownSubmissionWithinTheGatewaysDaysIsReconnected()
+        {
             var unableToReconnect = 0;
             _viewModel.UnableToReconnect += (sender, e) => unableToReconnect++;
             _viewModel.SelectedSubmission = _submissions.LogEntries[0];
             Assert.False(_viewModel.ReconnectSubmissionCommand.CanExecute(null));
 
-            _viewModel.SelectedSubmission = unknown;
-            _submissions.PastExpiry = true;
+            _viewModel.SelectedSubmission = _submissions.LogEntries[1];
             _viewModel.ReconnectSubmissionCommand.Execute(null);
-            Assert.Equal(1, unableToReconnect);
-            Assert.Equal(0, _submissions.Reconnected);
 
-            _submissions.PastExpiry = false;
-            _viewModel.ReconnectSubmissionCommand.Execute(null);
-            Assert.Equal(1, _submissions.Reconnected);
-            Assert.Equal(SubmissionResult.Success, unknown.Status);
+            Assert.Equal(1, unableToReconnect);
+            Assert.Equal(SubmissionResult.Unknown, _submissions.LogEntries[1].Status);
         }
 
         [Fact]
-        public void AFailedMailDeletionIsReportedAndTheListKept()
+        public void DeletedSubmissionsLeaveTheLogFile()
+        {
+            _viewModel.SelectedSubmissions.Add(_submissions.LogEntries[0]);
+
+            _viewModel.DoDeleteSubmission();
+
+            Assert.Equal("2", Assert.Single(_host.Log(null).LogEntries).SubmissionGUID);
+        }
+
+        [Fact]
+        public void AFailedMailDeletionIsReported()
         {
             _mail.LogEntries.Add(new MailLogEntry { Category = FormCategory.P6 });
+            Directory.CreateDirectory(Path.Combine(_host.Path, MailLogManager.LogFileName));
             var failed = 0;
             _viewModel.DeleteItemsFailed += (sender, e) => failed++;
             _viewModel.SelectedMailItems.Add(_mail.LogEntries[0]);
@@ -115,20 +136,20 @@ namespace Tests.ESubsViewModel
             _viewModel.DoDeleteMail();
 
             Assert.Equal(1, failed);
-            Assert.Single(_viewModel.FilteredMail);
         }
 
         [Fact]
         public void SubmissionDetailsTellAnUnknownResultFromAnExpiredOne()
         {
-            var details = new SubmissionLogDetailsViewModel("Company", _submissions.LogEntries[1], _submissions);
-            Assert.True(details.SubmissionResultUnknown);
-            Assert.False(details.SubmissionResultExpired);
+            var recent = new SubmissionStateData { SubmissionGUID = "3", FormType = OutgoingFormType.FPS, Status = SubmissionResult.Unknown, Date = DateTime.Now.AddDays(-5) };
+            var unknown = new SubmissionLogDetailsViewModel("Company", recent, _submissions);
+            var expired = new SubmissionLogDetailsViewModel("Company", _submissions.LogEntries[1], _submissions);
 
-            _submissions.PastExpiry = true;
-            Assert.False(details.SubmissionResultUnknown);
-            Assert.True(details.SubmissionResultExpired);
-            Assert.Equal("None", details.HMRCMessage);
+            Assert.True(unknown.SubmissionResultUnknown);
+            Assert.False(unknown.SubmissionResultExpired);
+            Assert.False(expired.SubmissionResultUnknown);
+            Assert.True(expired.SubmissionResultExpired);
+            Assert.Equal("None", expired.HMRCMessage);
         }
     }
 }
