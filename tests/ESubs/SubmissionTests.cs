@@ -24,13 +24,18 @@ namespace Tests.ESubs
     {
         private readonly GatewayServer _server;
 
-        public GatewayFixture()
+        public GatewayFixture() : this(1)
+        {
+        }
+
+        /// <param name="pollInterval">The seconds the gateway tells a sender to wait before polling.</param>
+        protected GatewayFixture(int pollInterval)
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/submission/";
             probe.Stop();
-            _server = new GatewayServer(Url, new Dictionary<string, string> { { "ESUBSUSER1", "testing1" } });
+            _server = new GatewayServer(Url, new Dictionary<string, string> { { "ESUBSUSER1", "testing1" } }, pollInterval);
             _server.Start();
 
             Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\NET Framework Setup\NDP\v" + Environment.Version.ToString(3)).Dispose();

@@ -17,14 +17,22 @@ namespace Tests.ESubsViewModel
     /// The submission log window's lists, filtered and counted over the engine's log managers as the host builds
     /// them over its folder, and the reconnection of a submission that the log holds without its answer.
     /// </summary>
-    public class SubmissionLogViewModelTests : IClassFixture<GatewayFixture>, IDisposable
+    public class SubmissionLogViewModelTests : IClassFixture<SubmissionLogViewModelTests.SlowGateway>, IDisposable
     {
+        /// <summary>A gateway that has the sender wait long enough to disconnect before its first poll.</summary>
+        public class SlowGateway : GatewayFixture
+        {
+            public SlowGateway() : base(10)
+            {
+            }
+        }
+
         private readonly HostFolder _host;
         private readonly SubmissionLogManager _submissions;
         private readonly MailLogManager _mail;
         private readonly SubmissionLogViewModel _viewModel;
 
-        public SubmissionLogViewModelTests(GatewayFixture gateway)
+        public SubmissionLogViewModelTests(SlowGateway gateway)
         {
             _host = new HostFolder(gateway.Url);
             _submissions = _host.Log(new Reconnector(_host));
