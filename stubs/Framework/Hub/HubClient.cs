@@ -8,8 +8,7 @@ namespace Sage.JobManager
 {
     public enum JobType
     {
-        Report,
-        Other
+        Report
     }
 
     public class JobNotification

@@ -52,10 +52,7 @@ namespace Sage.ObjectStore
     {
         public Join(string table, string column, string joinedColumn)
         {
-            Table = table;
         }
-
-        public string Table { get; }
     }
 
     public class Filter

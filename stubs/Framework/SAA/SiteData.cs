@@ -128,7 +128,6 @@ namespace Sage.MMS.SAA.Client
     {
         [XmlAttribute] public long ID { get; set; }
         [XmlAttribute] public int UserID { get; set; }
-        [XmlAttribute] public string LockedObject { get; set; }
     }
 
     public class User

@@ -6,7 +6,6 @@ namespace Sage.Common.UI
         None,
         NothingPerformed,
         Undefined,
-        DesktopList,
         Form,
         OpenWindow,
         Workspace,

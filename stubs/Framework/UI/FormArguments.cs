@@ -1,5 +1,5 @@
 // Stand-ins for the framework's form launch arguments (Sage.Common.UI): the values handed to a
-// launched form's constructor, with their type.
+// launched form's constructor.
 using System;
 
 namespace Sage.Common.UI
@@ -13,8 +13,6 @@ namespace Sage.Common.UI
     public interface IFormArguments
     {
         object[] Arguments { get; }
-
-        Type ArgumentType { get; }
     }
 
     public class FormArguments : IFormArguments
@@ -22,15 +20,9 @@ namespace Sage.Common.UI
         public FormArguments(object[] arguments, Type argumentType, eParameterType parameterType)
         {
             Arguments = arguments;
-            ArgumentType = argumentType;
-            ParameterType = parameterType;
         }
 
         public object[] Arguments { get; }
-
-        public Type ArgumentType { get; }
-
-        public eParameterType ParameterType { get; }
 
         public override string ToString() => string.Join(", ", Arguments);
     }

@@ -33,7 +33,6 @@ namespace sgLaunchpad
     public interface IClientProxy
     {
         void Register(IClientHandler handler);
-        string Query(string name);
         object Handle(string name, string request);
         IEnumerable<IClientHandler> Handlers { get; }
     }
@@ -55,12 +54,6 @@ namespace sgLaunchpad
         public IEnumerable<IClientHandler> Handlers => _handlers.Values;
 
         public void Register(IClientHandler handler) => _handlers[handler.GetName()] = handler;
-
-        public string Query(string name)
-        {
-            IClientHandler handler;
-            return _handlers.TryGetValue(name, out handler) ? handler.GetValue() : null;
-        }
 
         public object Handle(string name, string request)
         {
@@ -107,8 +100,6 @@ namespace sgLaunchpad
             _serverManager = serverManager;
             _hostWindowManager = hostWindowManager;
         }
-
-        public IClientProxy ClientProxy => _clientProxy;
 
         // The launchpad window that is showing, if any.
         public Form Window { get; private set; }

@@ -95,7 +95,6 @@ namespace Sage.MMS.Desktop.NetLauncher
     {
         public LaunchedForm(string formName, FormArguments arguments)
         {
-            FormName = formName;
             Text = formName.Substring(formName.LastIndexOf('.') + 1);
             Size = new Size(480, 240);
             StartPosition = FormStartPosition.CenterParent;
@@ -107,7 +106,5 @@ namespace Sage.MMS.Desktop.NetLauncher
                     + "Arguments: " + (arguments == null ? "none" : arguments.ToString())
             });
         }
-
-        public string FormName { get; }
     }
 }

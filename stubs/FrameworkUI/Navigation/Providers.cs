@@ -15,8 +15,7 @@ namespace Sage.MMS.Controls
     public enum NavigationCentreState
     {
         Pinned,
-        Unpinned,
-        AlwaysOnTop
+        Unpinned
     }
 
     public enum ForcedDisplayOption

@@ -44,8 +44,6 @@ namespace Sage.Desktop.Workspace
 
         public string DocumentTitle { get; private set; }
 
-        public string Address { get; private set; }
-
         public static string SiteAddress => (ConfigurationHelper.ClientAppSettings["ServiceBaseAddress"] ?? "http://localhost/").TrimEnd('/') + "/";
 
         public void NavigateToWorkspace(string workspaceID)
@@ -90,7 +88,6 @@ namespace Sage.Desktop.Workspace
         protected void Show(string title, string address, WebWorkspacesHostNavigatedEventArgs args)
         {
             DocumentTitle = title;
-            Address = address;
             _title.Text = title;
             _page.Text = "Web page: " + address;
             args.DocumentTitle = title;
