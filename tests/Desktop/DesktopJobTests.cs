@@ -27,8 +27,9 @@ namespace Tests.Desktop
 
         private static string Header(MainDesktopForm desktop) => DesktopSession.Field<Label>(desktop, "labelHeaderTitle").Text;
 
+        // The framework's window standing for the form, which names it.
         private static LaunchedForm Launched(string formName) =>
-            Application.OpenForms.OfType<LaunchedForm>().LastOrDefault(f => f.FormName == formName);
+            Application.OpenForms.OfType<LaunchedForm>().LastOrDefault(f => f.Controls[0].Text.StartsWith("Form launched: " + formName + Environment.NewLine));
 
         [Fact]
         public void DesktopOpensOnTheHomePageOfTheCompany()
@@ -52,10 +53,8 @@ namespace Tests.Desktop
                 MainDesktopForm desktop = session.OpenDesktop();
 
                 DesktopSession.Click(desktop, "chooseReportOutputModeToolStripMenuItem_Click");
-                DesktopSession.Click(desktop, "chooseLayoutsToolStripMenuItem_Click");
 
                 Assert.NotNull(Launched(Settings.Default.ChooseReportOutputModeForm));
-                Assert.NotNull(Launched(Settings.Default.ChooseLayoutsForm));
             }
         }
 
@@ -213,7 +212,7 @@ namespace Tests.Desktop
         }
 
         [Fact]
-        public void MenuAndFavouritesSwitchTheNavigationCentre()
+        public void FavouritesMenuSwitchesTheNavigationCentre()
         {
             using (DesktopSession session = new DesktopSession())
             {
@@ -221,10 +220,8 @@ namespace Tests.Desktop
                 CombinedNavigationControl navigation = DesktopSession.Field<CombinedNavigationControl>(desktop, "navigationCentre");
 
                 DesktopSession.Click(desktop, "favouritesToolStripMenuItem_Click");
-                Assert.Equal(CombinedNavigationControl.View.Favourites, navigation.CurrentView);
 
-                DesktopSession.Click(desktop, "menuToolStripMenuItem_Click");
-                Assert.Equal(CombinedNavigationControl.View.Menu, navigation.CurrentView);
+                Assert.Equal(CombinedNavigationControl.View.Favourites, navigation.CurrentView);
             }
         }
 

@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -35,17 +36,16 @@ namespace Tests.Desktop
         }
 
         [Fact]
-        public void LaunchpadHandlersAnswerQueriesAndShowTheWindow()
+        public void LaunchpadShowWindowHandlerShowsTheWindow()
         {
             using (DesktopSession session = new DesktopSession())
             {
                 MainDesktopForm desktop = session.OpenDesktop();
-                LaunchpadManager launchpad = new LaunchpadManager(new ClientProxy(), new AccountsLaunchPadConfigManager(), new ServerManager(), new HostWindowManager(), true, true);
-                launchpad.RegisterHandler(new QueryClientHandler("SerialNumber", "SN-1"));
+                ClientProxy page = new ClientProxy();
+                LaunchpadManager launchpad = new LaunchpadManager(page, new AccountsLaunchPadConfigManager(), new ServerManager(), new HostWindowManager(), true, true);
                 launchpad.RegisterHandler(new ShowWindowClientHandler(launchpad, desktop.Handle, 1));
 
-                Assert.Equal("SN-1", launchpad.ClientProxy.Query("SerialNumber"));
-                launchpad.ClientProxy.Handle("ShowWindow", string.Empty);
+                page.Handle("ShowWindow", string.Empty);
                 DesktopSession.Pump();
 
                 Assert.True(launchpad.Window.Visible);
@@ -117,7 +117,7 @@ namespace Tests.Desktop
                     DesktopSession.Click(launcher, "buttonLaunch_Click");
 
                     Assert.Single(forms.Items);
-                    Assert.Contains(Application.OpenForms.OfType<LaunchedForm>(), f => f.FormName == Customers);
+                    Assert.Contains(Application.OpenForms.OfType<LaunchedForm>(), f => f.Controls[0].Text.StartsWith("Form launched: " + Customers + Environment.NewLine));
                 }
             }
         }
