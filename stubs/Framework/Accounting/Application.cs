@@ -4,7 +4,6 @@
 using System;
 using System.Linq;
 using System.Reflection;
-using Sage.Common.Contexts;
 using Sage.MMS.SAA.Client;
 
 namespace Sage.Accounting
@@ -27,8 +26,7 @@ namespace Sage.Accounting
 
         public static bool IsScriptingEnabled => Licence.HasModule("Scripting");
 
-        public static Company StaticActiveCompany =>
-            SAAClientAPI.CompaniesGetAll().FirstOrDefault(c => c.Number == SessionContextValues.CompanyNumber);
+        public static Company StaticActiveCompany => SiteData.Current.ActiveCompany;
 
         public static string VersionString => (Assembly.GetEntryAssembly() ?? typeof(Application).Assembly).GetName().Version.ToString();
     }

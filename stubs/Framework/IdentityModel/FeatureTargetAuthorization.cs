@@ -1,7 +1,6 @@
 // Stand-in for the identity model's feature target authorization
 // (Sage.IdentityModel.Claims.Sage200.FeatureTargetAuthorization): whether the session's user
-// reaches a target of that kind through the roles of the site data (SiteData).
-using System.Linq;
+// reaches a target of that kind, as the administration service answers it (SAADesktopAPI).
 using Sage.Common.Contexts;
 using Sage.Common.Contracts;
 using Sage.MMS.SAA.Client;
@@ -12,9 +11,9 @@ namespace Sage.IdentityModel.Claims.Sage200
     {
         public static bool CanSessionAccessFeatureTarget(TargetType targetType, string targetId)
         {
-            SiteData site = SiteData.Current;
-            return site.TargetsOf(site.RolesOf(SessionContextValues.ActiveUserNumber))
-                .Any(t => t.Type == targetType && t.Action == targetId);
+            bool hasAccess;
+            SAADesktopAPI.HasUserAccessToTarget(SessionContextValues.ActiveUserNumber, (int)targetType, targetId, out hasAccess);
+            return hasAccess;
         }
     }
 }

@@ -6,9 +6,9 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using Sage.Accounting.Common.Forms;
-using Sage.Common.Contexts;
 using Sage.Common.Contracts;
 using Sage.Common.UI;
+using Sage.IdentityModel.Claims.Sage200;
 using Sage.MMS.Desktop.Help;
 using Sage.MMS.SAA.Client;
 
@@ -63,9 +63,9 @@ namespace Sage.MMS
             }
         }
 
-        public static bool HasPermissionsToLaunchForm(string formName) => HasAccess(TargetType.Form, formName);
+        public static bool HasPermissionsToLaunchForm(string formName) => FeatureTargetAuthorization.CanSessionAccessFeatureTarget(TargetType.Form, formName);
 
-        public static bool HasPermissionToLaunchReport(string securityID) => HasAccess(TargetType.ReportPage, securityID);
+        public static bool HasPermissionToLaunchReport(string securityID) => FeatureTargetAuthorization.CanSessionAccessFeatureTarget(TargetType.ReportPage, securityID);
 
         // False when the signed-in user has a restricted role.
         public static bool CheckRestrictedUserGroup()
@@ -73,13 +73,6 @@ namespace Sage.MMS
             System.Collections.Generic.List<Role> roles;
             SAADesktopAPI.GetRolesForCurrentUser(out roles);
             return !roles.Any(r => r.Restricted);
-        }
-
-        private static bool HasAccess(TargetType type, string securityID)
-        {
-            bool hasAccess;
-            SAADesktopAPI.HasUserAccessToTarget(SessionContextValues.ActiveUserNumber, (int)type, securityID, out hasAccess);
-            return hasAccess;
         }
     }
 
