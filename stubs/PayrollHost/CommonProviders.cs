@@ -112,11 +112,8 @@ public interface IRTIFinalSubmissionDataProvider2
     bool FinalSubmissionSchemeCeased { get; }
 }
 
-public interface IRTIFinalSubmissionDataProvider3
+public interface IRTIFinalSubmissionDataProvider3 : IRTIFinalSubmissionDataProvider2
 {
-    System.DateTime DateSchemeCeased { get; }
-    bool FinalSubmissionForYear { get; }
-    bool FinalSubmissionSchemeCeased { get; }
     bool ResponsesIncluded { get; }
 }
 

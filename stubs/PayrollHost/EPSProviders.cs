@@ -56,7 +56,7 @@ public interface IEPSDataProvider4
     IEPSAccountProvider1 Account { get; }
     IRTIDeclarationsDataProvider1 Declarations { get; }
     IEPSEmployerAllowanceIndicator1 EmployerAllowanceIndicator { get; }
-    IEPSPaymentDataProvider1 EPSPayments { get; }
+    IEPSPaymentDataProvider2 EPSPayments { get; }
     IRTIFinalSubmissionDataProvider3 FinalSubmission { get; }
     bool NoPaymentForPeriod { get; }
     System.DateTime NoPaymentFrom { get; }
@@ -70,7 +70,7 @@ public interface IEPSDataProvider4a
     IEPSAccountProvider1 Account { get; }
     IRTIDeclarationsDataProvider1 Declarations { get; }
     IEPSEmployerAllowanceIndicator1 EmployerAllowanceIndicator { get; }
-    IEPSPaymentDataProvider1 EPSPayments2 { get; }
+    IEPSPaymentDataProvider2a EPSPayments2 { get; }
     IRTIFinalSubmissionDataProvider3 FinalSubmission { get; }
     bool NoPaymentForPeriod { get; }
     System.DateTime NoPaymentFrom { get; }
@@ -84,7 +84,7 @@ public interface IEPSDataProvider5
     IEPSAccountProvider1 Account { get; }
     IRTIDeclarationsDataProvider1 Declarations { get; }
     IEPSEmployerAllowanceIndicator1 EmployerAllowanceIndicator { get; }
-    IEPSPaymentDataProvider1 EPSPayments3 { get; }
+    IEPSPaymentDataProvider3 EPSPayments3 { get; }
     IRTIFinalSubmissionDataProvider3 FinalSubmission { get; }
     bool NoPaymentForPeriod { get; }
     System.DateTime NoPaymentFrom { get; }
@@ -93,19 +93,9 @@ public interface IEPSDataProvider5
     System.DateTime PeriodOfInactivityTo { get; }
 }
 
-public interface IEPSDataProvider6
+public interface IEPSDataProvider6 : IEPSDataProvider5
 {
-    IEPSAccountProvider1 Account { get; }
     IEPSApprenticeshipLevyDataProvider1 ApprenticeshipLevy { get; }
-    IRTIDeclarationsDataProvider1 Declarations { get; }
-    IEPSEmployerAllowanceIndicator1 EmployerAllowanceIndicator { get; }
-    IEPSPaymentDataProvider1 EPSPayments3 { get; }
-    IRTIFinalSubmissionDataProvider3 FinalSubmission { get; }
-    bool NoPaymentForPeriod { get; }
-    System.DateTime NoPaymentFrom { get; }
-    System.DateTime NoPaymentTo { get; }
-    System.DateTime PeriodOfInactivityFrom { get; }
-    System.DateTime PeriodOfInactivityTo { get; }
 }
 
 public interface IEPSDataProvider7
@@ -115,7 +105,7 @@ public interface IEPSDataProvider7
     IRTIDeclarationsDataProvider1 Declarations { get; }
     IEPSDeMinimisStateAidDataProvider1 DeMinimisStateAidDataProvider1 { get; }
     IEPSEmployerAllowanceIndicator1 EmployerAllowanceIndicator { get; }
-    IEPSPaymentDataProvider1 EPSPayments4 { get; }
+    IEPSPaymentDataProvider4 EPSPayments4 { get; }
     IRTIFinalSubmissionDataProvider3 FinalSubmission { get; }
     bool NoPaymentForPeriod { get; }
     System.DateTime NoPaymentFrom { get; }
@@ -167,17 +157,8 @@ public interface IEPSPaymentDataProvider2
     double SMPRecovered { get; }
 }
 
-public interface IEPSPaymentDataProvider2a
+public interface IEPSPaymentDataProvider2a : IEPSPaymentDataProvider2
 {
-    double ASPPRecovered { get; }
-    double CISDeductionsSuffered { get; }
-    double NICCompensationOnASPP { get; }
-    double NICCompensationOnOSPP { get; }
-    double NICCompensationOnSAP { get; }
-    double NICCompensationOnSMP { get; }
-    double OSPPRecovered { get; }
-    double SAPRecovered { get; }
-    double SMPRecovered { get; }
     short TaxMonth { get; }
 }
 
@@ -195,18 +176,8 @@ public interface IEPSPaymentDataProvider3
     short TaxMonth { get; }
 }
 
-public interface IEPSPaymentDataProvider4
+public interface IEPSPaymentDataProvider4 : IEPSPaymentDataProvider3
 {
-    double CISDeductionsSuffered { get; }
-    double NICCompensationOnSAP { get; }
-    double NICCompensationOnShPP { get; }
-    double NICCompensationOnSMP { get; }
     double NICCompensationOnSPBP { get; }
-    double NICCompensationOnSPP { get; }
-    double SAPRecovered { get; }
-    double ShPPRecovered { get; }
-    double SMPRecovered { get; }
     double SPBPRecovered { get; }
-    double SPPRecovered { get; }
-    short TaxMonth { get; }
 }

@@ -3,32 +3,32 @@
 
 public interface IEYUDataProvider1
 {
-    IEYUEmployeeDataProvider7 EYUEmployeeData { get; }
+    IEYUEmployeeDataProvider1 EYUEmployeeData { get; }
 }
 
 public interface IEYUDataProvider2
 {
-    IEYUEmployeeDataProvider7 EYUEmployeeData { get; }
+    IEYUEmployeeDataProvider2 EYUEmployeeData { get; }
 }
 
 public interface IEYUDataProvider3
 {
-    IEYUEmployeeDataProvider7 EYUEmployeeData3 { get; }
+    IEYUEmployeeDataProvider3 EYUEmployeeData3 { get; }
 }
 
 public interface IEYUDataProvider4
 {
-    IEYUEmployeeDataProvider7 EYUEmployeeData4 { get; }
+    IEYUEmployeeDataProvider4 EYUEmployeeData4 { get; }
 }
 
 public interface IEYUDataProvider5
 {
-    IEYUEmployeeDataProvider7 EYUEmployeeData5 { get; }
+    IEYUEmployeeDataProvider5 EYUEmployeeData5 { get; }
 }
 
 public interface IEYUDataProvider6
 {
-    IEYUEmployeeDataProvider7 EYUEmployeeData6 { get; }
+    IEYUEmployeeDataProvider6 EYUEmployeeData6 { get; }
 }
 
 public interface IEYUDataProvider7
@@ -40,7 +40,7 @@ public interface IEYUEmployeeDataProvider1
 {
     System.Collections.ICollection EmployeeCount { get; }
     IEmployeeDataProvider1 EmployeeData { get; }
-    IEYUEmploymentDataProvider7 EYUEmploymentData { get; }
+    IEYUEmploymentDataProvider1 EYUEmploymentData { get; }
     IIterator1 Iterator { get; }
     string PartnerForenames { get; }
     string PartnerNINO { get; }
@@ -52,7 +52,7 @@ public interface IEYUEmployeeDataProvider2
 {
     System.Collections.ICollection EmployeeCount { get; }
     IEmployeeDataProvider1 EmployeeData { get; }
-    IEYUEmploymentDataProvider7 EYUEmploymentData { get; }
+    IEYUEmploymentDataProvider2 EYUEmploymentData { get; }
     IIterator1 Iterator { get; }
     string PartnerForenames { get; }
     string PartnerNINO { get; }
@@ -64,7 +64,7 @@ public interface IEYUEmployeeDataProvider3
 {
     System.Collections.ICollection EmployeeCount { get; }
     IEmployeeDataProvider1 EmployeeData { get; }
-    IEYUEmploymentDataProvider7 EYUEmploymentData3 { get; }
+    IEYUEmploymentDataProvider3 EYUEmploymentData3 { get; }
     IIterator1 Iterator { get; }
     string PartnerForenames { get; }
     string PartnerNINO { get; }
@@ -76,7 +76,7 @@ public interface IEYUEmployeeDataProvider4
 {
     System.Collections.ICollection EmployeeCount { get; }
     IEmployeeDataProvider1 EmployeeData { get; }
-    IEYUEmploymentDataProvider7 EYUEmploymentData4 { get; }
+    IEYUEmploymentDataProvider4 EYUEmploymentData4 { get; }
     IIterator1 Iterator { get; }
     string PartnerForenames { get; }
     string PartnerNINO { get; }
@@ -88,7 +88,7 @@ public interface IEYUEmployeeDataProvider5
 {
     System.Collections.ICollection EmployeeCount { get; }
     IEmployeeDataProvider1 EmployeeData { get; }
-    IEYUEmploymentDataProvider7 EYUEmploymentData5 { get; }
+    IEYUEmploymentDataProvider5 EYUEmploymentData5 { get; }
     IIterator1 Iterator { get; }
     string PartnerForenames { get; }
     string PartnerNINO { get; }
@@ -100,7 +100,7 @@ public interface IEYUEmployeeDataProvider6
 {
     System.Collections.ICollection EmployeeCount { get; }
     IEmployeeDataProvider1 EmployeeData { get; }
-    IEYUEmploymentDataProvider7 EYUEmploymentData6 { get; }
+    IEYUEmploymentDataProvider6 EYUEmploymentData6 { get; }
     IIterator1 Iterator { get; }
     string PartnerForenames { get; }
     string PartnerNINO { get; }
@@ -147,7 +147,7 @@ public interface IEYUEmploymentDataProvider2
     double EmployeePenContributionsPaid { get; }
     IIterator1 Iterator { get; }
     System.DateTime LeaveDate { get; }
-    IEYUNicDataProvider1 NICData { get; }
+    IEYUNicDataProvider2 NICData { get; }
     double OSPP { get; }
     bool PaymentToANonIndividual { get; }
     string PayrollID { get; }
@@ -170,7 +170,7 @@ public interface IEYUEmploymentDataProvider3
     double EmployeePenContributionsPaid { get; }
     IIterator1 Iterator { get; }
     System.DateTime LeaveDate { get; }
-    IEYUNicDataProvider1 NICData3 { get; }
+    IEYUNicDataProvider3 NICData3 { get; }
     bool PaymentToANonIndividual { get; }
     string PayrollID { get; }
     double SAP { get; }
@@ -192,10 +192,10 @@ public interface IEYUEmploymentDataProvider4
     double BenefitsTaxedViaPayrollYTD { get; }
     double EmployeePenContributionsNotPaid { get; }
     double EmployeePenContributionsPaid { get; }
-    IFPSFlexibleDrawdownDataProvider2 FlexibleDrawDown1 { get; }
+    IFPSFlexibleDrawdownDataProvider1 FlexibleDrawDown1 { get; }
     IIterator1 Iterator { get; }
     System.DateTime LeaveDate { get; }
-    IEYUNicDataProvider1 NICData4 { get; }
+    IEYUNicDataProvider4 NICData4 { get; }
     bool PaymentToANonIndividual { get; }
     string PayrollID { get; }
     double SAP { get; }
@@ -221,7 +221,7 @@ public interface IEYUEmploymentDataProvider5
     IFPSFlexibleDrawdownDataProvider2 FlexibleDrawDown2 { get; }
     IIterator1 Iterator { get; }
     System.DateTime LeaveDate { get; }
-    IEYUNicDataProvider1 NICData4 { get; }
+    IEYUNicDataProvider4 NICData4 { get; }
     bool PaymentToANonIndividual { get; }
     string PayrollID { get; }
     double SAP { get; }
@@ -239,31 +239,9 @@ public interface IEYUEmploymentDataProvider5
     IFPSTrivialCommutationPaymentDataProvider TrivialCommutationPayments { get; }
 }
 
-public interface IEYUEmploymentDataProvider6
+public interface IEYUEmploymentDataProvider6 : IEYUEmploymentDataProvider5
 {
-    double BenefitsTaxedViaPayrollYTD { get; }
     double DRincome { get; }
-    double EmployeePenContributionsNotPaid { get; }
-    double EmployeePenContributionsPaid { get; }
-    IFPSFlexibleDrawdownDataProvider2 FlexibleDrawDown2 { get; }
-    IIterator1 Iterator { get; }
-    System.DateTime LeaveDate { get; }
-    IEYUNicDataProvider1 NICData4 { get; }
-    bool PaymentToANonIndividual { get; }
-    string PayrollID { get; }
-    double SAP { get; }
-    double ShPP { get; }
-    double SMP { get; }
-    double SPP { get; }
-    double SSP { get; }
-    IEYUEmploymentStarterDataProvider1 StarterData { get; }
-    double StudentLoanRecovered { get; }
-    double Tax { get; }
-    double TaxablePay { get; }
-    string TaxCode { get; }
-    bool TaxCodeBasisNonCumulative { get; }
-    string TaxCodeRegime { get; }
-    IFPSTrivialCommutationPaymentDataProvider TrivialCommutationPayments { get; }
 }
 
 public interface IEYUEmploymentDataProvider7
@@ -275,7 +253,7 @@ public interface IEYUEmploymentDataProvider7
     IFPSFlexibleDrawdownDataProvider2 FlexibleDrawDown2 { get; }
     IIterator1 Iterator { get; }
     System.DateTime LeaveDate { get; }
-    IEYUNicDataProvider1 NICData4 { get; }
+    IEYUNicDataProvider4 NICData4 { get; }
     bool PaymentToANonIndividual { get; }
     string PayrollID { get; }
     double PostgradLoanRecovered { get; }
@@ -284,7 +262,7 @@ public interface IEYUEmploymentDataProvider7
     double SMP { get; }
     double SPP { get; }
     double SSP { get; }
-    IEYUEmploymentStarterDataProvider1 StarterData2 { get; }
+    IEYUEmploymentStarterDataProvider2 StarterData2 { get; }
     double StudentLoanRecovered { get; }
     double Tax { get; }
     double TaxablePay { get; }
@@ -306,17 +284,9 @@ public interface IEYUEmploymentStarterDataProvider1
     bool StudentLoanIndicator { get; }
 }
 
-public interface IEYUEmploymentStarterDataProvider2
+public interface IEYUEmploymentStarterDataProvider2 : IEYUEmploymentStarterDataProvider1
 {
-    bool EEACommCit { get; }
-    bool EPM6 { get; }
-    IEYUPensionDataProvider1 OccupationalPension { get; }
     bool PostgradLoanIndicator { get; }
-    bool Seconded { get; }
-    SecondedStatus1 SecondedStatus { get; }
-    System.DateTime StartDate { get; }
-    P46ClassType2 StarterDeclaration { get; }
-    bool StudentLoanIndicator { get; }
 }
 
 public interface IEYUExclusionDataProvider
@@ -337,18 +307,10 @@ public interface IEYUNicDataProvider1
     double TotalEmpNIC { get; }
 }
 
-public interface IEYUNicDataProvider2
+public interface IEYUNicDataProvider2 : IEYUNicDataProvider1
 {
-    double EarningsAtLEL { get; }
-    double EarningsLELToPT { get; }
-    double EarningsPTToUAP { get; }
-    double EarningsUAPToUEL { get; }
-    double EmpeeContribns { get; }
     double GrossEarningsForNICsYTD { get; }
-    IIterator1 Iterator { get; }
     string SCON { get; }
-    RTINicTableLetter1 TableLetter { get; }
-    double TotalEmpNIC { get; }
 }
 
 public interface IEYUNicDataProvider3

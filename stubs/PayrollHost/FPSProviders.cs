@@ -28,21 +28,9 @@ public interface IFPSCarDataProvider1
     double Price { get; }
 }
 
-public interface IFPSCarDataProvider2
+public interface IFPSCarDataProvider2 : IFPSCarDataProvider1
 {
-    bool Ammendment { get; }
-    System.DateTime AvailableFrom { get; }
-    System.DateTime AvailableTo { get; }
-    double CashEquivalent { get; }
-    int CO2 { get; }
-    bool CO2Specified { get; }
     System.DateTime FirstRegd { get; }
-    IFreeFuelDataProvider1 FreeFuelData { get; }
-    FPSCarFuel FuelType { get; }
-    string ID { get; }
-    IIterator1 Iterator { get; }
-    string Make { get; }
-    double Price { get; }
     int ZeroEmissionsMileage { get; }
 }
 
@@ -227,18 +215,9 @@ public interface IFPSEmploymentStarterDataProvider1
     bool StudentLoanIndicator { get; }
 }
 
-public interface IFPSEmploymentStarterDataProvider2
+public interface IFPSEmploymentStarterDataProvider2 : IFPSEmploymentStarterDataProvider1
 {
-    bool EEACommCit { get; }
-    bool EPM6 { get; }
-    IFPSPensionDataProvider1 OccupationalPension { get; }
     bool PostgradLoanIndicator { get; }
-    bool Seconded { get; }
-    SecondedStatus1 SecondedStatus { get; }
-    System.DateTime StartDate { get; }
-    P46ClassType2 StarterDeclaration { get; }
-    IFPSPensionDataProvider1 StatePension { get; }
-    bool StudentLoanIndicator { get; }
 }
 
 public interface IFPSFlexibleDrawdownDataProvider1
@@ -249,13 +228,9 @@ public interface IFPSFlexibleDrawdownDataProvider1
     double TaxablePayment { get; }
 }
 
-public interface IFPSFlexibleDrawdownDataProvider2
+public interface IFPSFlexibleDrawdownDataProvider2 : IFPSFlexibleDrawdownDataProvider1
 {
-    bool FlexiblyAccessingPensionRights { get; }
-    double NonTaxablePayment { get; }
-    bool PensionDeathBenefit { get; }
     bool SeriousIllHealthLumpSum { get; }
-    double TaxablePayment { get; }
 }
 
 public interface IFPSNicDataProvider4

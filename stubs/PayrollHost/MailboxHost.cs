@@ -77,17 +77,8 @@ public interface IP6Action1
     bool Wk1Mth1 { get; set; }
 }
 
-public interface IP6Action2
+public interface IP6Action2 : IP6Action1
 {
-    System.DateTime EffectiveDate { get; set; }
-    string Forenames { get; set; }
-    string NiNumber { get; set; }
-    decimal PreviousPay { get; set; }
-    decimal PreviousTax { get; set; }
-    string Surname { get; set; }
-    string TaxCode { get; set; }
-    string Title { get; set; }
-    bool Wk1Mth1 { get; set; }
 }
 
 public interface IP6BAction1
@@ -103,17 +94,8 @@ public interface IP6BAction1
     bool Wk1Mth1 { get; set; }
 }
 
-public interface IP6BAction2
+public interface IP6BAction2 : IP6BAction1
 {
-    System.DateTime EffectiveDate { get; set; }
-    string Forenames { get; set; }
-    string NiNumber { get; set; }
-    decimal PreviousPay { get; set; }
-    decimal PreviousTax { get; set; }
-    string Surname { get; set; }
-    string TaxCode { get; set; }
-    string Title { get; set; }
-    bool Wk1Mth1 { get; set; }
 }
 
 public interface IP9Action1
@@ -157,15 +139,9 @@ public interface ISL1Action1
     string Title { get; set; }
 }
 
-public interface ISL1Action2
+public interface ISL1Action2 : ISL1Action1
 {
-    System.DateTime EffectiveDate { get; set; }
-    string Forenames { get; set; }
-    string NiNumber { get; set; }
     int PlanType { get; set; }
-    System.DateTime SLStartDate { get; set; }
-    string Surname { get; set; }
-    string Title { get; set; }
 }
 
 public interface ISL2Action1

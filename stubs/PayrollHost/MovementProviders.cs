@@ -52,52 +52,16 @@ public interface IP45StarterDataProvider1
     bool TaxCodeW1M1 { get; }
 }
 
-public interface IP45StarterDataProvider2
+public interface IP45StarterDataProvider2 : IP45StarterDataProvider1
 {
-    IEmployeeConfigurableDataProvider1 ConfigurableData { get; }
-    bool ContinueStudentLoanDeductions { get; }
-    IEmployeeDataProvider1 EmployeeData { get; }
-    bool IsEmployeeDirector { get; }
-    IIterator1 Iterator { get; }
-    string JobTitle { get; }
     bool NoPayUntilApril { get; }
     double P11Figure { get; }
     bool P11FigureSupplied { get; }
-    double P45PayPrevEmployer { get; }
-    double P45TaxPrevEmployer { get; }
-    PayFrequencyType PayFrequency { get; }
-    System.DateTime PreviousEmployerLeaveDate { get; }
-    int PreviousSubmissionCount { get; }
-    string PreviousTaxOfficeNumber { get; }
-    string PreviousTaxOfficeReference { get; }
-    System.DateTime StartDate { get; }
-    string TaxCode { get; }
     string TaxCodePreviousEmployment { get; }
-    bool TaxCodeW1M1 { get; }
 }
 
-public interface IP45StarterDataProvider3
+public interface IP45StarterDataProvider3 : IP45StarterDataProvider2
 {
-    IEmployeeConfigurableDataProvider1 ConfigurableData { get; }
-    bool ContinueStudentLoanDeductions { get; }
-    IEmployeeDataProvider1 EmployeeData { get; }
-    bool IsEmployeeDirector { get; }
-    IIterator1 Iterator { get; }
-    string JobTitle { get; }
-    bool NoPayUntilApril { get; }
-    double P11Figure { get; }
-    bool P11FigureSupplied { get; }
-    double P45PayPrevEmployer { get; }
-    double P45TaxPrevEmployer { get; }
-    PayFrequencyType PayFrequency { get; }
-    System.DateTime PreviousEmployerLeaveDate { get; }
-    int PreviousSubmissionCount { get; }
-    string PreviousTaxOfficeNumber { get; }
-    string PreviousTaxOfficeReference { get; }
-    System.DateTime StartDate { get; }
-    string TaxCode { get; }
-    string TaxCodePreviousEmployment { get; }
-    bool TaxCodeW1M1 { get; }
     bool TaxCodeW1M1PreviousEmployment { get; }
 }
 
@@ -136,39 +100,8 @@ public interface IP46CarDataProvider3
     string WithdrawnCarMakeAndModel { get; }
 }
 
-public interface IP46CarDataProvider4
+public interface IP46CarDataProvider4 : IP46CarDataProvider3
 {
-    double Accessories { get; }
-    double CapitalContribution { get; }
-    double CarPrice { get; }
-    double CashForgone { get; }
-    short CO2Emissions { get; }
-    IEmployeeConfigurableDataProvider1 ConfigurableData { get; }
-    System.DateTime DateFirstAvailable { get; }
-    System.DateTime DateFirstRegistered { get; }
-    System.DateTime DateWithdrawn { get; }
-    bool DirectorOrEarnings { get; }
-    int EmpCarRef { get; }
-    IEmployeeDataProvider1 EmployeeData { get; }
-    short EngineSize { get; }
-    bool FuelReimbursedByEmployee { get; }
-    P46CarFuelType1 FuelType { get; }
-    IIterator1 Iterator { get; }
-    string MakeAndModel { get; }
-    bool NoApprovedCO2 { get; }
-    int PreviousSubmissionCount { get; }
-    bool PrivateUseIndicator { get; }
-    double PrivateUsePayment { get; }
-    P46CarIntervalOfPaymentType1 PrivateUsePaymentInterval { get; }
-    bool ProvidedCar { get; }
-    string Registration { get; }
-    bool ReplacedCar { get; }
-    short ReplacedCarEngineSize { get; }
-    string ReplacedCarMakeAndModel { get; }
-    bool SecondCar { get; }
-    bool WithdrawnCar { get; }
-    short WithdrawnCarEngineSize { get; }
-    string WithdrawnCarMakeAndModel { get; }
     int ZeroEmissionsMileage { get; }
 }
 

@@ -39,16 +39,10 @@ public interface IECSalesListDataProvider1
     bool UseStrictValidation { get; }
 }
 
-public interface IECSalesListDataProvider2
+public interface IECSalesListDataProvider2 : IECSalesListDataProvider1
 {
-    IECSaleDataProvider1 ECSale { get; }
-    IIterator1 Iterator { get; }
-    IECSalesListAction1 ResponseHandler { get; }
     int TaxMonth { get; }
     TaxPeriodType TaxPeriod { get; }
-    int TaxQuarter { get; }
-    int TaxYear { get; }
-    bool UseStrictValidation { get; }
 }
 
 public interface IVATReturnDataProvider1
