@@ -5,9 +5,6 @@ namespace ESubs.Model
     /// </summary>
     public interface IEPSSubmissionLogManager
     {
-        IEPSSummary GetLatestSuccessfulEPSData(int taxYearStart);
-        bool GetEPSIssueFlag(int taxYearStart);
-        bool SetEPSIssueFlag(int taxYearStart, bool value);
     }
 
     /// <summary>
@@ -15,18 +12,5 @@ namespace ESubs.Model
     /// </summary>
     public interface IEPSSummary
     {
-        int TaxMonth { get; }
-        double SMPRecovered { get; }
-        double SPPRecovered { get; }
-        double SAPRecovered { get; }
-        double ShPPRecovered { get; }
-        double SPBPRecovered { get; }
-        double NICCompensationOnSMP { get; }
-        double NICCompensationOnSPP { get; }
-        double NICCompensationOnSAP { get; }
-        double NICCompensationOnShPP { get; }
-        double NICCompensationOnSPBP { get; }
-        double CISDeductionsSuffered { get; }
-        double NICsHoliday { get; }
     }
 }

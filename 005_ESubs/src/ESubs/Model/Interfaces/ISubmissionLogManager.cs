@@ -21,9 +21,6 @@ namespace ESubs.Model.Interfaces
     /// </summary>
     public interface ISubmissionLogConverter
     {
-        bool Convert(ISubmissionLogConverterDataProvider1 dataProvider);
-        SubLogConversionStatus HasConvertedLogEntries();
-        void SetCompanyId(string companyId);
     }
 
     /// <summary>
