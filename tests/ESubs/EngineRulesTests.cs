@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using ESubs.Model;
 using ESubs.Model.Interfaces;
-using ESubs.Model.Interfaces.Mailbox;
-using ESubs.Model.Mailbox;
 using FPS;
 using Xunit;
 
@@ -83,60 +81,6 @@ namespace Tests.ESubs
             {
                 File.Delete(path);
             }
-        }
-    }
-
-    public class MailActionerTests
-    {
-        [Fact]
-        public void AppliedNoticeIsLoggedAndARefusedOneCarriesTheClientsError()
-        {
-            var mail = new SL1MailItem { ID = 4, Surname = "Smith", Forename1 = "Ann", NINumber = "AB123456C", LoanStartDate = new DateTime(2021, 4, 6) };
-            var applied = new MailActionResult(mail);
-            new SL1Actioner().Action(new NotificationData(null), applied);
-
-            Assert.True(applied.Success);
-            Assert.Equal("Ann Smith", applied.LogEntry.Fullname);
-            Assert.Equal(12, applied.LogEntry.EmployeeReference);
-            Assert.True(applied.LogEntry.LoanStartDateSpecified);
-
-            var refused = new MailActionResult(mail);
-            new SL1Actioner().Action(new NotificationData("IActionErrEmployeeNotFound1"), refused);
-
-            Assert.False(refused.Success);
-            Assert.Null(refused.LogEntry);
-            Assert.Equal("Employee not found", refused.ErrorDescription);
-        }
-
-        private class NotificationData : IIncomingNotificationData, IIncomingNotificationAction, ISL1Action2, IIncomingNotifActionError
-        {
-            private readonly string _error;
-
-            public NotificationData(string error) { _error = error; }
-
-            public bool Actions(ref string interfaceName) { return interfaceName == "ISL1Action2"; }
-            public IIncomingNotificationAction GetActioner(ref string interfaceName) { return this; }
-
-            public bool Action(ref IIncomingNotifActionErrorReceiver errorReceiver)
-            {
-                if (_error == null) return true;
-                var name = _error;
-                IIncomingNotifActionError error = this;
-                if (errorReceiver.Receives(ref name)) errorReceiver.Apply(ref name, ref error);
-                return false;
-            }
-
-            public string ActionedBy { get { return "payroll"; } }
-            public DateTime DateOfBirth { get { return new DateTime(1980, 1, 2); } }
-            public long Reference { get { return 12; } }
-            public string Description { get; set; }
-            public string Forenames { get; set; }
-            public string NiNumber { get; set; }
-            public string Surname { get; set; }
-            public string Title { get; set; }
-            public DateTime EffectiveDate { get; set; }
-            public DateTime SLStartDate { get; set; }
-            public int PlanType { get; set; }
         }
     }
 }

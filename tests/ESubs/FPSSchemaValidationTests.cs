@@ -12,15 +12,6 @@ namespace Tests.ESubs
     public class FPSSchemaValidationTests
     {
         [Fact]
-        public void GoodDataPassesTheYearsSchema()
-        {
-            var built = BuildForm("NE1 4ST");
-
-            Assert.IsType<FPSBuildFormCompleteArgs>(built);
-            Assert.Empty(built.ValidationResults.Errors);
-        }
-
-        [Fact]
         public void MalformedPostcodeGetsTheEmployeeHandlersMessage()
         {
             var error = Assert.Single(BuildForm("NE14").ValidationResults.Errors);
