@@ -6,7 +6,6 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using System.Windows.Media;
 using ICSharpCode.AvalonEdit.Document;
 using ICSharpCode.AvalonEdit.Editing;
 
@@ -14,15 +13,9 @@ namespace ICSharpCode.AvalonEdit.CodeCompletion
 {
     public interface ICompletionData
     {
-        ImageSource Image { get; }
-
         string Text { get; }
 
         object Content { get; }
-
-        object Description { get; }
-
-        double Priority { get; }
 
         void Complete(TextArea textArea, ISegment completionSegment, EventArgs insertionRequestEventArgs);
     }

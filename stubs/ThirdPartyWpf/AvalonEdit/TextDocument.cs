@@ -76,8 +76,6 @@ namespace ICSharpCode.AvalonEdit.Document
 
         public bool SurviveDeletion { get; set; }
 
-        public bool IsDeleted { get; internal set; }
-
         public AnchorMovementType MovementType { get; set; }
 
         public int Line
@@ -108,7 +106,6 @@ namespace ICSharpCode.AvalonEdit.Document
             else
             {
                 // At the insertion point, or inside the removed text.
-                IsDeleted = removed > 0 && Offset > offset && !SurviveDeletion;
                 Offset = MovementType == AnchorMovementType.BeforeInsertion ? offset : offset + inserted;
             }
         }
@@ -126,11 +123,6 @@ namespace ICSharpCode.AvalonEdit.Document
         {
             get { return _text; }
             set { Replace(0, _text.Length, value ?? string.Empty); }
-        }
-
-        public int TextLength
-        {
-            get { return _text.Length; }
         }
 
         public IList<DocumentLine> Lines

@@ -8,17 +8,15 @@ using System.Windows.Markup;
 
 namespace Infragistics.Windows.DataPresenter
 {
-    public enum CellClickAction { Default, EditField, SelectCell, SelectRecord }
+    public enum CellClickAction { Default, EditField }
 
-    public enum SelectionType { Default, None, Single, Extended }
+    public enum SelectionType { Default, Single }
 
-    public enum GroupByAreaLocation { Default, AboveDataArea, BelowDataArea, None }
+    public enum GroupByAreaLocation { Default, None }
 
     public struct FieldLength
     {
-        public FieldLength(double value) { Value = value; }
-
-        public double Value { get; }
+        public FieldLength(double value) { }
     }
 
     public class FieldSettings

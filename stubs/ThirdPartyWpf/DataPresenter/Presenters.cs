@@ -46,16 +46,11 @@ namespace Infragistics.Windows.DataPresenter
             get { return (bool)GetValue(IsReadOnlyProperty); }
             set { SetValue(IsReadOnlyProperty, value); }
         }
-
-        public Field Field { get; internal set; }
-
-        public DataRecord Record { get; internal set; }
     }
 
     /// <summary>Shows a field's label in the grid's header.</summary>
     public class LabelPresenter : ContentControl
     {
-        public Field Field { get; internal set; }
     }
 
     /// <summary>The row element of a record.</summary>

@@ -59,16 +59,6 @@ namespace Infragistics.Windows.DataPresenter
                 return group == null ? null : new GroupByRecord(Grid, group);
             }
         }
-
-        public override bool Equals(object obj)
-        {
-            return obj is DataRecord other && ReferenceEquals(other.Grid, Grid) && Equals(other.DataItem, DataItem);
-        }
-
-        public override int GetHashCode()
-        {
-            return DataItem == null ? 0 : DataItem.GetHashCode();
-        }
     }
 
     public class GroupByRecord : Record
@@ -160,7 +150,7 @@ namespace Infragistics.Windows.DataPresenter
     }
 
     /// <summary>The selected records of a grid.</summary>
-    public class SelectedRecordCollection : IEnumerable<Record>
+    public class SelectedRecordCollection
     {
         private readonly XamDataGrid _grid;
 
@@ -182,16 +172,6 @@ namespace Infragistics.Windows.DataPresenter
         public void Clear()
         {
             _grid.UnselectAll();
-        }
-
-        public IEnumerator<Record> GetEnumerator()
-        {
-            return _grid.SelectedDataItems.Cast<object>().Select(i => (Record)_grid.RecordFor(i)).GetEnumerator();
-        }
-
-        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
-        {
-            return GetEnumerator();
         }
     }
 

@@ -185,7 +185,6 @@ namespace Infragistics.Windows.DataPresenter
                 IsReadOnly = true;
                 Header = new LabelPresenter
                 {
-                    Field = field,
                     Content = field.Label ?? field.Name,
                     Style = _settings.LabelPresenterStyle ?? fallback.LabelPresenterStyle ?? grid.FieldSettings.LabelPresenterStyle
                 };
@@ -200,7 +199,7 @@ namespace Infragistics.Windows.DataPresenter
             protected override FrameworkElement GenerateElement(DataGridCell cell, object dataItem)
             {
                 var record = _grid.RecordFor(dataItem);
-                var presenter = new CellValuePresenter { Field = _field, Record = record, DataContext = record, IsReadOnly = !AllowEdit };
+                var presenter = new CellValuePresenter { DataContext = record, IsReadOnly = !AllowEdit };
                 if (PresenterStyle != null)
                 {
                     presenter.Style = PresenterStyle;
