@@ -1,25 +1,22 @@
 // Stand-in for the framework's column format styles (Sage.Styling, Sage.Desktop.Workspace.StyleManager):
 // the format styles that content-part columns can take, read from XAML resource dictionaries of
-// StyleDefinition entries in the site's IM Content\Default and IM Content\Extensions Styles folders:
+// StyleDefinition entries (the designer's StyleManager passes the site's IM Content\Default and
+// IM Content\Extensions Styles files):
 //   <ResourceDictionary xmlns="http://schemas.microsoft.com/winfx/2006/xaml/presentation"
 //       xmlns:x="http://schemas.microsoft.com/winfx/2006/xaml"
 //       xmlns:s="clr-namespace:Sage.Styling;assembly=FrameworkWpf.Stubs">
-//     <s:StyleDefinition x:Key="CVP_ShortDateFormat" Format="d" SupportFilter="True" />
+//     <s:StyleDefinition x:Key="CVP_ShortDateFormat" SupportFilter="True" />
 //   </ResourceDictionary>
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using System.Windows;
 using System.Windows.Markup;
-using Sage.MMS.SAA.Client;
 
 namespace Sage.Styling
 {
     public class StyleDefinition
     {
-        public string Format { get; set; }
-
         public bool SupportFilter { get; set; }
     }
 
@@ -54,27 +51,8 @@ namespace Sage.Styling
 
 namespace Sage.Desktop.Workspace.StyleManager
 {
-    using Sage.Styling;
-
     public static class Factory
     {
         public const string DEFAULT_STYLE = "CVP_DefaultFormat";
-
-        private static Dictionary<string, StyleDefinition> _styles;
-
-        /// <summary>The site's format styles (Default, then Extensions).</summary>
-        public static Dictionary<string, StyleDefinition> Styles
-        {
-            get
-            {
-                if (_styles == null)
-                {
-                    var folders = new[] { "Default", "Extensions" }.Select(l => Path.Combine(Paths.RootPath, "IM Content", l, "Styles"));
-                    _styles = new StyleDefinitionProvider(folders.Where(Directory.Exists).SelectMany(f => Directory.GetFiles(f, "*.xaml"))).Styles;
-                }
-
-                return _styles;
-            }
-        }
     }
 }

@@ -350,9 +350,9 @@ namespace SyreFen.Chart
         /// </summary>
         private void SetSupportFilter(string format)
         {
-            if (Sage.Desktop.Workspace.StyleManager.Factory.Styles != null && Sage.Desktop.Workspace.StyleManager.Factory.Styles.ContainsKey(format))
+            if (SyreFen.Styles.StyleManager.Factory.Styles != null && SyreFen.Styles.StyleManager.Factory.Styles.ContainsKey(format))
             {
-                SupportFilter = Sage.Desktop.Workspace.StyleManager.Factory.Styles[format].SupportFilter;
+                SupportFilter = SyreFen.Styles.StyleManager.Factory.Styles[format].SupportFilter;
             }
             else
             {
