@@ -19,8 +19,8 @@ namespace EvviVel.Controls
 
     /// <summary>
     /// A text box that searches its DataProvider as the user types and offers the results in a
-    /// drop-down list, one column per visible IntelliboxColumn (or the DisplayMemberPath of the
-    /// items), rows coloured alternately; the chosen result becomes SelectedItem.
+    /// drop-down list of their DisplayMemberPath, rows coloured alternately; the chosen result
+    /// becomes SelectedItem.
     /// </summary>
     public class Intellibox : UserControl
     {
@@ -30,6 +30,8 @@ namespace EvviVel.Controls
         public static readonly DependencyProperty SelectedItemProperty =
             DependencyProperty.Register("SelectedItem", typeof(object), typeof(Intellibox),
                 new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((Intellibox)d).ShowSelectedItem()));
+
+        private const int MaxResults = 50;
 
         private readonly TextBox _searchText = new TextBox();
         private readonly ListView _results = new ListView();
@@ -74,13 +76,9 @@ namespace EvviVel.Controls
         }
 
         /// <summary>
-        /// The property of an item that the text box and the default column show.
+        /// The property of an item that the text box and the list show.
         /// </summary>
         public string DisplayMemberPath { get; set; }
-
-        public int MaxResults { get; set; } = 50;
-
-        public IntelliboxColumnCollection Columns { get; } = new IntelliboxColumnCollection();
 
         private void Search()
         {
@@ -90,23 +88,7 @@ namespace EvviVel.Controls
             }
 
             var results = DataProvider.DoSearch(_searchText.Text, MaxResults, null).ToList();
-            var view = new GridView();
-            foreach (var column in Columns.Where(c => !c.Hide).OrderBy(c => c.Position ?? int.MaxValue))
-            {
-                if (column.DisplayMemberBinding == null && column.ForProperty != null)
-                {
-                    column.DisplayMemberBinding = new Binding(column.ForProperty);
-                }
-
-                view.Columns.Add(column);
-            }
-
-            if (view.Columns.Count == 0)
-            {
-                view.Columns.Add(new GridViewColumn { DisplayMemberBinding = new Binding(DisplayMemberPath ?? string.Empty) });
-            }
-
-            _results.View = view;
+            _results.DisplayMemberPath = DisplayMemberPath;
             _results.ItemsSource = results;
             _popup.IsOpen = results.Count > 0;
         }
