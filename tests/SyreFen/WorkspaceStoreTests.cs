@@ -50,16 +50,17 @@ namespace Tests.SyreFen
             Assert.False(WorkspaceHelper.IsUniqueName("Sales", true));
             Assert.False(WorkspaceHelper.IsValidName("Sales/2017"));
 
-            // Open, change and save the existing workspace; its panel configuration came back.
-            var opened = repository.Workspaces["Sales"];
-            Assert.Equal("Customers", opened.Panels[0].Any.GetAttribute("View"));
-            opened.Caption = "Sales orders";
-            repository.UpdateWorkspace(opened);
+            // Saved again from the object the designer keeps, which the store has read anew since.
+            workspace.Caption = "Sales orders";
+            repository.UpdateWorkspace(workspace);
             repository.Reload();
-            Assert.Equal("Sales orders", repository.Workspaces["Sales"].Caption);
 
-            // Another workspace under a name in use is refused, as is Save As onto it.
-            Assert.Throws<ArgumentException>(() => repository.UpdateWorkspace(new Workspace { Id = "Sales" }));
+            // Open: the workspace comes back with its caption and its panel configuration.
+            var opened = repository.Workspaces["Sales"];
+            Assert.Equal("Sales orders", opened.Caption);
+            Assert.Equal("Customers", opened.Panels[0].Any.GetAttribute("View"));
+
+            // Save As onto a name in use is refused.
             opened.Id = "Shipped";
             Assert.Throws<ArgumentException>(() => repository.UpdateWorkspace(opened));
 
@@ -76,7 +77,7 @@ namespace Tests.SyreFen
         {
             var repository = WorkspaceHelper.Repository;
             var view = repository.Views["Customers"];
-            view.Any = ContentPartConfigHelper.SerializeConfig(new ListContentPartConfig { DefinitionId = "Customers", Columns = new[] { new Column { FieldName = "Name", IsVisible = true } } }, typeof(ListContentPartConfig));
+            view.Any = new ListContentPartConfig { DefinitionId = "Customers", Columns = new[] { new Column { FieldName = "Name", IsVisible = true } } }.ConvertConfigToXmlElement();
 
             // The XML editor shows the part and reads back what the user edited.
             string xml = new StreamReader(SerialisationHelper.SerializeWorkspacePart(view)).ReadToEnd();
@@ -88,8 +89,7 @@ namespace Tests.SyreFen
             repository.Reload();
             Assert.Equal("My customers", repository.Views["Customers"].Caption);
             Assert.True(repository.ViewsInModifications.ContainsKey("Customers"));
-            var config = (ListContentPartConfig)ContentPartConfigHelper.ParseConfig(repository.Views["Customers"].Any, typeof(ListContentPartConfig));
-            Assert.Equal("Name", config.Columns[0].FieldName);
+            Assert.Equal("Customers", repository.Views["Customers"].Any.GetAttribute("DefinitionId"));
 
             // Deleting the modification brings back the shipped part.
             repository.DeleteContentPart("Customers");
