@@ -18,9 +18,6 @@ namespace ESubs.ViewModel
 
 		public RelayCommand(Action<object> execute, Predicate<object> canExecute)
 		{
-			if (execute == null)
-				throw new ArgumentNullException("execute");
-
 			_execute = execute;
 			_canExecute = canExecute;
 		}

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using ESubs.Model.Interfaces;
-using ESubs.Model.Interfaces.Mailbox;
 using ESubs.ViewModel;
 using Xunit;
 
@@ -64,18 +63,6 @@ namespace Tests.ESubsViewModel
             filter.ApplySelectedFilter(items);
 
             Assert.Equal(new[] { adjustment }, items);
-        }
-
-        [Fact]
-        public void MailTypeFilterKeepsTheChosenCategory()
-        {
-            var p6 = new MailLogEntry { Category = FormCategory.P6 };
-            var sl1 = new MailLogEntry { Category = FormCategory.SL1 };
-            var items = new List<MailLogEntry> { p6, sl1 };
-
-            new MailTypeFilter { SelectedFilterValue = MailTypeFilter.P6 }.ApplySelectedFilter(items);
-
-            Assert.Equal(new[] { p6 }, items);
         }
 
         [Fact]

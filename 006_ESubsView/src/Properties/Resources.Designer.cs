@@ -7,7 +7,6 @@
 
 namespace ESubs.View.Properties
 {
-    using System.Globalization;
     using System.Resources;
 
     /// <summary>
@@ -19,12 +18,6 @@ namespace ESubs.View.Properties
     internal class Resources
     {
         private static ResourceManager resourceMan;
-
-        private static CultureInfo resourceCulture;
-
-        internal Resources()
-        {
-        }
 
         /// <summary>
         /// Returns the cached ResourceManager instance used by this class.
@@ -40,22 +33,12 @@ namespace ESubs.View.Properties
         }
 
         /// <summary>
-        /// Overrides the current thread's CurrentUICulture property for all resource lookups using
-        /// this strongly typed resource class.
-        /// </summary>
-        internal static CultureInfo Culture
-        {
-            get { return resourceCulture; }
-            set { resourceCulture = value; }
-        }
-
-        /// <summary>
         /// Looks up a localized string similar to HMRC has sent this notice about your Employer
         /// Annual Return (P35 and P14s)....
         /// </summary>
         internal static string P35NoticeText
         {
-            get { return ResourceManager.GetString("P35NoticeText", resourceCulture); }
+            get { return ResourceManager.GetString("P35NoticeText"); }
         }
     }
 }

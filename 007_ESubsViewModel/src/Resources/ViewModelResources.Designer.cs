@@ -7,7 +7,6 @@
 
 namespace ESubs.ViewModel.Resources
 {
-	using System.Globalization;
 	using System.Resources;
 
 	/// <summary>
@@ -19,12 +18,6 @@ namespace ESubs.ViewModel.Resources
 	internal class ViewModelResources
 	{
 		private static ResourceManager resourceMan;
-
-		private static CultureInfo resourceCulture;
-
-		internal ViewModelResources()
-		{
-		}
 
 		/// <summary>
 		/// Returns the cached ResourceManager instance used by this class.
@@ -40,21 +33,11 @@ namespace ESubs.ViewModel.Resources
 		}
 
 		/// <summary>
-		/// Overrides the current thread's CurrentUICulture property for all resource lookups using
-		/// this strongly typed resource class.
-		/// </summary>
-		internal static CultureInfo Culture
-		{
-			get { return resourceCulture; }
-			set { resourceCulture = value; }
-		}
-
-		/// <summary>
 		/// Looks up a localized string similar to Checking that this submission can be made....
 		/// </summary>
 		internal static string CheckingClientCompatibility
 		{
-			get { return ResourceManager.GetString("CheckingClientCompatibility", resourceCulture); }
+			get { return ResourceManager.GetString("CheckingClientCompatibility"); }
 		}
 
 		/// <summary>
@@ -62,7 +45,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string CheckingForNewVersion
 		{
-			get { return ResourceManager.GetString("CheckingForNewVersion", resourceCulture); }
+			get { return ResourceManager.GetString("CheckingForNewVersion"); }
 		}
 
 		/// <summary>
@@ -70,7 +53,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string CompatibilityErrorClient
 		{
-			get { return ResourceManager.GetString("CompatibilityErrorClient", resourceCulture); }
+			get { return ResourceManager.GetString("CompatibilityErrorClient"); }
 		}
 
 		/// <summary>
@@ -78,7 +61,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string CompatibilityErrorComponent
 		{
-			get { return ResourceManager.GetString("CompatibilityErrorComponent", resourceCulture); }
+			get { return ResourceManager.GetString("CompatibilityErrorComponent"); }
 		}
 
 		/// <summary>
@@ -86,7 +69,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string CompatibilityErrorHMRC
 		{
-			get { return ResourceManager.GetString("CompatibilityErrorHMRC", resourceCulture); }
+			get { return ResourceManager.GetString("CompatibilityErrorHMRC"); }
 		}
 
 		/// <summary>
@@ -94,7 +77,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string DataCaptureDescription
 		{
-			get { return ResourceManager.GetString("DataCaptureDescription", resourceCulture); }
+			get { return ResourceManager.GetString("DataCaptureDescription"); }
 		}
 
 		/// <summary>
@@ -102,7 +85,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string DataCaptureDescriptionHomeOffice
 		{
-			get { return ResourceManager.GetString("DataCaptureDescriptionHomeOffice", resourceCulture); }
+			get { return ResourceManager.GetString("DataCaptureDescriptionHomeOffice"); }
 		}
 
 		/// <summary>
@@ -110,7 +93,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string DefaultWizardTitle
 		{
-			get { return ResourceManager.GetString("DefaultWizardTitle", resourceCulture); }
+			get { return ResourceManager.GetString("DefaultWizardTitle"); }
 		}
 
 		/// <summary>
@@ -118,7 +101,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string EASTitle
 		{
-			get { return ResourceManager.GetString("EASTitle", resourceCulture); }
+			get { return ResourceManager.GetString("EASTitle"); }
 		}
 
 		/// <summary>
@@ -126,7 +109,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string EPSTitle
 		{
-			get { return ResourceManager.GetString("EPSTitle", resourceCulture); }
+			get { return ResourceManager.GetString("EPSTitle"); }
 		}
 
 		/// <summary>
@@ -134,7 +117,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string EYUTitle
 		{
-			get { return ResourceManager.GetString("EYUTitle", resourceCulture); }
+			get { return ResourceManager.GetString("EYUTitle"); }
 		}
 
 		/// <summary>
@@ -142,7 +125,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string EmployeeNotUpdated
 		{
-			get { return ResourceManager.GetString("EmployeeNotUpdated", resourceCulture); }
+			get { return ResourceManager.GetString("EmployeeNotUpdated"); }
 		}
 
 		/// <summary>
@@ -150,7 +133,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string EmployeeNotUpdatedPrintSummary
 		{
-			get { return ResourceManager.GetString("EmployeeNotUpdatedPrintSummary", resourceCulture); }
+			get { return ResourceManager.GetString("EmployeeNotUpdatedPrintSummary"); }
 		}
 
 		/// <summary>
@@ -158,7 +141,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string EmployeeSuccessfullyUpdated
 		{
-			get { return ResourceManager.GetString("EmployeeSuccessfullyUpdated", resourceCulture); }
+			get { return ResourceManager.GetString("EmployeeSuccessfullyUpdated"); }
 		}
 
 		/// <summary>
@@ -166,7 +149,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string EmployeesNotUpdated
 		{
-			get { return ResourceManager.GetString("EmployeesNotUpdated", resourceCulture); }
+			get { return ResourceManager.GetString("EmployeesNotUpdated"); }
 		}
 
 		/// <summary>
@@ -174,7 +157,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string EmployeesNotUpdatedPrintSummary
 		{
-			get { return ResourceManager.GetString("EmployeesNotUpdatedPrintSummary", resourceCulture); }
+			get { return ResourceManager.GetString("EmployeesNotUpdatedPrintSummary"); }
 		}
 
 		/// <summary>
@@ -182,7 +165,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string EmployeesSuccessfullyUpdated
 		{
-			get { return ResourceManager.GetString("EmployeesSuccessfullyUpdated", resourceCulture); }
+			get { return ResourceManager.GetString("EmployeesSuccessfullyUpdated"); }
 		}
 
 		/// <summary>
@@ -190,7 +173,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string FPSTitle
 		{
-			get { return ResourceManager.GetString("FPSTitle", resourceCulture); }
+			get { return ResourceManager.GetString("FPSTitle"); }
 		}
 
 		/// <summary>
@@ -198,7 +181,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string HMRCMailbox
 		{
-			get { return ResourceManager.GetString("HMRCMailbox", resourceCulture); }
+			get { return ResourceManager.GetString("HMRCMailbox"); }
 		}
 
 		/// <summary>
@@ -206,7 +189,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string IncomingFormP6
 		{
-			get { return ResourceManager.GetString("IncomingFormP6", resourceCulture); }
+			get { return ResourceManager.GetString("IncomingFormP6"); }
 		}
 
 		/// <summary>
@@ -214,7 +197,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string IncomingFormP9
 		{
-			get { return ResourceManager.GetString("IncomingFormP9", resourceCulture); }
+			get { return ResourceManager.GetString("IncomingFormP9"); }
 		}
 
 		/// <summary>
@@ -222,7 +205,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string IncomingFormPGL1
 		{
-			get { return ResourceManager.GetString("IncomingFormPGL1", resourceCulture); }
+			get { return ResourceManager.GetString("IncomingFormPGL1"); }
 		}
 
 		/// <summary>
@@ -230,7 +213,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string IncomingFormPGL2
 		{
-			get { return ResourceManager.GetString("IncomingFormPGL2", resourceCulture); }
+			get { return ResourceManager.GetString("IncomingFormPGL2"); }
 		}
 
 		/// <summary>
@@ -238,7 +221,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string IncomingFormRTI
 		{
-			get { return ResourceManager.GetString("IncomingFormRTI", resourceCulture); }
+			get { return ResourceManager.GetString("IncomingFormRTI"); }
 		}
 
 		/// <summary>
@@ -246,7 +229,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string IncomingFormRTINote
 		{
-			get { return ResourceManager.GetString("IncomingFormRTINote", resourceCulture); }
+			get { return ResourceManager.GetString("IncomingFormRTINote"); }
 		}
 
 		/// <summary>
@@ -254,7 +237,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string IncomingFormSL1
 		{
-			get { return ResourceManager.GetString("IncomingFormSL1", resourceCulture); }
+			get { return ResourceManager.GetString("IncomingFormSL1"); }
 		}
 
 		/// <summary>
@@ -262,7 +245,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string IncomingFormSL2
 		{
-			get { return ResourceManager.GetString("IncomingFormSL2", resourceCulture); }
+			get { return ResourceManager.GetString("IncomingFormSL2"); }
 		}
 
 		/// <summary>
@@ -270,7 +253,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string Initialising
 		{
-			get { return ResourceManager.GetString("Initialising", resourceCulture); }
+			get { return ResourceManager.GetString("Initialising"); }
 		}
 
 		/// <summary>
@@ -278,7 +261,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string LoadingMail
 		{
-			get { return ResourceManager.GetString("LoadingMail", resourceCulture); }
+			get { return ResourceManager.GetString("LoadingMail"); }
 		}
 
 		/// <summary>
@@ -286,7 +269,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string MailboxUnavailableMessage
 		{
-			get { return ResourceManager.GetString("MailboxUnavailableMessage", resourceCulture); }
+			get { return ResourceManager.GetString("MailboxUnavailableMessage"); }
 		}
 
 		/// <summary>
@@ -294,7 +277,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string MandatoryUpdateMessage
 		{
-			get { return ResourceManager.GetString("MandatoryUpdateMessage", resourceCulture); }
+			get { return ResourceManager.GetString("MandatoryUpdateMessage"); }
 		}
 
 		/// <summary>
@@ -302,7 +285,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string MultipleNotificationsDisplayed
 		{
-			get { return ResourceManager.GetString("MultipleNotificationsDisplayed", resourceCulture); }
+			get { return ResourceManager.GetString("MultipleNotificationsDisplayed"); }
 		}
 
 		/// <summary>
@@ -310,7 +293,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string NVRTitle
 		{
-			get { return ResourceManager.GetString("NVRTitle", resourceCulture); }
+			get { return ResourceManager.GetString("NVRTitle"); }
 		}
 
 		/// <summary>
@@ -318,7 +301,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string OptionalUpdateMessage
 		{
-			get { return ResourceManager.GetString("OptionalUpdateMessage", resourceCulture); }
+			get { return ResourceManager.GetString("OptionalUpdateMessage"); }
 		}
 
 		/// <summary>
@@ -326,7 +309,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string Polling
 		{
-			get { return ResourceManager.GetString("Polling", resourceCulture); }
+			get { return ResourceManager.GetString("Polling"); }
 		}
 
 		/// <summary>
@@ -334,7 +317,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string Preparing
 		{
-			get { return ResourceManager.GetString("Preparing", resourceCulture); }
+			get { return ResourceManager.GetString("Preparing"); }
 		}
 
 		/// <summary>
@@ -342,7 +325,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string ProcessingResults
 		{
-			get { return ResourceManager.GetString("ProcessingResults", resourceCulture); }
+			get { return ResourceManager.GetString("ProcessingResults"); }
 		}
 
 		/// <summary>
@@ -350,7 +333,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string Retrying
 		{
-			get { return ResourceManager.GetString("Retrying", resourceCulture); }
+			get { return ResourceManager.GetString("Retrying"); }
 		}
 
 		/// <summary>
@@ -358,7 +341,7 @@ namespace ESubs.ViewModel.Resources
 		/// </summary>
 		internal static string SFPSTitle
 		{
-			get { return ResourceManager.GetString("SFPSTitle", resourceCulture); }
+			get { return ResourceManager.GetString("SFPSTitle"); }
 		}
 	}
 }
