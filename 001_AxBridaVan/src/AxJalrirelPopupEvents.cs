@@ -3,111 +3,49 @@ namespace AxBridaVan
     using System;
     using System.Runtime.InteropServices;
     
-    public class __JalrirelPopup_OLECompleteDragEvent
+    /// <summary>
+    /// The popup's events carry the same values as the text box's: each of these is the text box's
+    /// event class under the popup's name.
+    /// </summary>
+    public class __JalrirelPopup_OLECompleteDragEvent : __JalrirelTextBox_OLECompleteDragEvent
     {
-        
-        public int effect;
-        
-        public __JalrirelPopup_OLECompleteDragEvent(int effect)
+        public __JalrirelPopup_OLECompleteDragEvent(int effect) : base(effect)
         {
-            this.effect = effect;
         }
     }
 
-    public class __JalrirelPopup_OLEDragDropEvent
+    public class __JalrirelPopup_OLEDragDropEvent : __JalrirelTextBox_OLEDragDropEvent
     {
-        
-        public VBRUN.DataObject data;
-        
-        public int effect;
-        
-        public short button;
-        
-        public short shift;
-        
-        public float x;
-        
-        public float y;
-        
-        public __JalrirelPopup_OLEDragDropEvent(VBRUN.DataObject data, int effect, short button, short shift, float x, float y)
+        public __JalrirelPopup_OLEDragDropEvent(VBRUN.DataObject data, int effect, short button, short shift, float x, float y) : base(data, effect, button, shift, x, y)
         {
-            this.data = data;
-            this.effect = effect;
-            this.button = button;
-            this.shift = shift;
-            this.x = x;
-            this.y = y;
         }
     }
 
-    public class __JalrirelPopup_OLEDragOverEvent
+    public class __JalrirelPopup_OLEDragOverEvent : __JalrirelTextBox_OLEDragOverEvent
     {
-        
-        public VBRUN.DataObject data;
-        
-        public int effect;
-        
-        public short button;
-        
-        public short shift;
-        
-        public float x;
-        
-        public float y;
-        
-        public short state;
-        
-        public __JalrirelPopup_OLEDragOverEvent(VBRUN.DataObject data, int effect, short button, short shift, float x, float y, short state)
+        public __JalrirelPopup_OLEDragOverEvent(VBRUN.DataObject data, int effect, short button, short shift, float x, float y, short state) : base(data, effect, button, shift, x, y, state)
         {
-            this.data = data;
-            this.effect = effect;
-            this.button = button;
-            this.shift = shift;
-            this.x = x;
-            this.y = y;
-            this.state = state;
         }
     }
 
-    public class __JalrirelPopup_OLEGiveFeedbackEvent
+    public class __JalrirelPopup_OLEGiveFeedbackEvent : __JalrirelTextBox_OLEGiveFeedbackEvent
     {
-        
-        public int effect;
-        
-        public bool defaultCursors;
-        
-        public __JalrirelPopup_OLEGiveFeedbackEvent(int effect, bool defaultCursors)
+        public __JalrirelPopup_OLEGiveFeedbackEvent(int effect, bool defaultCursors) : base(effect, defaultCursors)
         {
-            this.effect = effect;
-            this.defaultCursors = defaultCursors;
         }
     }
 
-    public class __JalrirelPopup_OLESetDataEvent
+    public class __JalrirelPopup_OLESetDataEvent : __JalrirelTextBox_OLESetDataEvent
     {
-        
-        public VBRUN.DataObject data;
-        
-        public short dataFormat;
-        
-        public __JalrirelPopup_OLESetDataEvent(VBRUN.DataObject data, short dataFormat)
+        public __JalrirelPopup_OLESetDataEvent(VBRUN.DataObject data, short dataFormat) : base(data, dataFormat)
         {
-            this.data = data;
-            this.dataFormat = dataFormat;
         }
     }
 
-    public class __JalrirelPopup_OLEStartDragEvent
+    public class __JalrirelPopup_OLEStartDragEvent : __JalrirelTextBox_OLEStartDragEvent
     {
-        
-        public VBRUN.DataObject data;
-        
-        public int allowedEffects;
-        
-        public __JalrirelPopup_OLEStartDragEvent(VBRUN.DataObject data, int allowedEffects)
+        public __JalrirelPopup_OLEStartDragEvent(VBRUN.DataObject data, int allowedEffects) : base(data, allowedEffects)
         {
-            this.data = data;
-            this.allowedEffects = allowedEffects;
         }
     }
 
@@ -122,102 +60,45 @@ namespace AxBridaVan
         }
     }
 
-    public class __JalrirelPopup_KeyDownEvent
+    public class __JalrirelPopup_KeyDownEvent : __JalrirelTextBox_KeyDownEvent
     {
-        
-        public short keyCode;
-        
-        public short shift;
-        
-        public __JalrirelPopup_KeyDownEvent(short keyCode, short shift)
+        public __JalrirelPopup_KeyDownEvent(short keyCode, short shift) : base(keyCode, shift)
         {
-            this.keyCode = keyCode;
-            this.shift = shift;
         }
     }
 
-    public class __JalrirelPopup_KeyUpEvent
+    public class __JalrirelPopup_KeyUpEvent : __JalrirelTextBox_KeyUpEvent
     {
-        
-        public short keyCode;
-        
-        public short shift;
-        
-        public __JalrirelPopup_KeyUpEvent(short keyCode, short shift)
+        public __JalrirelPopup_KeyUpEvent(short keyCode, short shift) : base(keyCode, shift)
         {
-            this.keyCode = keyCode;
-            this.shift = shift;
         }
     }
 
-    public class __JalrirelPopup_KeyPressEvent
+    public class __JalrirelPopup_KeyPressEvent : __JalrirelTextBox_KeyPressEvent
     {
-        
-        public short keyAscii;
-        
-        public __JalrirelPopup_KeyPressEvent(short keyAscii)
+        public __JalrirelPopup_KeyPressEvent(short keyAscii) : base(keyAscii)
         {
-            this.keyAscii = keyAscii;
         }
     }
 
-    public class __JalrirelPopup_MouseDownEvent
+    public class __JalrirelPopup_MouseDownEvent : __JalrirelTextBox_MouseDownEvent
     {
-        
-        public short button;
-        
-        public short shift;
-        
-        public float x;
-        
-        public float y;
-        
-        public __JalrirelPopup_MouseDownEvent(short button, short shift, float x, float y)
+        public __JalrirelPopup_MouseDownEvent(short button, short shift, float x, float y) : base(button, shift, x, y)
         {
-            this.button = button;
-            this.shift = shift;
-            this.x = x;
-            this.y = y;
         }
     }
 
-    public class __JalrirelPopup_MouseMoveEvent
+    public class __JalrirelPopup_MouseMoveEvent : __JalrirelTextBox_MouseMoveEvent
     {
-        
-        public short button;
-        
-        public short shift;
-        
-        public float x;
-        
-        public float y;
-        
-        public __JalrirelPopup_MouseMoveEvent(short button, short shift, float x, float y)
+        public __JalrirelPopup_MouseMoveEvent(short button, short shift, float x, float y) : base(button, shift, x, y)
         {
-            this.button = button;
-            this.shift = shift;
-            this.x = x;
-            this.y = y;
         }
     }
 
-    public class __JalrirelPopup_MouseUpEvent
+    public class __JalrirelPopup_MouseUpEvent : __JalrirelTextBox_MouseUpEvent
     {
-        
-        public short button;
-        
-        public short shift;
-        
-        public float x;
-        
-        public float y;
-        
-        public __JalrirelPopup_MouseUpEvent(short button, short shift, float x, float y)
+        public __JalrirelPopup_MouseUpEvent(short button, short shift, float x, float y) : base(button, shift, x, y)
         {
-            this.button = button;
-            this.shift = shift;
-            this.x = x;
-            this.y = y;
         }
     }
 

@@ -6,12 +6,12 @@ namespace AxBridaVan
 
     /// <summary>
     /// Wrapper of the select control, with the events that AxJalrirelSageSelectEventMulticaster
-    /// raises on it. The class id is the one of BridaVan.JalrirelSageSelectClass.
+    /// raises on it; the sink connects to the control object itself, as the wizard's does. The class
+    /// id is the one of BridaVan.JalrirelSageSelectClass.
     /// </summary>
     [DefaultEvent("RecSelected"), DesignTimeVisible(true), AxHost.ClsidAttribute("{ff0c36d8-e8e7-4e7d-a223-0d1b2f287c20}")]
     public class AxJalrirelSageSelect : AxHost
     {
-        private BridaVan._JalrirelSageSelect ocx;
         private AxJalrirelSageSelectEventMulticaster eventMulticaster;
         private AxHost.ConnectionPointCookie cookie;
 
@@ -33,7 +33,7 @@ namespace AxBridaVan
             try
             {
                 this.eventMulticaster = new AxJalrirelSageSelectEventMulticaster(this);
-                this.cookie = new AxHost.ConnectionPointCookie(this.ocx, this.eventMulticaster, typeof(BridaVan.__JalrirelSageSelect));
+                this.cookie = new AxHost.ConnectionPointCookie(this.GetOcx(), this.eventMulticaster, typeof(BridaVan.__JalrirelSageSelect));
             }
             catch (Exception)
             {
@@ -45,17 +45,6 @@ namespace AxBridaVan
             try
             {
                 this.cookie.Disconnect();
-            }
-            catch (Exception)
-            {
-            }
-        }
-
-        protected override void AttachInterfaces()
-        {
-            try
-            {
-                this.ocx = ((BridaVan._JalrirelSageSelect)(this.GetOcx()));
             }
             catch (Exception)
             {

@@ -126,77 +126,38 @@ namespace AxZenreRex
   }
 
 
-  public class _DSGOListEvents_PagedFillEvent
+  /// <summary>
+  /// The list's paged fill and OLE drag events carry the same values as the grid's: each of these
+  /// is the grid's event class under the list's name.
+  /// </summary>
+  public class _DSGOListEvents_PagedFillEvent : _DSGOGridEvents_PagedFillEvent
   {
-    public int fillFrom;
-    public int fillTo;
-    public _DSGOListEvents_PagedFillEvent(int fillFrom, int fillTo)
+    public _DSGOListEvents_PagedFillEvent(int fillFrom, int fillTo) : base(fillFrom, fillTo)
     {
-      this.fillFrom = fillFrom;
-      this.fillTo = fillTo;
     }
   }
 
 
-  public class _DSGOListEvents_OLEDragDropEvent
+  public class _DSGOListEvents_OLEDragDropEvent : _DSGOGridEvents_OLEDragDropEvent
   {
-    public ZenreRex.VBDataObject data;
-    /// <summary>
-    /// Writable by handlers; its final value is passed back to the control.
-    /// </summary>
-    public int effect;
-    public short button;
-    public short shift;
-    public double x;
-    public double y;
-    public _DSGOListEvents_OLEDragDropEvent(ZenreRex.VBDataObject data, int effect, short button, short shift, double x, double y)
+    public _DSGOListEvents_OLEDragDropEvent(ZenreRex.VBDataObject data, int effect, short button, short shift, double x, double y) : base(data, effect, button, shift, x, y)
     {
-      this.data = data;
-      this.effect = effect;
-      this.button = button;
-      this.shift = shift;
-      this.x = x;
-      this.y = y;
     }
   }
 
 
-  public class _DSGOListEvents_OLEDragOverEvent
+  public class _DSGOListEvents_OLEDragOverEvent : _DSGOGridEvents_OLEDragOverEvent
   {
-    public ZenreRex.VBDataObject data;
-    /// <summary>
-    /// Writable by handlers; its final value is passed back to the control.
-    /// </summary>
-    public int effect;
-    public short button;
-    public short shift;
-    public double x;
-    public double y;
-    public short state;
-    public _DSGOListEvents_OLEDragOverEvent(ZenreRex.VBDataObject data, int effect, short button, short shift, double x, double y, short state)
+    public _DSGOListEvents_OLEDragOverEvent(ZenreRex.VBDataObject data, int effect, short button, short shift, double x, double y, short state) : base(data, effect, button, shift, x, y, state)
     {
-      this.data = data;
-      this.effect = effect;
-      this.button = button;
-      this.shift = shift;
-      this.x = x;
-      this.y = y;
-      this.state = state;
     }
   }
 
 
-  public class _DSGOListEvents_OLEStartDragEvent
+  public class _DSGOListEvents_OLEStartDragEvent : _DSGOGridEvents_OLEStartDragEvent
   {
-    public ZenreRex.VBDataObject data;
-    /// <summary>
-    /// Writable by handlers; its final value is passed back to the control.
-    /// </summary>
-    public int allowedEffects;
-    public _DSGOListEvents_OLEStartDragEvent(ZenreRex.VBDataObject data, int allowedEffects)
+    public _DSGOListEvents_OLEStartDragEvent(ZenreRex.VBDataObject data, int allowedEffects) : base(data, allowedEffects)
     {
-      this.data = data;
-      this.allowedEffects = allowedEffects;
     }
   }
 
