@@ -130,20 +130,5 @@ namespace BridaVan {
         public virtual extern VBRUN.OLEDropConstants OLEDropMode { [DispId(1745027073)] get; [DispId(1745027073)] [param: In] set; }
         [DispId(1745027072)]
         public virtual extern VBRUN.OLEDragConstants OLEDragMode { [DispId(1745027072)] get; [DispId(1745027072)] [param: In] set; }
-        public virtual extern event __JalrirelTextBox_ChangeEventHandler Change;
-        public virtual extern event __JalrirelTextBox_ClickEventHandler Click;
-        public virtual extern event __JalrirelTextBox_DblClickEventHandler DblClick;
-        public virtual extern event __JalrirelTextBox_KeyDownEventHandler KeyDown;
-        public virtual extern event __JalrirelTextBox_KeyPressEventHandler KeyPress;
-        public virtual extern event __JalrirelTextBox_KeyUpEventHandler KeyUp;
-        public virtual extern event __JalrirelTextBox_MouseDownEventHandler MouseDown;
-        public virtual extern event __JalrirelTextBox_MouseMoveEventHandler MouseMove;
-        public virtual extern event __JalrirelTextBox_MouseUpEventHandler MouseUp;
-        public virtual extern event __JalrirelTextBox_OLECompleteDragEventHandler OLECompleteDrag;
-        public virtual extern event __JalrirelTextBox_OLEDragDropEventHandler OLEDragDrop;
-        public virtual extern event __JalrirelTextBox_OLEDragOverEventHandler OLEDragOver;
-        public virtual extern event __JalrirelTextBox_OLEGiveFeedbackEventHandler OLEGiveFeedback;
-        public virtual extern event __JalrirelTextBox_OLESetDataEventHandler OLESetData;
-        public virtual extern event __JalrirelTextBox_OLEStartDragEventHandler OLEStartDrag;
     }
 }

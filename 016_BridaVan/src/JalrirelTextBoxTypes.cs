@@ -10,26 +10,12 @@ namespace BridaVan {
     }
 
     /// <summary>
-    /// The .NET events of __JalrirelTextBox. The tree holds no event provider for the text box, so
-    /// no ComEventInterface names one; the wrapper takes the events through its own sink.
+    /// The .NET events of __JalrirelTextBox. The tree holds no event provider for the text box and
+    /// nothing subscribes through this interface (the wrapper takes the events through its own
+    /// sink), so it declares none.
     /// </summary>
     [TypeLibType(TypeLibTypeFlags.FHidden), ComVisible(false)]
     public interface __JalrirelTextBox_Event {
-        event __JalrirelTextBox_ChangeEventHandler Change;
-        event __JalrirelTextBox_ClickEventHandler Click;
-        event __JalrirelTextBox_DblClickEventHandler DblClick;
-        event __JalrirelTextBox_KeyDownEventHandler KeyDown;
-        event __JalrirelTextBox_KeyPressEventHandler KeyPress;
-        event __JalrirelTextBox_KeyUpEventHandler KeyUp;
-        event __JalrirelTextBox_MouseDownEventHandler MouseDown;
-        event __JalrirelTextBox_MouseMoveEventHandler MouseMove;
-        event __JalrirelTextBox_MouseUpEventHandler MouseUp;
-        event __JalrirelTextBox_OLECompleteDragEventHandler OLECompleteDrag;
-        event __JalrirelTextBox_OLEDragDropEventHandler OLEDragDrop;
-        event __JalrirelTextBox_OLEDragOverEventHandler OLEDragOver;
-        event __JalrirelTextBox_OLEGiveFeedbackEventHandler OLEGiveFeedback;
-        event __JalrirelTextBox_OLESetDataEventHandler OLESetData;
-        event __JalrirelTextBox_OLEStartDragEventHandler OLEStartDrag;
     }
 
     /// <summary>
