@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading.Tasks;
+using System.Threading;
 using Sage.BankFeeds.Client.OAuth;
 using Xunit;
 
@@ -37,7 +37,7 @@ namespace Tests.BankFeeds
             var login = new SageIDLogin(_dataPath);
             string token = login.GetAuthorisationToken();
             var locks = Directory.GetFiles(_dataPath).Select(f => new FileStream(f, FileMode.Open, FileAccess.ReadWrite, FileShare.None)).ToList();
-            Task.Delay(300).ContinueWith(_ => locks.ForEach(l => l.Dispose()));
+            new Thread(() => { Thread.Sleep(300); locks.ForEach(l => l.Dispose()); }).Start();
 
             Assert.Equal(token, login.GetAuthorisationToken());
         }
