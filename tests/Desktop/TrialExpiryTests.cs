@@ -44,6 +44,7 @@ namespace Tests.Desktop
         }
 
         [Theory]
+        [InlineData(7, "expire in 7 days")]
         [InlineData(3, "expire in 3 days")]
         [InlineData(1, "expire in 1 day.")]
         public void RunningTrialPromptsWithDaysLeft(int daysLeft, string expected)
