@@ -1,9 +1,10 @@
 // Stand-in for Microsoft.VisualBasic.Compatibility.VB6.BaseOcxArray of the VB6 compatibility
 // library: a control array keeps its controls by Index and hooks each one's events up through the
-// subclass. Only the members that the arrays of this tree call.
+// subclass, once while the control is in the array. Only the members that the arrays of this tree call.
 using System;
 using System.Collections;
 using System.ComponentModel;
+using System.Reflection;
 
 namespace Microsoft.VisualBasic.Compatibility.VB6
 {
@@ -46,7 +47,10 @@ namespace Microsoft.VisualBasic.Compatibility.VB6
         protected void BaseSetIndex(object o, short Index, bool fIsDynamic = false)
         {
             bool joins = !indices.Contains(o);
-            BaseResetIndex(o);
+            if (!joins)
+            {
+                controls.Remove(indices[o]);
+            }
             controls[Index] = o;
             indices[o] = Index;
             if (joins)
@@ -60,12 +64,30 @@ namespace Microsoft.VisualBasic.Compatibility.VB6
             return indices.Contains(o);
         }
 
+        /// <summary>Takes the control out of the array, and the array's handlers off its events.</summary>
         protected void BaseResetIndex(object o)
         {
             if (indices.Contains(o))
             {
                 controls.Remove(indices[o]);
                 indices.Remove(o);
+                UnhookControlEvents(o);
+            }
+        }
+
+        /// <summary>Removes from each event of the control the handlers the subclass hooked up (its private methods).</summary>
+        private void UnhookControlEvents(object o)
+        {
+            foreach (EventInfo controlEvent in GetControlInstanceType().GetEvents(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+            {
+                foreach (MethodInfo method in GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    Delegate handler = Delegate.CreateDelegate(controlEvent.EventHandlerType, this, method, false);
+                    if (handler != null)
+                    {
+                        controlEvent.RemoveEventHandler(o, handler);
+                    }
+                }
             }
         }
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using ActiveXControls;
 using AxZenreRex;
 using Xunit;
@@ -12,8 +13,8 @@ namespace Tests.Interop
         public void EventNamesTheIndexOfTheListThatRaisedIt()
         {
             ListArray lists = new ListArray();
-            short raisedBy = -1;
-            lists.SelChange += (sender, e) => raisedBy = lists.GetIndex((AxZALTETOList)sender);
+            List<short> raisedBy = new List<short>();
+            lists.SelChange += (sender, e) => raisedBy.Add(lists.GetIndex((AxZALTETOList)sender));
             for (short index = 0; index < 2; index++)
             {
                 AxZALTETOList list = new AxZALTETOList();
@@ -21,9 +22,15 @@ namespace Tests.Interop
                 lists.SetIndex(list, index);
             }
 
-            lists[1].CurrentItem = new ListItem();
+            AxZALTETOList second = lists[1];
+            second.CurrentItem = new ListItem();
+            // out of the array its events reach no one; given an index again, they arrive once, with it
+            lists.ResetIndex(second);
+            second.CurrentItem = new ListItem();
+            lists.SetIndex(second, 5);
+            second.CurrentItem = new ListItem();
 
-            Assert.Equal(1, raisedBy);
+            Assert.Equal(new short[] { 1, 5 }, raisedBy);
         }
     }
 
