@@ -1,7 +1,9 @@
 // Plain stand-in for the sign-in service's client-side server (Sage.Authorisation.Server): it keeps the
-// signed-in user's access token in a file under ConfigurationPath and issues a new token for each sign-in.
+// signed-in user's access token in a file under ConfigurationPath and issues a new token for each sign-in,
+// which names its user (UserId) as a real token does: the user's id in Base64, a dot, a new random part.
 using System;
 using System.IO;
+using System.Text;
 
 namespace Sage.Authorisation.Server
 {
@@ -46,7 +48,7 @@ namespace Sage.Authorisation.Server
 
         public IServerAuthorisationResult FinishAuthorisation(string authorisationCode, bool refreshCredential)
         {
-            string token = Guid.NewGuid().ToString("N");
+            string token = Convert.ToBase64String(Encoding.UTF8.GetBytes(UserId)) + "." + Guid.NewGuid().ToString("N");
             if (refreshCredential)
             {
                 Directory.CreateDirectory(ConfigurationPath);

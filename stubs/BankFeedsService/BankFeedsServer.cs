@@ -1,8 +1,9 @@
-// Stand-in for the bank-feeds REST service: an HTTP server on this machine that keeps, for each sign-in token,
-// the banks linked, their accounts and transactions, and answers the client's requests from that state. Each
-// /api request is answered 202 with a tracking uuid; GetResponse?trackingID= then gives its result. Linking a
-// bank, or renewing its credentials, is finished by visiting the returned /fastlink/ page, as the user's
-// browser would; the bank signed in to there is a sample bank of two accounts.
+// Stand-in for the bank-feeds REST service: an HTTP server on this machine that keeps, for each user (named by
+// the sign-in token before its dot, so whatever token the user signs in with), the banks linked, their accounts
+// and transactions, and answers the client's requests from that state. Each /api request is answered 202 with a
+// tracking uuid; GetResponse?trackingID= then gives its result. Linking a bank, or renewing its credentials, is
+// finished by visiting the returned /fastlink/ page, as the user's browser would; the bank signed in to there is
+// a sample bank of two accounts.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -41,7 +42,7 @@ namespace BankFeedsService
         }
 
         private readonly HttpListener _listener = new HttpListener();
-        private readonly Dictionary<string, List<Bank>> _banksByToken = new Dictionary<string, List<Bank>>();
+        private readonly Dictionary<string, List<Bank>> _banksByUser = new Dictionary<string, List<Bank>>();
         private readonly Dictionary<string, Answer> _answers = new Dictionary<string, Answer>();
         private readonly Dictionary<string, Action> _fastLinks = new Dictionary<string, Action>();
 
@@ -136,18 +137,18 @@ namespace BankFeedsService
                 return answer;
             }
             string body = new StreamReader(request.InputStream, Encoding.UTF8).ReadToEnd();
-            answer = Run(path.Substring(Api.Length), token, body, request);
+            answer = Run(path.Substring(Api.Length), token.Split('.')[0], body, request);
             string trackingId = Guid.NewGuid().ToString();
             _answers[token + " " + trackingId] = answer;
             return new Answer { Status = 202, Body = new JsonResponse { uuid = trackingId, PollingMillis = PollingMillis, Phase = "Queued" } };
         }
 
-        private Answer Run(string operation, string token, string body, HttpListenerRequest request)
+        private Answer Run(string operation, string user, string body, HttpListenerRequest request)
         {
             List<Bank> banks;
-            if (!_banksByToken.TryGetValue(token, out banks))
+            if (!_banksByUser.TryGetValue(user, out banks))
             {
-                banks = _banksByToken[token] = new List<Bank>();
+                banks = _banksByUser[user] = new List<Bank>();
             }
             string site = request.Url.GetLeftPart(UriPartial.Authority);
             Bank bank;
@@ -181,7 +182,7 @@ namespace BankFeedsService
                     account.Account.Status = operation == "LinkAccount" ? 1 : 0;
                     return new Answer { Status = 204 };
                 case "UnRegister":
-                    _banksByToken.Remove(token);
+                    _banksByUser.Remove(user);
                     return new Answer { Status = 204 };
                 case "GetAccounts":
                     return Page(banks.SelectMany(b => b.Accounts).Select(a => a.Account).ToList(), request);

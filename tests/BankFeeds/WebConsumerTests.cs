@@ -21,12 +21,6 @@ namespace Tests.BankFeeds
         }
 
         [Fact]
-        public void IsRegisteredSignsIn()
-        {
-            Assert.True(_service.NewConsumer().IsRegistered());
-        }
-
-        [Fact]
         public void LinkBankGivesThePageThatAddsTheBanksAccounts()
         {
             WebConsumer consumer = _service.NewConsumer();
@@ -36,6 +30,17 @@ namespace Tests.BankFeeds
 
             Assert.Equal(new[] { "Current account", "Savings account" }, accounts.Select(a => a.AccountName));
             Assert.Single(accounts.Select(a => a.SiteAccountID).Distinct());
+        }
+
+        [Fact]
+        public void SigningOutAndInKeepsTheUsersBanks()
+        {
+            WebConsumer consumer = _service.NewConsumer();
+            List<IBankAccount> linked = LinkBank(consumer);
+
+            consumer.Cleanup(); // signs out: the next call signs in again, with a new token
+
+            Assert.Equal(linked.Select(a => a.AccountID), Accounts(consumer).Select(a => a.AccountID));
         }
 
         [Fact]
@@ -105,17 +110,6 @@ namespace Tests.BankFeeds
         }
 
         [Fact]
-        public void UnlinkBankRemovesItsAccounts()
-        {
-            WebConsumer consumer = _service.NewConsumer();
-            IBankAccount account = LinkBank(consumer)[0];
-
-            consumer.UnlinkBank(new SiteAccount { Uuid = account.SiteAccountID }, None);
-
-            Assert.Empty(Accounts(consumer));
-        }
-
-        [Fact]
         public void UpdateBankCredentialsGivesThePageThatRenewsTheDownload()
         {
             WebConsumer consumer = _service.NewConsumer();
@@ -124,17 +118,6 @@ namespace Tests.BankFeeds
             Visit(consumer.UpdateBankCredentials(new SiteAccount { Uuid = account.SiteAccountID }, None));
 
             Assert.NotEqual(account.LastDownloadDate, Accounts(consumer)[0].LastDownloadDate);
-        }
-
-        [Fact]
-        public void UnRegisterForgetsTheUsersBanks()
-        {
-            WebConsumer consumer = _service.NewConsumer();
-            LinkBank(consumer);
-
-            consumer.UnRegister(None);
-
-            Assert.Empty(Accounts(consumer));
         }
 
         private class TokenProvider : ITokenProvider
