@@ -130,7 +130,7 @@ namespace Tests.Desktop
                 DesktopSession.Click(benchmark, "buttonRunBenchmark_Click");
 
                 ListBox results = DesktopSession.Field<ListBox>(benchmark, "benchmarkList");
-                Assert.Contains("Package of 22500 rows", results.Items.Cast<string>());
+                Assert.Equal(8, results.Items.Cast<string>().Count(item => item == "  Creating package..."));
                 Assert.Equal("Benchmark finished.", results.Items[results.Items.Count - 1]);
             }
         }
