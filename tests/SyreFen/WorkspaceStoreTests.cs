@@ -1,107 +1,144 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Text;
+using Sage.Data;
+using Sage.MMS.SAA.Client;
 using Sage.Workspace.Core;
 using Schema.V7_0;
+using SyreFen;
 using SyreFen.ExtensionMethods;
 using SyreFen.HelperClasses;
+using SyreFen.Layouts;
 using SyreFen.TextEditor;
 using Xunit;
 
 namespace Tests.SyreFen
 {
     /// <summary>
-    /// The workspace store as the workspace designer's Save, Open, Delete and content-part Save
-    /// call it, through the designer's own helpers, in a temporary site root.
+    /// The workspace designer's jobs through its own helpers, as its windows join them, on a site
+    /// root (DESKTOP_ROOT, as the program finds it) holding the shipped Default layer. The site
+    /// root is process-wide, so these run in the collection that runs alone.
     /// </summary>
+    [Collection("Desktop")]
     public class WorkspaceStoreTests : IDisposable
     {
-        private readonly string _root = Path.Combine(Path.GetTempPath(), "store-" + Guid.NewGuid().ToString("N"));
+        private readonly string _root = Path.Combine(Path.GetTempPath(), "site-" + Guid.NewGuid().ToString("N"));
 
         public WorkspaceStoreTests()
         {
-            // A shipped (Default layer) workspace, view and layout.
-            Write(@"IM Content/Default/Workspaces/Shipped.xml",
-                "<DesktopLibrary><WorkspaceLibrary><Workspaces><Workspace Id=\"Shipped\" Caption=\"Shipped\" Layout=\"01. One panel\" /></Workspaces></WorkspaceLibrary></DesktopLibrary>");
-            Write(@"IM Content/Default/Views/Shipped.xml",
-                "<DesktopLibrary><ViewLibrary><Views><View Id=\"Customers\" Caption=\"Shipped customers\" Type=\"List\" /></Views></ViewLibrary></DesktopLibrary>");
-            Write(@"IM Content/Default/Layouts/01. One panel.json", "{\"description\": \"One panel\", \"rows\": [[{\"id\": \"ContentPanel1\", \"colspan\": 12}]]}");
-            WorkspaceHelper.Repository = new V7WorkspaceInfoRepository(_root);
+            string shipped = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "IM Content", "Default");
+            foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+            {
+                string copy = Path.Combine(_root, "IM Content", "Default", file.Substring(shipped.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(copy));
+                File.Copy(file, copy);
+            }
+
+            Environment.SetEnvironmentVariable("DESKTOP_ROOT", _root);
         }
 
         public void Dispose()
         {
+            Environment.SetEnvironmentVariable("DESKTOP_ROOT", null);
             Directory.Delete(_root, true);
         }
 
         [Fact]
-        public void SaveOpenAndDeleteWorkspace()
+        public void WorkspaceFromALayoutIsSavedOpenedAndDeleted()
         {
-            var repository = WorkspaceHelper.Repository;
-            Assert.Equal("One panel", repository.Layouts["01. One panel"].Description);
+            // The designer's Open list: the store's workspaces, taken when its window loads.
+            var openList = WorkspaceHelper.Repository.Workspaces.Values;
 
-            // Save of a new workspace: name checks, write, reload.
-            var workspace = new Workspace { Id = "Sales", Caption = "Sales", Category = "Sales Ledger", Layout = "01. One panel" };
+            // New from a shipped layout, its content panel given a content part, then Save: the
+            // designer's checks of the name, caption and category, and the store.
+            LayoutInfo layout = new LayoutProvider().LayoutsLibrary["01. One panel"];
+            var workspace = new Workspace { Id = "Sales", Caption = "Sales", Category = "Sales Ledger", Layout = layout.Name };
             workspace.Panels = new[] { new Panel { Id = "ContentPanel1", Type = "Simple", Any = new SimplePanelConfig { View = "Customers" }.ConvertConfigToXmlElement() } };
             Assert.True(WorkspaceHelper.IsValidName(workspace.Id) && WorkspaceHelper.IsUniqueName(workspace.Id, true));
-            repository.UpdateWorkspace(workspace);
-            repository.Reload();
-            Assert.True(File.Exists(Path.Combine(_root, "IM Content", "Modifications", "Workspaces", "Sales.xml")));
-            Assert.False(WorkspaceHelper.IsUniqueName("Sales", true));
-            Assert.False(WorkspaceHelper.IsValidName("Sales/2017"));
+            Assert.True(Validator.ValidateCaption(workspace.Caption) && Validator.ValidateCategory(workspace.Category));
+            WorkspaceHelper.Repository.UpdateWorkspace(workspace);
+            WorkspaceHelper.Repository.Reload();
 
             // Saved again from the object the designer keeps, which the store has read anew since.
             workspace.Caption = "Sales orders";
-            repository.UpdateWorkspace(workspace);
-            repository.Reload();
+            WorkspaceHelper.Repository.UpdateWorkspace(workspace);
+            WorkspaceHelper.Repository.Reload();
 
-            // Open: the workspace comes back with its caption and its panel configuration.
-            var opened = repository.Workspaces["Sales"];
+            // Open: the list shows it with its caption, layout and panel's content part.
+            var opened = openList.Single(w => w.Id == "Sales");
             Assert.Equal("Sales orders", opened.Caption);
-            Assert.Equal("Customers", opened.Panels[0].Any.GetAttribute("View"));
+            Assert.Equal("01. One panel", opened.Layout);
+            Assert.Equal("Customers", opened.Panels[0].Any.ConvertToSimplePanelConfigObject().View);
 
-            // Save As onto a name in use is refused.
-            opened.Id = "Shipped";
-            Assert.Throws<ArgumentException>(() => repository.UpdateWorkspace(opened));
+            // Save As under a name in use is refused by the name check.
+            Assert.False(WorkspaceHelper.IsUniqueName("Sales", true));
 
-            // Delete: only workspaces of the Modifications layer.
-            repository.DeleteWorkspace("Sales");
-            Assert.False(repository.Workspaces.ContainsKey("Sales"));
-            var error = Assert.Throws<FileNotFoundException>(() => repository.DeleteWorkspace("Shipped"));
-            Assert.StartsWith("No file found with the name", error.Message);
-            Assert.True(repository.Workspaces.ContainsKey("Shipped"));
+            // Delete.
+            WorkspaceHelper.Repository.DeleteWorkspace("Sales");
+            Assert.Empty(openList);
         }
 
         [Fact]
-        public void SaveAndDeleteContentPart()
+        public void ContentPartOnTheShippedQueryIsSavedChosenEditedCopiedAndDeleted()
         {
-            var repository = WorkspaceHelper.Repository;
-            var view = repository.Views["Customers"];
-            view.Any = new ListContentPartConfig { DefinitionId = "Customers", Columns = new[] { new Column { FieldName = "Name", IsVisible = true } } }.ConvertConfigToXmlElement();
+            // A panel designer already open takes the store's content parts.
+            var contentParts = WorkspaceHelper.Repository.Views;
 
-            // The XML editor shows the part and reads back what the user edited.
-            string xml = new StreamReader(SerialisationHelper.SerializeWorkspacePart(view)).ReadToEnd();
-            Assert.True(SerialisationHelper.SaveView(new MemoryStream(Encoding.UTF8.GetBytes(xml.Replace("Shipped customers", "My customers")))));
-            Assert.Throws<ErrorInXMLDocumentException>(() => SerialisationHelper.SaveView(new MemoryStream(Encoding.UTF8.GetBytes(xml.Replace("</View>", "")))));
+            // The content-part designer: a new details part on the shipped customer list, saved in
+            // the store of its workspace manager, then the site's store reloaded.
+            var manager = new WorkspaceManager(Paths.RootPath, ".json");
+            Assert.True(QueryDefinitionFactory.TryCreateNew(out QueryDefinition query, QueryDefinitionFactory.AvailableQueries.Single(q => q.Value == "Customers").Key));
+            var config = new DetailsContentPartConfig { DefinitionId = query.Id, Sorts = new Sort[0], Columns = query.ColumnDescriptors.Keys.Select(name => new Column { FieldName = name, IsVisible = true }).ToArray() };
+            var view = new View { Id = "CustomerDetails", Caption = "Customer details", Type = "Details", Any = ContentPartConfigHelper.SerializeConfig(config, typeof(DetailsContentPartConfig)) };
+            Assert.True(WorkspaceHelper.IsValidName(view.Id) && WorkspaceHelper.IsUniqueName(view.Id, false));
+            manager.Repository.UpdateView(view);
+            WorkspaceHelper.Repository.Reload();
 
-            // Saving the edited part writes it over the shipped one, in the Modifications layer.
-            repository.UpdateView(SerialisationHelper.SavedView);
-            repository.Reload();
-            Assert.Equal("My customers", repository.Views["Customers"].Caption);
-            Assert.True(repository.ViewsInModifications.ContainsKey("Customers"));
-            Assert.Equal("Customers", repository.Views["Customers"].Any.GetAttribute("DefinitionId"));
+            // The panel designer can choose it.
+            Assert.Equal("Customer details", contentParts["CustomerDetails"].Caption);
 
-            // Deleting the modification brings back the shipped part.
-            repository.DeleteContentPart("Customers");
-            Assert.Equal("Shipped customers", repository.Views["Customers"].Caption);
-            Assert.False(repository.ViewsInModifications.ContainsKey("Customers"));
+            // The XML editor on the chosen part: a column removed and a sort added in their
+            // editors, the text checked and read back, and the part saved.
+            string text = Text(SerialisationHelper.SerializeWorkspacePart(contentParts["CustomerDetails"]));
+            var edited = SerialisationHelper.CreateViewFromInputText(text);
+            var columns = new ColumnsEditor(edited);
+            columns.RemoveColumnFromContentPart(new List<string> { "Balance" });
+            Assert.Equal(new[] { "Balance" }, columns.UnusedColumnNames);
+            Assert.True(columns.SaveChanges());
+            edited.Any = columns.ConfigPartXMLDefinition;
+            var sorts = new SortsEditor(edited);
+            sorts.AddSortToContentPart(new List<string> { "Name" });
+            Assert.True(sorts.SaveChanges());
+            edited.Any = sorts.ConfigPartXMLDefinition;
+            text = Text(SerialisationHelper.SerializeWorkspacePart(edited));
+            Assert.Empty(Validator.ValidateContentPart(text));
+            Assert.Equal(new[] { "The type attribute is invalid. Allowed Types are List, Details or Chart" }, Validator.ValidateContentPart(text.Replace("\"Details\"", "\"Form\"")));
+            Assert.True(SerialisationHelper.SaveView(new MemoryStream(Encoding.UTF8.GetBytes(text))));
+            WorkspaceHelper.Repository.UpdateView(SerialisationHelper.SavedView);
+            WorkspaceHelper.Repository.Reload();
+            var saved = (DetailsContentPartConfig)ContentPartConfigHelper.ParseConfig(contentParts["CustomerDetails"].Any, typeof(DetailsContentPartConfig));
+            Assert.Equal(new[] { "AccountNumber", "Name" }, saved.Columns.Select(c => c.FieldName));
+            Assert.Equal("Name", saved.Sorts.Single().name);
+
+            // Save As in the content-part designer: a name in use is refused; under a new one the
+            // part it opened is written as the copy, and its Open list holds both once.
+            Assert.False(WorkspaceHelper.IsUniqueName("CustomerDetails", false));
+            var opened = manager.Repository.Views["CustomerDetails"];
+            opened.Id = "CustomerDetails2";
+            manager.Repository.UpdateView(opened);
+            WorkspaceHelper.Repository.Reload();
+            Assert.Equal(new[] { "CustomerDetails", "CustomerDetails2" }, manager.Repository.Views.Values.Select(v => v.Id).OrderBy(id => id));
+
+            // Delete the copy.
+            WorkspaceHelper.Repository.DeleteContentPart("CustomerDetails2");
+            Assert.Equal(new[] { "CustomerDetails" }, contentParts.Keys);
         }
 
-        private void Write(string path, string text)
+        private static string Text(Stream stream)
         {
-            string file = Path.Combine(_root, path);
-            Directory.CreateDirectory(Path.GetDirectoryName(file));
-            File.WriteAllText(file, text);
+            return new StreamReader(stream).ReadToEnd();
         }
     }
 }

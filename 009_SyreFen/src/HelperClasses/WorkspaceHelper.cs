@@ -11,16 +11,14 @@ namespace SyreFen.HelperClasses
     /// </summary>
     public static class WorkspaceHelper
     {
-        private static V7WorkspaceInfoRepository _repository;
-
         /// <summary>
-        /// The store of the site's root folder, opened on first use.
+        /// The store of the site's root folder: the one the content-part designer's workspace
+        /// manager holds too.
         /// </summary>
         [System.CLSCompliant(false)]
         public static V7WorkspaceInfoRepository Repository
         {
-            get { return _repository ?? (_repository = new V7WorkspaceInfoRepository(Paths.RootPath)); }
-            set { _repository = value; }
+            get { return new WorkspaceManager(Paths.RootPath, ".json").Repository; }
         }
 
         /// <summary>

@@ -615,7 +615,7 @@ namespace SyreFen.PanelDesigners
                     // throws here and goes to the catch below.
                     Sage.Workspace.Core.ContentPartInfo cpInfo = ((KeyValuePair<string, Sage.Workspace.Core.ContentPartInfo>)this.dataDefinition.SelectedItem).Value;
                     // The indexer throws KeyNotFoundException if the id is no longer in the
-                    // repository snapshot taken in the constructor.
+                    // repository's views, which the constructor took and each reload refills.
                     Schema.V7_0.View view = this._contentParts[cpInfo.Id]; // Get the underlying view
                     
                     // The original is kept by reference so a discard can copy it again. Edits go
@@ -630,8 +630,8 @@ namespace SyreFen.PanelDesigners
                     if (cpInfo.Type.ToLowerInvariant() == "list" || cpInfo.Type.ToLowerInvariant() == "details"
                         || cpInfo.Type.ToLowerInvariant() == "chart" || cpInfo.Type.ToLowerInvariant() == "attachmentlist")
                     {
-                        // The definition is built from the repository's current views, not from
-                        // the snapshot, so it reflects the repository after a reload.
+                        // The definition is built from the repository's current views, so it
+                        // reflects the repository after a reload.
                         Schema.V7_0.View actualView = WorkspaceHelper.Repository.Views.FirstOrDefault(x => x.Key == cpInfo.Id).Value;
                         this.ApplyCheckOnContentPartEditMenu(cpInfo);
 
@@ -989,7 +989,7 @@ namespace SyreFen.PanelDesigners
                     UiServices.SetBusyState();
                     WorkspaceHelper.Repository.UpdateView(TemporaryView);
                     // After the reload, repository views reflect the update. The constructor's
-                    // snapshot dictionary is not replaced.
+                    // dictionary is not replaced: the reload refills it.
                     WorkspaceHelper.Repository.Reload();
                     IsContentPartDirty = false;
                 }

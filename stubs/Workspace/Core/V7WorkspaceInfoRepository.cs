@@ -6,7 +6,8 @@
 //   Layouts\*.json    a layout: {"description": "...", "rows": [[{"id": "ContentPanel1", "colspan": 12}]]}
 //   Actions\*.xml     ActionLibrary/Actions/Action
 //   Reports\*.xml     ReportLibrary/Reports/Report
-// Writes and deletes go to the Modifications layer only.
+// Writes and deletes go to the Modifications layer only. A root folder has one store, which
+// WorkspaceManager hands to every window of the designer.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,46 +33,46 @@ namespace Sage.Workspace.Core
         private static readonly ConditionalWeakTable<Schema.V7_0.Workspace, string> _storedIds = new ConditionalWeakTable<Schema.V7_0.Workspace, string>();
 
         private readonly string _contentRoot;
-        private Dictionary<string, string> _workspaceFiles;
-        private Dictionary<string, string> _viewFiles;
+        private readonly Dictionary<string, string> _workspaceFiles = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, string> _viewFiles = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, Schema.Actions.V7_0.Action> _actions = new Dictionary<string, Schema.Actions.V7_0.Action>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, Schema.Reports.V7_0.Report> _reports = new Dictionary<string, Schema.Reports.V7_0.Report>(StringComparer.OrdinalIgnoreCase);
 
-        public V7WorkspaceInfoRepository(string rootPath)
+        internal V7WorkspaceInfoRepository(string rootPath)
         {
             _contentRoot = Path.Combine(rootPath, IM_CONTENT);
             Reload();
         }
 
-        public Dictionary<string, Schema.V7_0.Workspace> Workspaces { get; private set; }
+        // The collections are the store's own for its whole life: Reload refills them in place,
+        // so a window that took one sees what is saved later.
+        public Dictionary<string, Schema.V7_0.Workspace> Workspaces { get; } = new Dictionary<string, Schema.V7_0.Workspace>(StringComparer.OrdinalIgnoreCase);
 
-        public Dictionary<string, Schema.V7_0.Workspace> WorkspacesInModifications { get; private set; }
+        public Dictionary<string, Schema.V7_0.Workspace> WorkspacesInModifications { get; } = new Dictionary<string, Schema.V7_0.Workspace>(StringComparer.OrdinalIgnoreCase);
 
-        public Dictionary<string, View> Views { get; private set; }
+        public Dictionary<string, View> Views { get; } = new Dictionary<string, View>(StringComparer.OrdinalIgnoreCase);
 
-        public Dictionary<string, View> ViewsInModifications { get; private set; }
+        public Dictionary<string, View> ViewsInModifications { get; } = new Dictionary<string, View>(StringComparer.OrdinalIgnoreCase);
 
-        public Dictionary<string, LayoutInfo> Layouts { get; private set; }
+        public Dictionary<string, LayoutInfo> Layouts { get; } = new Dictionary<string, LayoutInfo>(StringComparer.OrdinalIgnoreCase);
 
-        public ICollection<Schema.Actions.V7_0.Action> Actions { get; private set; }
+        public ICollection<Schema.Actions.V7_0.Action> Actions => _actions.Values;
 
-        public ICollection<Schema.Reports.V7_0.Report> Reports { get; private set; }
+        public ICollection<Schema.Reports.V7_0.Report> Reports => _reports.Values;
 
-        /// <summary>Reads every layer again.</summary>
+        /// <summary>Reads every layer again, into the same collections.</summary>
         public void Reload()
         {
-            _workspaceFiles = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            _viewFiles = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            Workspaces = Read("Workspaces", "*.xml", f => Load<DesktopLibrary>(f).WorkspaceLibrary?.Workspaces, w => w.Id, _workspaceFiles, out var workspacesInModifications);
-            WorkspacesInModifications = workspacesInModifications;
+            Read("Workspaces", "*.xml", f => Load<DesktopLibrary>(f).WorkspaceLibrary?.Workspaces, w => w.Id, Workspaces, WorkspacesInModifications, _workspaceFiles);
             foreach (var workspace in Workspaces.Values)
             {
                 Remember(workspace);
             }
 
-            Views = Read("Views", "*.xml", f => Load<DesktopLibrary>(f).ViewLibrary?.Views, v => v.Id, _viewFiles, out var viewsInModifications);
-            ViewsInModifications = viewsInModifications;
-            Layouts = Read("Layouts", "*.json", ReadLayout, l => l.Name, null, out _);
-            Actions = Read("Actions", "*.xml", f => Load<Schema.Actions.V7_0.ActionLibrary>(f).Actions, a => a.Name, null, out _).Values.ToList();
-            Reports = Read("Reports", "*.xml", f => Load<Schema.Reports.V7_0.ReportLibrary>(f).Reports, r => r.Target, null, out _).Values.ToList();
+            Read("Views", "*.xml", f => Load<DesktopLibrary>(f).ViewLibrary?.Views, v => v.Id, Views, ViewsInModifications, _viewFiles);
+            Read("Layouts", "*.json", ReadLayout, l => l.Name, Layouts, null, null);
+            Read("Actions", "*.xml", f => Load<Schema.Actions.V7_0.ActionLibrary>(f).Actions, a => a.Name, _actions, null, null);
+            Read("Reports", "*.xml", f => Load<Schema.Reports.V7_0.ReportLibrary>(f).Reports, r => r.Target, _reports, null, null);
         }
 
         /// <summary>
@@ -138,12 +139,16 @@ namespace Sage.Workspace.Core
             return new[] { new LayoutInfo { Name = Path.GetFileNameWithoutExtension(file), Description = layout.TryGetValue("description", out var d) ? d as string : null, LayoutData = json } };
         }
 
-        /// <summary>Reads the items of every layer, the first one of each key winning; files is filled with the Modifications file of each key.</summary>
-        private Dictionary<string, T> Read<T>(string folder, string pattern, Func<string, IEnumerable<T>> load, Func<T, string> key,
-            Dictionary<string, string> files, out Dictionary<string, T> inModifications)
+        /// <summary>
+        /// Fills items with those of every layer, the first one of each key winning, and
+        /// inModifications and files (when given) with those of the Modifications layer and their files.
+        /// </summary>
+        private void Read<T>(string folder, string pattern, Func<string, IEnumerable<T>> load, Func<T, string> key,
+            Dictionary<string, T> items, Dictionary<string, T> inModifications, Dictionary<string, string> files)
         {
-            var items = new Dictionary<string, T>(StringComparer.OrdinalIgnoreCase);
-            inModifications = new Dictionary<string, T>(StringComparer.OrdinalIgnoreCase);
+            items.Clear();
+            inModifications?.Clear();
+            files?.Clear();
             foreach (var layer in Layers)
             {
                 var directory = Path.Combine(_contentRoot, layer, folder);
@@ -167,7 +172,7 @@ namespace Sage.Workspace.Core
                             items.Add(id, item);
                             if (layer == MODIFICATIONS)
                             {
-                                inModifications.Add(id, item);
+                                inModifications?.Add(id, item);
                                 files?.Add(id, file);
                             }
                         }
@@ -178,8 +183,6 @@ namespace Sage.Workspace.Core
                     }
                 }
             }
-
-            return items;
         }
 
         /// <summary>
