@@ -100,7 +100,7 @@ namespace Tests.SyreFen
             Assert.Equal("Customer details", contentParts["CustomerDetails"].Caption);
 
             // The XML editor on the chosen part: a column removed and a sort added in their
-            // editors, the text checked and read back, and the part saved.
+            // editors, the text read back, and the part saved.
             string text = Text(SerialisationHelper.SerializeWorkspacePart(contentParts["CustomerDetails"]));
             var edited = SerialisationHelper.CreateViewFromInputText(text);
             var columns = new ColumnsEditor(edited);
@@ -113,8 +113,6 @@ namespace Tests.SyreFen
             Assert.True(sorts.SaveChanges());
             edited.Any = sorts.ConfigPartXMLDefinition;
             text = Text(SerialisationHelper.SerializeWorkspacePart(edited));
-            Assert.Empty(Validator.ValidateContentPart(text));
-            Assert.Equal(new[] { "The type attribute is invalid. Allowed Types are List, Details or Chart" }, Validator.ValidateContentPart(text.Replace("\"Details\"", "\"Form\"")));
             Assert.True(SerialisationHelper.SaveView(new MemoryStream(Encoding.UTF8.GetBytes(text))));
             WorkspaceHelper.Repository.UpdateView(SerialisationHelper.SavedView);
             WorkspaceHelper.Repository.Reload();

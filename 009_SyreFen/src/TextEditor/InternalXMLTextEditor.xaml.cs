@@ -634,9 +634,74 @@ namespace SyreFen.TextEditor
             }
         }
 
+        /// <summary>
+        /// A parse failure becomes one message. Id, Caption and Type are checked only when present,
+        /// so a missing attribute adds no error. One bad Type value can add two messages.
+        /// </summary>
         private IList<string> ValidateContentPart()
         {
-            return Validator.ValidateContentPart(textEditor.Text);
+            IList<string> errors = new List<string>();
+
+            //Deal with Empty Attribute Values
+            string xml = textEditor.Text;
+
+            bool isIdValid = true, isCaptionValid = true, isViewTypeValid = true;
+
+            try
+            {
+                XDocument doc = XDocument.Parse(xml);
+                if (doc.Root != null)
+                {
+                    var idAttribute = doc.Root.Attribute("Id");
+                    string id;
+                    if (idAttribute != null)
+                    {
+                        id = idAttribute.Value;
+                        isIdValid = Validator.ValidateValue(id);
+
+                        if (!isIdValid)
+                        {
+                            errors.Add("The Id is invalid. Please enter an Id attribute with letters, numbers and single spaces.");
+                        }
+
+                    }
+
+                    var captionAttribute = doc.Root.Attribute("Caption");
+                    string caption;
+                    if (captionAttribute != null)
+                    {
+                        caption = captionAttribute.Value;
+                        isCaptionValid = Validator.ValidateCaption(caption);
+                        if (!isCaptionValid)
+                        {
+                            errors.Add("The caption is invalid. The following characters are not allowed '<','>'.");
+                        }
+
+                    }
+                    var viewAttribute = doc.Root.Attribute("Type");
+                    if (viewAttribute != null)
+                    {
+                        string type = viewAttribute.Value;
+                        isViewTypeValid = Validator.ValidateValue(type);
+                        if (!isViewTypeValid)
+                        {
+                            errors.Add("The type is invalid. Please enter a type attribute with letters, numbers and single spaces.");
+                        }
+                        // Compared case-insensitively without trimming.
+                        if (type.ToUpperInvariant() != "LIST" &
+                            type.ToUpperInvariant() != "DETAILS" &
+                            type.ToUpperInvariant() != "CHART")
+                        {
+                            errors.Add("The type attribute is invalid. Allowed Types are List, Details or Chart");
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                errors.Add(ex.Message);
+            }
+            return errors;
         }
 
         private bool Save()
