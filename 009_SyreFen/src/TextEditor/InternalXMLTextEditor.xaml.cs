@@ -689,10 +689,10 @@ namespace SyreFen.TextEditor
                         }
                         // Compared case-insensitively without trimming.
                         if (type.ToUpperInvariant() != "LIST" &
-                            type.ToUpperInvariant() != "DETAIL" &
+                            type.ToUpperInvariant() != "DETAILS" &
                             type.ToUpperInvariant() != "CHART")
                         {
-                            errors.Add("The type attribute is invalid. Allowed Types are List, Detail or Chart");
+                            errors.Add("The type attribute is invalid. Allowed Types are List, Details or Chart");
                         }
                     }
                 }
