@@ -36,12 +36,15 @@ namespace Tests.Desktop
         {
             using (DesktopSession session = new DesktopSession())
             {
+                session.Site.Users[0].LastLogonTime = new DateTime(2001, 2, 3, 9, 0, 0, DateTimeKind.Utc);
                 MainDesktopForm desktop = session.OpenDesktop();
 
                 Assert.True(desktop.Visible);
                 Assert.StartsWith("Test Company - ", desktop.Text);
                 Assert.Equal("Sage 200 Home", Header(desktop));
                 Assert.Empty(session.Dialogs);
+                // The status bar names the logon before this one.
+                Assert.Contains("2001", DesktopSession.Field<Label>(DesktopSession.Field<RecentlyUsedList>(desktop, "recentlyUsedList"), "_loginDetails").Text);
             }
         }
 
@@ -178,6 +181,7 @@ namespace Tests.Desktop
 
                 Assert.Equal(2, SessionContextValues.CompanyNumber);
                 Assert.StartsWith("New Company - ", desktop.Text);
+                Assert.True(DesktopSession.Field<CombinedNavigationCentreForm>(desktop, "navigationCentreForm").Visible);
                 Assert.True(SiteData.Current.Companies.Single(c => c.Number == 2).ConfiguredForUse);
                 Assert.False(desktop.ExitRequested);
             }

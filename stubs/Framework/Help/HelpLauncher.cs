@@ -1,32 +1,33 @@
-// Stand-in for the framework's help launcher (Sage.MMS.Desktop.Help.HelpLauncher): opens a page
-// of the help shipped in the program's Help folder with the system's viewer.
+// Stand-in for the framework's help launcher (Sage.MMS.Desktop.Help.HelpLauncher). The program's
+// help is not in this tree: asking for a page opens a plain window naming the help page asked for.
 using System;
-using System.Diagnostics;
-using System.IO;
+using System.Drawing;
+using System.Windows.Forms;
 
 namespace Sage.MMS.Desktop.Help
 {
     public static class HelpLauncher
     {
-        /// <summary>Opens a help page given as "file#topic"; a missing file throws FileNotFoundException.</summary>
+        /// <summary>Shows a help page given as "file#topic".</summary>
         public static void ShowHelp(string helpIdentifier)
         {
-            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Help", helpIdentifier.Split('#')[0]);
-            if (!File.Exists(file))
+            Form window = new Form { Text = "Help - " + helpIdentifier, Size = new Size(480, 200), StartPosition = FormStartPosition.CenterScreen };
+            window.Controls.Add(new Label
             {
-                throw new FileNotFoundException("The help file was not found.", file);
-            }
-
-            Process.Start(file);
+                Dock = DockStyle.Fill,
+                Padding = new Padding(10),
+                Text = "Help page: " + helpIdentifier
+            });
+            window.Show();
         }
 
-        /// <summary>Opens the help page of a form: the type's name in the Help folder.</summary>
+        /// <summary>Shows the help page of a form: the type's name.</summary>
         public static void ShowHelp(Type formType)
         {
             ShowHelp(formType.Name + ".htm");
         }
 
-        /// <summary>Opens the help's contents page, index.htm in the Help folder.</summary>
+        /// <summary>Shows the help's contents page, index.htm.</summary>
         public static void ShowHelp()
         {
             ShowHelp("index.htm");

@@ -19,7 +19,9 @@ namespace Sage.MMS.SAA.Client
 {
     public static class SAADesktopAPI
     {
-        public static User CurrentUser => SiteData.Current.FindUser(SessionContextValues.ActiveUserNumber);
+        // The signed-in user as its session sees it: the last logon is the one before this session's
+        // (the sign-in stores the new one for the next session).
+        public static User CurrentUser => SiteData.Current.FindUser(SessionContextValues.ActiveUserNumber)?.LoggedOnAfter(SessionContextValues.LastLogonTime);
 
         // Signs the user in with a password; a user marked WindowsAuthentication signs in as the
         // operating-system account of the same name with no password.

@@ -145,6 +145,14 @@ namespace Sage.MMS.SAA.Client
         [XmlElement("Company")] public List<int> Companies { get; set; } = new List<int>();
         // In UTC.
         public DateTime LastLogonTime { get; set; }
+
+        // A copy of the user whose last logon is the one given.
+        internal User LoggedOnAfter(DateTime lastLogonTime)
+        {
+            User user = (User)MemberwiseClone();
+            user.LastLogonTime = lastLogonTime;
+            return user;
+        }
     }
 
     public class Target

@@ -2,6 +2,7 @@
 // list, its filter expressions, paging and refresh switches and the image keys of its rows; and
 // the types of the form state that the desktop saves (mementos, filter expressions, the lock).
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using Sage.Common.Controls;
 using Sage.Desktop.Lists.FilterExpressions;
@@ -30,7 +31,10 @@ namespace Sage.Desktop.Lists
 
         public List<Expression> Expressions { get; } = new List<Expression>();
 
-        public Expression CurrentExpression { get; private set; }
+        private Expression _currentExpression;
+
+        // The list starts on its first expression until another is chosen.
+        public Expression CurrentExpression => _currentExpression ?? Expressions.FirstOrDefault();
 
         public Dictionary<string, int> SmallImageResources { get; } = new Dictionary<string, int>();
         public Dictionary<string, int> LargeImageResources { get; } = new Dictionary<string, int>();
@@ -39,7 +43,7 @@ namespace Sage.Desktop.Lists
 
         public void SelectExpression(Expression expression)
         {
-            CurrentExpression = expression;
+            _currentExpression = expression;
             List.RefreshContents();
         }
     }

@@ -72,9 +72,14 @@ namespace Sage.MMS.Controls
             }
         }
 
+        // Closes the centre opened from the bar; a centre pinned inside the desktop stays in place.
         public void Reset()
         {
-            CombinedNavigationCentreForm.Fetch(false)?.Hide();
+            CombinedNavigationCentreForm form = CombinedNavigationCentreForm.Fetch(false);
+            if (form != null && form.TopLevel)
+            {
+                form.Hide();
+            }
         }
 
         // Opens the unpinned navigation centre beside the bar, in the view asked for.
