@@ -63,7 +63,7 @@ namespace ESubsHost
 
         /// <summary>
         /// The submitter of the wizards. The gateway's URLs come from the vendor's version check, which the wizard
-        /// sends; with no vendor server they are the tax office's own, so the settings give them after the check.
+        /// sends; the stored reply names none, so they are the tax office's own, and the settings give them after the check.
         /// </summary>
         private StartupData Startup(SubmissionData submissionData)
         {

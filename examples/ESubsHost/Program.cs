@@ -1,7 +1,8 @@
 // The payroll host's part, run here: submits one form of the sample data file to the gateway of the settings and
-// prints the result. Arguments: the form type (e.g. FPS), the date the form pertains to (yyyy-MM-dd), and
-// optionally the settings file and the data file (settings.xml, HostData.xml beside the program). Given a mode
-// first (see HostModule), it starts the module's windows as the host does, with the files beside the program.
+// prints the result, or the vendor's refusal. Arguments: the form type (e.g. FPS), the date the form pertains to
+// (yyyy-MM-dd), and optionally the settings file and the data file (settings.xml, HostData.xml beside the program).
+// Given a mode first (see HostModule), it starts the module's windows as the host does, with the files beside the
+// program.
 using System;
 using System.IO;
 using System.Linq;
@@ -23,11 +24,18 @@ namespace ESubsHost
                 Console.WriteLine(new HostModule(settings, data).Launch(args[0], args.Skip(1).ToArray()));
                 return 0;
             }
-            var result = HostSubmission.Run(settings, data, formType, DateTime.Parse(args[1]));
+            var submission = new HostSubmission(settings, data, formType, DateTime.Parse(args[1]));
+            var answer = submission.Run();
+            var result = submission.Data;
 
             foreach (var error in result.ValidationResults.Errors)
             {
                 Console.WriteLine("Validation: " + error.Description);
+            }
+            if (!answer.MaySubmit)
+            {
+                Console.WriteLine(result.FormType + ": not submitted: " + answer.Information);
+                return 1;
             }
             Console.WriteLine(result.FormType + ": " + result.SubmissionResult + " " + result.CorrelationID + " IRmark " + result.IRMark);
             foreach (var error in result.SubmissionErrors ?? Enumerable.Empty<SubmissionError>())

@@ -56,7 +56,8 @@ namespace Tests.ESubs
 
     /// <summary>
     /// Each form family the message factory registers, built from the host example's sample data and submitted
-    /// to the gateway stand-in as the wizard submits it; the submission log then holds its result.
+    /// to the gateway stand-in as the wizard submits it, beginning behind the vendor's licence check (its answer to
+    /// the initial message); the submission log then holds its result.
     /// </summary>
     public class SubmissionTests : IClassFixture<GatewayFixture>
     {
@@ -111,15 +112,40 @@ namespace Tests.ESubs
         }
 
         /// <summary>
-        /// The batch first asks the vendor's server for updates, which has no stand-in and whose failure the batch
-        /// does not go past: the module's own switch for running without it is on.
+        /// The example's run asks the vendor's server (its stored replies) as the wizard does, and stops at its refusal
+        /// of the initial message: nothing reaches the gateway.
         /// </summary>
+        [Fact]
+        public void TheVendorsRefusalStopsTheSubmission()
+        {
+            var gateway = new TcpListener(IPAddress.Loopback, 0);
+            gateway.Start();
+            try
+            {
+                using (var host = new HostFolder("http://127.0.0.1:" + ((IPEndPoint)gateway.LocalEndpoint).Port + "/submission/"))
+                {
+                    var submission = new HostSubmission(host.Settings, host.Data, OutgoingFormType.FPS, new DateTime(2021, 1, 29));
+
+                    var answer = submission.Run();
+
+                    Assert.False(answer.MaySubmit);
+                    Assert.StartsWith("Your licence could not be confirmed", answer.Information);
+                    Assert.False(gateway.Pending());
+                    Assert.Null(submission.Data.CorrelationID);
+                }
+            }
+            finally
+            {
+                gateway.Stop();
+            }
+        }
+
+        /// <summary>The batch asks the vendor's server (its stored replies) for updates, and reads no answer of the initial message.</summary>
         [Fact]
         public void ABatchSubmitsEachCompanyInTurn()
         {
             using (var host = new HostFolder(_gateway.Url))
             {
-                host.Settings.Configuration.BypassSageMessaging = true;
                 var results = HostSubmission.RunBatch(host.Settings, host.Data, OutgoingFormType.FPS, new DateTime(2021, 1, 29));
 
                 Assert.Equal(new[] { "Example Trading Ltd", "Example Services Ltd" }, results.Select(r => r.CompanyName));
@@ -138,7 +164,7 @@ namespace Tests.ESubs
         {
             using (var host = new HostFolder(_gateway.Url, password))
             {
-                var data = HostSubmission.Run(host.Settings, host.Data, formType, DateTime.Parse(pertainsTo));
+                var data = host.SubmitBehindTheVendorsCheck(formType, DateTime.Parse(pertainsTo));
 
                 check(data, host.Host, host.Path);
                 var log = host.Log(null);
@@ -173,6 +199,19 @@ namespace Tests.ESubs
         public HostSettings Settings { get; private set; }
         public XElement Host { get; private set; }
         public HostData Data { get; private set; }
+
+        /// <summary>
+        /// A submission of the host example begun behind the vendor's licence check: the wizard's pages but the initial
+        /// message (the data gathered, the form built, then submitted and polled).
+        /// </summary>
+        public SubmissionData SubmitBehindTheVendorsCheck(OutgoingFormType formType, DateTime pertainsTo, bool disconnect = false)
+        {
+            var submission = new HostSubmission(Settings, Data, formType, pertainsTo);
+            submission.Start();
+            submission.BuildForm();
+            submission.Submit(disconnect);
+            return submission.Data;
+        }
 
         /// <summary>The folder's submission log, as the host builds it for the log window.</summary>
         public SubmissionLogManager Log(ISubmissionReconnector reconnector)

@@ -95,7 +95,7 @@ namespace Tests.ESubsViewModel
         [Fact]
         public void ADisconnectedSubmissionIsReconnectedFromTheLogToItsFinalResult()
         {
-            var sent = HostSubmission.Run(_host.Settings, _host.Data, OutgoingFormType.FPS, new DateTime(2021, 1, 29), true);
+            var sent = _host.SubmitBehindTheVendorsCheck(OutgoingFormType.FPS, new DateTime(2021, 1, 29), true);
             Assert.Equal(SubmissionResult.Unknown, sent.SubmissionResult);
             var log = _host.Log(new Reconnector(_host));
             var viewModel = new SubmissionLogViewModel("Company", log, _mail);
