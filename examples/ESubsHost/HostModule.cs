@@ -1,7 +1,8 @@
 // The payroll host's start of the module's windows: for a mode it builds the module's objects from the host's data
 // and settings and calls the matching *Process class of ESubs.View. Modes: complete and batch (form type, date),
 // reconnect (the correlation ID of a submission in the log), mailbox, log. The host also reconnects a submission
-// for the submission log (ISubmissionReconnector). WPF runs on Windows only: the run without a mode never loads this.
+// for the submission log (ISubmissionReconnector), and submits what the mailbox's outbox submits, in the submission
+// wizard. WPF runs on Windows only: the run without a mode never loads this.
 using System;
 using System.Linq;
 using ESubs.Model;
@@ -35,7 +36,7 @@ namespace ESubsHost
             switch (mode)
             {
                 case "complete":
-                    return new CompleteSubmissionWizardProcess().LaunchWizard(Startup(submissionData), ref downloadUpdate, ref cancel);
+                    return Complete(submissionData);
                 case "batch":
                     return new BatchWizardProcess().LaunchWizard(Startup(submissionData), ref downloadUpdate, ref cancel);
                 case "reconnect":
@@ -44,7 +45,9 @@ namespace ESubsHost
                 case "mailbox":
                     var mailbox = ComponentFactory.BuildMailbox(submissionData, Provider<IIncomingFormCategoryStateDataProvider1>(), Provider<IIncomingFormStateDataProvider1>(), Provider<IIncomingNotificationData>());
                     var mailboxData = new MailboxData(_data, DateTime.Today);
-                    new MailBoxProcess().LaunchMailbox(new StartupData(mailbox, mailboxData, submissionData), new MailboxViewModel(mailbox, mailboxData, new TreeViewModel()), ref downloadUpdate, ref cancel);
+                    var mailboxViewModel = new MailboxViewModel(mailbox, mailboxData, new TreeViewModel());
+                    mailboxViewModel.MailboxSubmission += SubmitFromMailbox;
+                    new MailBoxProcess().LaunchMailbox(new StartupData(mailbox, mailboxData, submissionData), mailboxViewModel, ref downloadUpdate, ref cancel);
                     return mode;
                 case "log":
                     var mailLogManager = new MailLogManager(submissionData.ClientData.Options.ComponentMailLogFolder, FileHandler(submissionData));
@@ -59,6 +62,18 @@ namespace ESubsHost
         {
             var submissionData = new SubmissionData(clientData, _settings.Configuration) { CurrentState = submissionStateData };
             return new ReconnectionWizardProcess().LaunchWizard(Startup(submissionData));
+        }
+
+        /// <summary>The outbox's submission: the form the mailbox names, in the submission wizard.</summary>
+        private void SubmitFromMailbox(object sender, MailboxSubmissionEventArgs e)
+        {
+            e.SubmissionResult = Complete(new SubmissionData(e.OutgoingData, _settings.Configuration) { FormType = e.FormType, PertainsToDate = e.ProcessingDate });
+        }
+
+        private SubmissionResult Complete(SubmissionData submissionData)
+        {
+            bool downloadUpdate = false, cancel = false;
+            return new CompleteSubmissionWizardProcess().LaunchWizard(Startup(submissionData), ref downloadUpdate, ref cancel);
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 // The host's settings file: the module's configuration (test credentials, the local folders: the vendor message
 // server's stored replies, the mailbox), the gateway's URL and the folder of the submission files and logs.
+using System;
 using System.IO;
 using System.Xml.Linq;
 using System.Xml.Serialization;
@@ -13,7 +14,7 @@ namespace ESubsHost
         public string DataFolder { get; set; }
         public Configuration Configuration { get; set; }
 
-        /// <summary>The settings file; a relative folder of the vendor's stored replies is the file's.</summary>
+        /// <summary>The settings file; its relative folders are the file's folder's.</summary>
         public static HostSettings Load(string path)
         {
             HostSettings settings;
@@ -22,9 +23,13 @@ namespace ESubsHost
                 settings = (HostSettings)new XmlSerializer(typeof(HostSettings)).Deserialize(reader);
             }
             var folder = Path.GetDirectoryName(Path.GetFullPath(path));
+            Func<string, string> resolve = location => location == null ? null : Path.Combine(folder, location);
+            settings.DataFolder = resolve(settings.DataFolder);
+            settings.Configuration.FormDataLocation = resolve(settings.Configuration.FormDataLocation);
             foreach (var credential in settings.Configuration.Credentials)
             {
-                credential.LocalSageMessageLocation = credential.LocalSageMessageLocation == null ? null : Path.Combine(folder, credential.LocalSageMessageLocation);
+                credential.LocalSageMessageLocation = resolve(credential.LocalSageMessageLocation);
+                credential.LocalMailboxLocation = resolve(credential.LocalMailboxLocation);
             }
             return settings;
         }
@@ -33,10 +38,9 @@ namespace ESubsHost
         public XElement LoadData(string path)
         {
             var data = XElement.Load(path);
-            var folder = Path.GetFullPath(DataFolder);
-            Directory.CreateDirectory(folder);
-            data.Element("IApplicationDataProvider1").SetElementValue("DataPath", folder);
-            data.Element("ISubmissionOptionsDataProvider2").SetElementValue("ComponentLoggingPath", Path.Combine(folder, "SubmissionLog.xml"));
+            Directory.CreateDirectory(DataFolder);
+            data.Element("IApplicationDataProvider1").SetElementValue("DataPath", DataFolder);
+            data.Element("ISubmissionOptionsDataProvider2").SetElementValue("ComponentLoggingPath", Path.Combine(DataFolder, "SubmissionLog.xml"));
             return data;
         }
     }

@@ -76,6 +76,28 @@ namespace Tests.ESubs
             Assert.DoesNotContain(new MailLogManager(_host.Path, new XmlFileHandlerPlainText()).LogEntries, e => e.Category == FormCategory.P6);
         }
 
+        /// <summary>
+        /// The mailbox window's start (StartupViewModel): the vendor's version check, answered from the host example's
+        /// stored reply, names the source that the window loads mail from, and the mail is loaded. The view model's own
+        /// handler names WPF's message box types, which Mono lacks, so its steps are taken here.
+        /// </summary>
+        [Fact]
+        public void TheVersionCheckNamesTheSourceTheMailboxWindowLoadsMailFrom()
+        {
+            var mailbox = Open();
+            var checkedVersion = new ManualResetEvent(false);
+            var source = MailboxDataSource.NoMailbox;
+            mailbox.VersionCheckMessageComplete += (sender, e) =>
+            {
+                source = e.MessageResultVersionCheck.MailboxDataSource;
+                checkedVersion.Set();
+            };
+
+            Await(checkedVersion, mailbox.SendSageVersionCheckMessage);
+            Assert.Equal(MailboxDataSource.Cache, source);
+            Await(_changed, mailbox.LoadMail);
+        }
+
         [Fact]
         public void AMailFileThatDoesNotParseFailsTheCheck()
         {

@@ -13,13 +13,14 @@ namespace ESubs.Model.Interfaces
     }
 
     /// <summary>
-    /// Where the mailbox reads its mail from.
+    /// Where the mailbox reads its mail from: none, or the mail kept by the client (the engine names it Local, the
+    /// mailbox window Cache).
     /// </summary>
     public enum MailboxDataSource
     {
         NoMailbox,
-        Cache,
-        Local
+        Local,
+        Cache = Local
     }
 
     /// <summary>
