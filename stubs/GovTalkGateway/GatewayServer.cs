@@ -1,17 +1,20 @@
 // Stand-in for the tax office's transaction gateway (the GovTalk submission protocol): an HTTP server on this
 // machine that reads each GovTalk message posted to it and answers from it. A submit request of a known class
 // from a known sender is acknowledged with a new correlation ID and the endpoint to poll; the poll gets the final
-// answer: the success response with the IRmark receipt (the IRmark taken from the request) and, for VAT, EC sales
-// lists and CIS verifications, the response data worked out from the request; or, for a body that lacks the IRmark
-// its class needs, the department's business error. A delete request forgets the submission. Gateway errors (this
+// answer: the success response with the IRmark receipt (the IRmark of the request, checked as the department
+// checks it: worked out again from the body received) and, for VAT, EC sales lists and CIS verifications, the
+// response data worked out from the request; or, for a body that lacks the IRmark its class needs or whose IRmark
+// does not match it, the department's business error. A delete request forgets the submission. Gateway errors (this
 // stand-in's numbers): 1000 a message that does not parse, 1002 an unknown class or an empty body, 1046 an
-// unknown sender or wrong password, 2000 an unknown correlation ID, 2021 a missing IRmark.
+// unknown sender or wrong password, 2000 an unknown correlation ID, 2021 a missing or incorrect IRmark.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Security.Cryptography;
+using System.Security.Cryptography.Xml;
 using System.Threading;
 using System.Xml;
 using System.Xml.Linq;
@@ -79,7 +82,7 @@ namespace GovTalkGateway
                 XElement reply;
                 try
                 {
-                    reply = Answer(XDocument.Load(context.Request.InputStream).Root, context.Request.Url.ToString());
+                    reply = Answer(XDocument.Load(context.Request.InputStream, LoadOptions.PreserveWhitespace).Root, context.Request.Url.ToString());
                 }
                 catch (XmlException e)
                 {
@@ -139,10 +142,12 @@ namespace GovTalkGateway
         private XElement FinalAnswer(string messageClass, string correlationId, XElement document, string url)
         {
             var irMark = document.Descendants().Where(e => e.Name.LocalName == "IRmark").Select(e => e.Value).FirstOrDefault();
-            if (Classes[messageClass] && string.IsNullOrEmpty(irMark))
+            var fault = !Classes[messageClass] ? null : string.IsNullOrEmpty(irMark) ? "The IRmark is missing."
+                : irMark != IRmark(document.Parent) ? "The supplied IRmark is incorrect." : null;
+            if (fault != null)
             {
                 var error = new XElement(Errors + "Error", new XElement(Errors + "RaisedBy", "Department"), new XElement(Errors + "Number", "2021"),
-                    new XElement(Errors + "Type", "business"), new XElement(Errors + "Text", "The IRmark is missing."), new XElement(Errors + "Location", "IRheader"));
+                    new XElement(Errors + "Type", "business"), new XElement(Errors + "Text", fault), new XElement(Errors + "Location", "IRheader"));
                 return Reply(messageClass, "error", "submit", correlationId, url,
                     new XElement(Env + "Error", error.Elements().Select(e => new XElement(Env + e.Name.LocalName, e.Value))),
                     new XElement(Errors + "ErrorResponse", new XAttribute("SchemaVersion", "2.0"), new XElement(Errors + "Application"), error));
@@ -160,6 +165,27 @@ namespace GovTalkGateway
                     new XElement(Success + "Message", new XAttribute("code", "0000"), "Thank you for your submission."),
                     new XElement(Success + "AcceptedTime", XmlConvert.ToString(now, XmlDateTimeSerializationMode.Local)),
                     data == null ? null : new XElement(Success + "ResponseData", data)));
+        }
+
+        /// <summary>
+        /// The IRmark of a GovTalk body as the department works it out: the Body element without its IRmark,
+        /// canonicalised (inclusive C14N), its SHA-1 digest in base64.
+        /// </summary>
+        private static string IRmark(XElement body)
+        {
+            var copy = new XElement(body);
+            copy.Descendants().Where(e => e.Name.LocalName == "IRmark").Remove();
+            var document = new XmlDocument { PreserveWhitespace = true };
+            using (var reader = copy.CreateReader())
+            {
+                document.Load(reader);
+            }
+            var canonical = new XmlDsigC14NTransform();
+            canonical.LoadInput(document);
+            using (var sha1 = SHA1.Create())
+            {
+                return Convert.ToBase64String(sha1.ComputeHash((Stream)canonical.GetOutput(typeof(Stream))));
+            }
         }
 
         /// <summary>The department's answer to the forms that have one: a VAT return's receipt and payment, an EC

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 using System.Xml.Linq;
 using System.Xml.XPath;
 using ESubs.Model;
@@ -109,6 +110,56 @@ namespace Tests.ESubs
                 Assert.Equal(SubmissionResult.FailHmrc, data.SubmissionResult);
                 Assert.Equal("1046", Assert.Single(data.SubmissionErrors).Number);
             });
+        }
+
+        /// <summary>
+        /// With the host's option to detect a late FPS set, the host's data gathered for an FPS whose payments are
+        /// dated before today brings the late-reason check (which the submission wizard asks before its pages).
+        /// </summary>
+        [Fact]
+        public void AnFPSPaidLateGetsTheLateReasonCheckTheHostAsksFor()
+        {
+            using (var host = new HostFolder(_gateway.Url))
+            {
+                host.Host.Add(new XElement("ISubmissionOptionsDataProvider3", new XElement("AutoDetectLateFPS", true)));
+                var submission = new HostSubmission(host.Settings, host.Data, OutgoingFormType.FPS, new DateTime(2021, 1, 29));
+
+                submission.Start();
+
+                Assert.Equal(2, submission.Submitter.FPSLateReasonManager.FPSLatePaymentEmployeeCount);
+            }
+        }
+
+        /// <summary>
+        /// The gateway works the IRmark out again from the body it receives: the module's FPS, sent and polled by the
+        /// module's own sender, is accepted as it was built and refused with the department's error once its pay is
+        /// changed after its IRmark was made.
+        /// </summary>
+        [Fact]
+        public void ABodyChangedAfterItsIRmarkWasMadeIsRefused()
+        {
+            using (var host = new HostFolder(_gateway.Url))
+            {
+                var submission = new HostSubmission(host.Settings, host.Data, OutgoingFormType.FPS, new DateTime(2021, 1, 29));
+                submission.Start();
+                submission.BuildForm();
+                var form = XDocument.Load(Path.Combine(host.Path, submission.Data.FileName), LoadOptions.PreserveWhitespace);
+                Func<SubmissionResultArgs> send = () =>
+                {
+                    var sender = new HmrcMessageSender(_gateway.Url);
+                    var message = XmlUtilities.FromStream<GovTalkMessage>(new MemoryStream(Encoding.UTF8.GetBytes(form.ToString(SaveOptions.DisableFormatting))));
+                    var acknowledgement = sender.Send(message, _gateway.Url);
+                    acknowledgement.Header.MessageDetails.Function = GovTalkMessageHeaderMessageDetailsFunction.poll;
+                    return new HmrcDefaultResponseParser().ParseSubmissionResponse(sender.Send(acknowledgement, _gateway.Url));
+                };
+                Assert.Equal(SubmissionResult.OK, send().Result);
+
+                form.Descendants().First(e => e.Name.LocalName == "TaxablePay").Value = "99999.00";
+                var refused = send();
+
+                Assert.Equal(SubmissionResult.FailHmrc, refused.Result);
+                Assert.Equal("2021", Assert.Single(refused.Errors).Number);
+            }
         }
 
         /// <summary>
