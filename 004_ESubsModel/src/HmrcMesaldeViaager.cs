@@ -83,7 +83,7 @@ namespace ESubs.Model
     public void GatherData()
     {
       _messageFactory.GatherData(_submissionData);
-      if (_submissionData.FormType == OutgoingFormType.FPS && _submissionData.ClientData.Options.AutoDetectLateFPS)
+      if (_submissionData.FormType == OutgoingFormType.AuthorisationForm && _submissionData.ClientData.Options.AutoDetectLateFPS)
       {
           // The tax year is taken as the calendar year of the year-end date that contains
           // PertainsToDate.

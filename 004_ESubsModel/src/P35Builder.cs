@@ -298,8 +298,7 @@ namespace ESubs.Model
                            }
                        : new P35CheckListEmployeesPayToThirdParty()
                            {
-                               IsIncludedSpecified = false,
-                               Value = YesNoType.N
+                               IsIncludedSpecified = false
                            };
         }
 
@@ -314,8 +313,7 @@ namespace ESubs.Model
                            }
                        : new P35CheckListServicePayments()
                            {
-                               IsIncludedSpecified = false,
-                               Value = YesNoType.N
+                               IsIncludedSpecified = false
                            };
         }
 
@@ -330,8 +328,7 @@ namespace ESubs.Model
                            }
                        : new P35CheckListEmployeesOutOfUK()
                            {
-                               IsIncludedSpecified = false,
-                               Value = YesNoType.N
+                               IsIncludedSpecified = false
                            };
         }
 

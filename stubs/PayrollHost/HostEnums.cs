@@ -22,7 +22,7 @@ public enum OutgoingFormType
     ECSL, ECSLs = ECSL,
     EAS, Eas = EAS,
     NVR, Nvr = NVR,
-    FPS, Fps = FPS,
+    FPS, AuthorisationForm = FPS, Fps = FPS, // the late-FPS check over the FPS data names it AuthorisationForm
     EPS, Eps = EPS,
     EYU, Rti = EYU,
     EPSNonPayment, DPS, AMEND, SPPSMP, PAYE_EOYBasic, PAYE_EOYEnhanced, EarlyYearEnhanced,

@@ -97,12 +97,13 @@ namespace P35P14
         public string Number { get; set; }
     }
 
+    // An unset answer is "no": the P35 builder leaves a "no" of the checklist at the default.
     [XmlType(Namespace="P35P14")]
     public enum YesNoType {
-        [XmlEnum("yes")] Yes,
-        Item1 = Yes, Y = Yes,
         [XmlEnum("no")] No,
         Item0 = No, N = No,
+        [XmlEnum("yes")] Yes,
+        Item1 = Yes, Y = Yes,
     }
 
     [XmlType(Namespace="P35P14")]
