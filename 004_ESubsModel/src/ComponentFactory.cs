@@ -330,7 +330,7 @@ namespace ESubs.Model
             proxyBuilder.Register(new EYUFormBuilder(Xml.EYUSchemaData2021, new EYUEmployerReferenceBuilder_2018(), new EYUEmployeeBuilder(employmentBuilder, new EYUPartnerDetailsBuilder_2017()), validator));
 
             EYUEmploymentValidator eYUEmploymentvalidator2020 = new EYUEmploymentValidator(new EYUEmploymentPaymentsValidator(), new EYUEmploymentNILettersAndValuesValidator_2018(), new EYUEmploymentStarterValidator_2014());
-            EYUFormValidator validator2020 = new EYUFormValidator(Xml.EYUSchemaData2019, new GovTalkHeaderValidator(), new EYUEmployeeValidator(eYUEmploymentvalidator2020, new EYUEmployeePartnerDetailsValidator_2017()), null);
+            EYUFormValidator validator2020 = new EYUFormValidator(Xml.EYUSchemaData2020, new GovTalkHeaderValidator(), new EYUEmployeeValidator(eYUEmploymentvalidator2020, new EYUEmployeePartnerDetailsValidator_2017()), null);
             EYUEmploymentBuilder employmentBuilder2020 = new EYUEmploymentBuilder(new EYUEmploymentStarterBuilder(), new EYUEmploymentPaymentBuilder_2020(), new EYUEmploymentNILettersAndValuesBuilder_2018());
             proxyBuilder.Register(new EYUFormBuilder(Xml.EYUSchemaData2020, new EYUEmployerReferenceBuilder_2018(), new EYUEmployeeBuilder(employmentBuilder2020, new EYUPartnerDetailsBuilder_2017()), validator2020));
 
