@@ -29,6 +29,11 @@ namespace ESubs.Model
 
         private void ValidateEmployments(IValidationResults validationResults)
         {
+            if(_employee.Employment == null)
+            {
+                return;
+            }
+
             var employmentValidator = new EASEmploymentValidator(GetEmployeeDescription(_employee.EmployeeDetails));
             foreach(var employment in _employee.Employment)
             {
@@ -127,7 +132,7 @@ namespace ESubs.Model
 
         private static string GetEmployeeDescription(EmployerAlignmentSubmissionEmployeeEmployeeDetails employee)
         {
-            return employee.Name != null
+            return employee != null && employee.Name != null
                        ? ValidationDescriptionBuilder.BuildEmployeeDescription(employee.Name.Ttl, employee.Name.Fore, employee.Name.Sur)
                        : ValidationDescriptionBuilder.BuildUnknownEmployeeDescription();
         }
