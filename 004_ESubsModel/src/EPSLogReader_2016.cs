@@ -82,7 +82,7 @@ namespace ESubs.Model
                 if (epsFile != null && epsFile.Body.Any != null && epsFile.Body.Any.Length > 0 && epsFile.Body.Any[0].NamespaceURI == _epsFileLoader.SchemaData.XmlNamespace)
                 {
                     var data = _epsFileLoader.Load(epsFile) as EPSLogDetails;
-                    if (data != null)
+                    if (data != null && data.RecoverableAmounts != null)
                     {
                         // Matching uses the tax month recorded inside the file, not the log
                         // entry's date.
