@@ -261,9 +261,9 @@ namespace ESubs.Model
         /// </summary>
         public object Build(EPSData data)
         {
-            // With no payment for the period, or a final submission for the year, only the "yes"
-            // marker is returned and no amounts are built.
-            if (data.NoPaymentForPeriod || data.FinalSubmission.FinalSubmissionForYear)
+            // With no payment for the period, or a final submission for the year with no payment
+            // data, only the "yes" marker is returned and no amounts are built.
+            if (data.NoPaymentForPeriod || (data.FinalSubmission.FinalSubmissionForYear && data.PaymentData == null))
             {
                 return RTI.RTI_YesType.Item0;
             }
