@@ -34,10 +34,10 @@ namespace ESubs.Model
 
         private void ValidateEmployments(IValidationResults validationResults)
         {
-            if (_employmentValidator == null) return;
+            if (_employmentValidator == null || _employee.EmployeeDetails == null || _employee.Employment == null) return;
 
             var employeeDescription = GetEmployeeDescription(_employee.EmployeeDetails);
-            // Employment and EmployeeDetails are used without null checks here, unlike in the
+            // Employment and EmployeeDetails are checked for null above, as in the
             // other steps.
             foreach (var employeeEmployment in _employee.Employment)
             {
@@ -110,9 +110,9 @@ namespace ESubs.Model
             {
                 var employeeDescription = GetEmployeeDescription(_employee.EmployeeDetails);
 
-                // Name is used without a null check here, although GetEmployeeDescription allows
+                // Name is checked for null here, as GetEmployeeDescription allows
                 // it to be null.
-                if (string.IsNullOrEmpty(_employee.EmployeeDetails.Name.Initials))
+                if (_employee.EmployeeDetails.Name != null && string.IsNullOrEmpty(_employee.EmployeeDetails.Name.Initials))
                 {
                     // Forenames made only of null or empty strings count as no forename.
                     if (_employee.EmployeeDetails.Name.Fore == null || _employee.EmployeeDetails.Name.Fore.Length == 0 || _employee.EmployeeDetails.Name.Fore.All(n => string.IsNullOrEmpty(n)))
@@ -139,7 +139,7 @@ namespace ESubs.Model
 
         private static string GetEmployeeDescription(EarlierYearUpdateEmployeeEmployeeDetails employee)
         {
-            if (employee.Name == null) return ValidationDescriptionBuilder.BuildUnknownEmployeeDescription();
+            if (employee == null || employee.Name == null) return ValidationDescriptionBuilder.BuildUnknownEmployeeDescription();
 
             return ValidationDescriptionBuilder.BuildEmployeeDescription(employee.Name.Ttl, employee.Name.Fore, employee.Name.Sur);
         }
