@@ -448,7 +448,7 @@ namespace ESubs.Model
         /// </summary>
         private static void CalculateLiability(EYUEmploymentData employmentData)
         {
-            employmentData.PAYELiability = employmentData.Tax + employmentData.StudentLoanRecovered;
+            employmentData.PAYELiability = employmentData.Tax + employmentData.StudentLoanRecovered + employmentData.PostgradLoanRecovered;
             foreach (var nicData in employmentData.NICData)
             {
                 employmentData.NICLiability += nicData.TotalEmpNIC + nicData.EmpeeContribns;
