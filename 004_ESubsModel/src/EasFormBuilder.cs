@@ -66,8 +66,11 @@ namespace ESubs.Model
 
     protected override void FillBuildFormCompleteArgs(EASBuildFormCompleteArgs args)
     {
-      // This needs EASData and its EmployeeData to be non-null.
-      args.Employees = new ReadOnlyCollection<EASEmployeeData>(SubmissionClientData.EASData.EmployeeData);
+      // With no EAS data or no employee list the return lists no employees.
+      var easClientData = SubmissionClientData.EASData;
+      args.Employees = new ReadOnlyCollection<EASEmployeeData>(easClientData == null || easClientData.EmployeeData == null
+                                                                 ? new System.Collections.Generic.List<EASEmployeeData>()
+                                                                 : easClientData.EmployeeData);
     }
 
     protected override XmlElement InsertIRMark(XmlElement body, string irMark)
@@ -103,10 +106,14 @@ namespace ESubs.Model
       var result = new EmployerAlignmentSubmission
                      {
                        EmpRefs = BuildEmployerReferences(submissionClientData.EmployerData),
-                       NumberOfPartsSpecified = true,
-                       NumberOfParts = easdata.NumberOfParts, 
-                       UniquePartID = easdata.PartID
+                       NumberOfPartsSpecified = easdata != null
                      };
+
+      if (easdata != null)
+      {
+        result.NumberOfParts = easdata.NumberOfParts;
+        result.UniquePartID = easdata.PartID;
+      }
 
       return result;
     }
@@ -125,7 +132,9 @@ namespace ESubs.Model
     {
       var easClientData = submissionData.ClientData.EASData;
 
-      var employees = easClientData.EmployeeData;
+      var employees = easClientData == null || easClientData.EmployeeData == null
+                        ? new System.Collections.Generic.List<EASEmployeeData>()
+                        : easClientData.EmployeeData;
       // The form count is the number of employees read, one item per employee, in input order.
       int formCount = employees.Count;
 
