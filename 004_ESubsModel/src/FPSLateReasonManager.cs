@@ -134,9 +134,10 @@ namespace ESubs.Model
     {
       DateTime paymentDate = employment.PaymentDate;
 
-      // A payment date before today is late straight away; the period arithmetic below only
-      // matters for today or later.
-      if (paymentDate.Date < DateCalculator.Today)
+      // A payment date before today is late straight away, unless the on-or-before relaxation
+      // applies; the period arithmetic below decides the remaining cases.
+      if (paymentDate.Date < DateCalculator.Today
+          && !(_taxYear < 2017 && employment.LateReason == QualifiesForOnOrBeforeRelaxationLateReason))
       {
         return true;
       }
