@@ -423,9 +423,9 @@ namespace ESubs.Model
 
     private static bool IsRecoverablePollingError(GovTalkMessage response)
     {
-      // A null response, or an error response whose only error is number 1001, counts as
-      // recoverable.
-      return response == null || (IsError(response) && response.GovTalkDetails.GovTalkErrors.Count() == 1 && RecoverablePollingErrors.Contains(response.GovTalkDetails.GovTalkErrors.First().Number));
+      // Only an error response whose only error is number 1001 counts as recoverable; a null
+      // response does not.
+      return response != null && (IsError(response) && response.GovTalkDetails.GovTalkErrors.Count() == 1 && RecoverablePollingErrors.Contains(response.GovTalkDetails.GovTalkErrors.First().Number));
     }
 
     private static GovTalkMessage HandleRecoverablePollingError(GovTalkMessage request, GovTalkMessage response)
