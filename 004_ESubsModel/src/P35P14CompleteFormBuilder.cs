@@ -64,8 +64,9 @@ namespace ESubs.Model
             itemsChoiceTypes.Add(ItemsChoiceType.P14Count);
 
             // This runs after every P14 is built, because it looks at their NIC categories. It
-            // assumes a P35 was built even though the adding step above allows for null.
-            RemoveEmployerECONIfNotRequired(p35, p14s);
+            // is skipped when no P35 was built, as the adding step above allows for null.
+            if (p35 != null)
+                RemoveEmployerECONIfNotRequired(p35, p14s);
             // This is read after the P35 build so that the total covers this submission.
             // FillBuildFormCompleteArgs relies on this method having run first.
             TotalAmountPayable = P35Builder.TotalAmountPayable;
@@ -74,7 +75,8 @@ namespace ESubs.Model
 
         protected override void FillBuildFormCompleteArgs(P35P14BuildFormCompleteArgs args)
         {
-            args.CessationDate = SubmissionClientData.P35P14Data.P35Data.CessationDate;       
+            if (SubmissionClientData.P35P14Data.P35Data != null)
+                args.CessationDate = SubmissionClientData.P35P14Data.P35Data.CessationDate;       
             args.TaxYear = YearEndDate.Year;
             args.CompanyName = SubmissionClientData.EmployerData.CompanyName;
             args.TaxDistrict = SubmissionClientData.EmployerData.TaxDistrict;
