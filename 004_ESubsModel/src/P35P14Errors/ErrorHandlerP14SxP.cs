@@ -27,10 +27,11 @@ namespace ESubs.Model.P35P14Errors
                 InvalidNode.LocalName == "OSPP" || InvalidNode.LocalName == "ASPP"))
             {
                 // GWW-1977 If the value is negative, ignore the error
-                decimal val = Decimal.Parse(InvalidNode.InnerText);
+                decimal val;
+                bool parsed = Decimal.TryParse(InvalidNode.InnerText, out val);
                 // A negative amount such as -10.00 is suppressed. Zero and positive amounts stay
                 // reportable.
-                if (val < 0.0M)
+                if (parsed && val < 0.0M)
                 {
                     _ignore = true;
                 }
