@@ -28,8 +28,8 @@ namespace ESubs.Model.P35P14Errors
                 InvalidNode.LocalName == "OSPP" || InvalidNode.LocalName == "ASPP"))
             {
                 // GWW-1977 If the value is negative, show an improved error message
-                decimal val = Decimal.Parse(InvalidNode.InnerText);
-                if (val < 0.0M)
+                decimal val;
+                if (Decimal.TryParse(InvalidNode.InnerText, out val) && val < 0.0M)
                 {
                     // DisplayName is the local name here. For example, an SMP of -5.00 gives "The
                     // total SMP recovered must not be negative."
