@@ -246,8 +246,8 @@ namespace ESubs.Model
           var p35 = GetP35Node();
           if (p35 != null && p35.Summary != null && p35.Summary.CombinedAmounts != null)
           {
-            // CISdeductions is not null-checked and throws if absent.
-            if (p35.Summary.CombinedAmounts.CISdeductions.Value < 1.00M)
+            // An absent CISdeductions value is treated the same as one below £1.
+            if (p35.Summary.CombinedAmounts.CISdeductions == null || p35.Summary.CombinedAmounts.CISdeductions.Value < 1.00M)
             {
               validationResults.AddError("If the P14 record count is zero the 'CIS deductions' field must be greater than zero.", "P14 Count:", "sgc1034");
             }
