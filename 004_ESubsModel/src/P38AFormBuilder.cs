@@ -129,7 +129,7 @@ namespace ESubs.Model
     private P38A.InternationalAddressStructure BuildEmployerAddress(EmployerData employerData)
     {
       // For YE 2006/7 onwards the address is not required. Only send if YE2005/06 or previous. \\
-      if (SubmissionTaxYear < 2006)
+      if (SubmissionTaxYear < 2007)
       {
         // This should be true, checked at the boundary...
         if (employerData.Address == null)
