@@ -84,6 +84,7 @@ namespace ESubs.Model
             int minOccurs;
             int maxOccurs;
             string characterSet;
+            int pos = 0;
 
             do
             {
@@ -94,7 +95,6 @@ namespace ESubs.Model
                 if (characterSet != "" && minOccurs == maxOccurs || mutablePattern == "")
                 {
                     int occurrenceCount = 0; //Instance count 
-                    int pos = 0;
 
                     while (occurrenceCount < maxOccurs && pos < data.Length)
                     {
@@ -163,7 +163,7 @@ namespace ESubs.Model
                     }
 
                     pos = charSet.IndexOf("\\");
-                    while (pos > 0)
+                    while (pos > -1)
                     {
                         // "\s" becomes a single space only; other escapes lose just the backslash.
                         if (charSet[pos + 1] == 's')
