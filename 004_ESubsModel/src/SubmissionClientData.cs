@@ -1279,6 +1279,8 @@ namespace ESubs.Model
             NVREmployeeData = null;
             FPSData = null;
             EPSData = null;
+            EYUData = null;
+            _employeeData = null;
         }
 
         /// <summary>
