@@ -58,7 +58,7 @@ namespace ESubs.Model
             get
             {
                 // Builds a new snapshot on each call; the error list is copied so later changes do
-                // not alter a saved state. Throws if SubmissionErrors is null.
+                // not alter a saved state. A null SubmissionErrors gives an empty list.
                 return new SubmissionStateData()
                 {
                     SubmissionGUID = SubmissionGUID,
@@ -76,7 +76,7 @@ namespace ESubs.Model
                     IRMarkReceipt = IRMarkReceipt,
                     InitialUrl = InitialUrl,
                     ReconnectUrl = ReconnectUrl,
-                    SubmissionErrors = new List<SubmissionError>(SubmissionErrors)
+                    SubmissionErrors = SubmissionErrors == null ? new List<SubmissionError>() : new List<SubmissionError>(SubmissionErrors)
                 };
             }
             set
