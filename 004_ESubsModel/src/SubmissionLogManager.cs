@@ -17,6 +17,8 @@ namespace ESubs.Model
         private readonly IXmlFileHandler _fileHandler;
         private readonly IEPSLogReader _epsLogReader;
         private string _logFilePath;
+        private bool _readFailed;
+        private bool _logLoadFailed;
         private readonly List<ISubmissionFileLoaderProxy> _fileLoaders = new List<ISubmissionFileLoaderProxy>();
 
         public SubmissionLogManager(IXmlFileHandler fileHandler)
@@ -91,6 +93,7 @@ namespace ESubs.Model
                 // Read never returns null, so LogEntries stays usable after a missing or
                 // unreadable file.
                 _logData = Read(_logFilePath);
+                _logLoadFailed = _readFailed;
 
                 if (_epsLogReader != null)
                 {
@@ -297,6 +300,12 @@ namespace ESubs.Model
                 return false;
             }
 
+            if (_logLoadFailed)
+            {
+                Logger.Log(LogEntryType.Error, "Submission log could not be loaded, not overwriting " + LogFilePath);
+                return false;
+            }
+
             // Writes the entire log, overwriting the file at LogFilePath.
             return _fileHandler.Write<SubmissionLog>(_logData, LogFilePath);
         }
@@ -309,6 +318,7 @@ namespace ESubs.Model
         private SubmissionLog Read(string filePath)
         {
             SubmissionLog savedData = null;
+            _readFailed = false;
 
             try
             {
@@ -319,6 +329,14 @@ namespace ESubs.Model
                 // Log has been removed
                 // e.g. they have moved the component off to a server and are trying to
                 // access it from a client or do not have read/write permissions
+            }
+
+            // The file handlers give null, not an exception, for a file that is locked or does not
+            // parse; a log file with content that gives nothing is not taken for an empty log.
+            if (savedData == null && File.Exists(filePath) && new FileInfo(filePath).Length > 0)
+            {
+                Logger.Log(LogEntryType.Error, "Failed to read submission log from " + filePath);
+                _readFailed = true;
             }
 
             // The saved data may be blank in the event that the
