@@ -10,9 +10,10 @@ public static class XmlScrambler
     {
         try
         {
+            var source = XmlUtilities.ToString(message);
+            if (string.IsNullOrEmpty(source)) return false;
             using FileStream sw = File.Create(fullPath);
             using TextWriter tw = new StreamWriter(sw);
-            var source = XmlUtilities.ToString(message);
             tw.Write(ScrambleDescramble(source, key));
             return true;
         }
