@@ -60,9 +60,9 @@ namespace ESubs.Model
 
             bool result = false;
 
-            // The pattern is not anchored, so validity means some match covers the whole string,
-            // e.g. "[A-Z]+" accepts "AB" but not "AB1".
-            foreach (Match m in Regex.Matches(data, pattern))
+            // The pattern is anchored at both ends, as a schema pattern is, so validity means the
+            // whole string matches, e.g. "[A-Z]+" accepts "AB" but not "AB1".
+            foreach (Match m in Regex.Matches(data, @"\A(?:" + pattern + @")\z"))
             {
                 if (m.Value == data)
                 {

@@ -478,7 +478,7 @@ namespace ESubs.Model
         private static bool ElementMatchesPattern(XmlNode element, XmlSchemaPatternFacet facet)
         {
             var isMatched = false;
-            var matches = Regex.Matches(element.InnerText, facet.Value);
+            var matches = Regex.Matches(element.InnerText, @"\A(?:" + facet.Value + @")\z");
 
             foreach(Match match in matches)
             {
