@@ -106,8 +106,8 @@ namespace ESubs.View
                 doc.DocumentPaginator.PageSize = new Size(dlg.PrintableAreaWidth, dlg.PrintableAreaHeight);
 
                 // The build order fixes the layout rows. The header is in row 0, the optional
-                // summary in row 1, and the content in row 2. CreateContentSection sets row 2
-                // explicitly, so the order of these calls matters.
+                // summary in row 1, and the content after them. CreateContentSection places the
+                // table in the last row added, so the order of these calls matters.
                 Grid pageContainerGrid = CreateContainerGrid(dlg);
                 CreateHeaderGrid(pageContainerGrid);
                 CreateContentSummary(pageContainerGrid);
@@ -240,10 +240,9 @@ namespace ESubs.View
             container.RowDefinitions.Add(contentSection);
 
             Grid dataGrid = CreateContentGridAndHeaders();
-            // Row 2 is hard-coded. When the summary was skipped, the container has only two rows.
-            // WPF clamps an out-of-range row index to the last row, so the table still lands below
-            // the header.
-            Grid.SetRow(dataGrid, 2);
+            // The table goes in the content row just added, which is the container's last row so
+            // far, directly below the header or the summary.
+            Grid.SetRow(dataGrid, container.RowDefinitions.Count - 1);
             dataGrid.HorizontalAlignment = HorizontalAlignment.Center;
             container.Children.Add(dataGrid);
 
@@ -386,8 +385,8 @@ namespace ESubs.View
                 {
                     // The cast throws if a Reminder-category item is not a ReminderMailItem.
                     var reminder = CreateReminder((ReminderMailItem)mailItem);
-                    // No row is added here, so every reminder is placed in the container's current
-                    // last row, the content row.
+                    // Each reminder gets its own new row, appended after the content row.
+                    container.RowDefinitions.Add(new RowDefinition());
                     Grid.SetRow(reminder, container.RowDefinitions.Count - 1);
                     container.Children.Add(reminder);
                 }
@@ -435,8 +434,9 @@ namespace ESubs.View
                 Grid.SetColumnSpan(notice, 9);
                 Grid.SetRow(notice, 1);
                 grid.Children.Add(notice);
-                // The RTI block also targets row 2, the same row as the table.
-                Grid.SetRow(grid, 2);
+                // The RTI block gets its own new row, appended after any other content.
+                container.RowDefinitions.Add(new RowDefinition());
+                Grid.SetRow(grid, container.RowDefinitions.Count - 1);
                 container.Children.Add(grid);
             }
         }
