@@ -27,11 +27,15 @@ namespace ESubs.ViewModel
                 Declarations             = epsLogDetails.QuestionsAndDeclarations;
                 RelatedTaxYear           = epsLogDetails.RelatedTaxYear;
                 ApprenticeshipLevy       = epsLogDetails.ApprenticeshipLevy;
-                // A null FinalSubmission does not overwrite a value that is already stored, so
-                // calling SetData again keeps the earlier final-submission details.
+                // A null FinalSubmission clears any value that is already stored, so calling
+                // SetData again does not keep the earlier final-submission details.
                 if(epsLogDetails.FinalSubmission != null)
                 {
                     FinalSubmission = epsLogDetails.FinalSubmission;
+                }
+                else
+                {
+                    FinalSubmission = null;
                 }
                 StateAidData             = epsLogDetails.StateAidData;
             }
