@@ -7,8 +7,8 @@ namespace ESubs.ViewModel
 		#region Overrides
 
 		/// <summary>
-		/// Validation starts each time the view loads. Every load adds another BuildFormComplete
-		/// handler, and the handler never removes it.
+		/// Validation starts each time the view loads. Each load adds a BuildFormComplete
+		/// handler, which removes itself once it has been called.
 		/// </summary>
 		public override void OnViewLoaded()
 		{
@@ -50,6 +50,8 @@ namespace ESubs.ViewModel
 
 		private void HandleBuildFormComplete(object sender, BuildFormCompleteArgs e)
 		{
+			Submitter.BuildFormComplete -= HandleBuildFormComplete;
+
 			WizardViewModel.HandleBuildFormComplete(e);
 
 			// The initial message is sent only after the form has been built. Its handler
