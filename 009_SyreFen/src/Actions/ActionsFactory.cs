@@ -102,6 +102,8 @@ namespace SyreFen.Actions
 
                         foreach (RequiredField field in action.RequiredField)
                         {
+                            int foundBefore = requiredFieldFound;
+
                             // Loop through fields to check if the required field can be found
                             foreach (Schema.V7_0.Column column in fields)
                             {
@@ -119,15 +121,15 @@ namespace SyreFen.Actions
                                         {
                                             if (string.Compare(column.FieldName, altName.Name, true) == 0)
                                             {
-                                                if (++requiredFieldFound == action.RequiredField.Count())
-                                                    break;
+                                                requiredFieldFound++;
+                                                break;
                                             }
                                         }
                                     }
                                 }
 
-                                // We have found the required number in this loop, break to the next required set
-                                if (requiredFieldFound == action.RequiredField.Count())
+                                // We have found this required field in this loop, break to the next required set
+                                if (requiredFieldFound > foundBefore)
                                 {
                                     break;
                                 }
@@ -170,14 +172,16 @@ namespace SyreFen.Actions
 
                 Action actionSettings = GetActionSettings(action);
 
-                foreach (RequiredField field in actionSettings.RequiredField)
+                foreach (RequiredField field in actionSettings.RequiredField ?? Enumerable.Empty<RequiredField>())
                 {
+                    int valuesBefore = paramValues.Count;
+
                     foreach (KeyValuePair<string, object> kvp in data)
                     {
                         if (string.Compare(kvp.Key, field.Name, true) == 0)
                         {
-                            // Stops scanning the data once the value count equals the number of
-                            // required fields.
+                            // Stops scanning the data once a value is found for this required
+                            // field.
                             paramValues.Add(kvp.Value);
                         }
                         else if (field.AlternativeName != null)
@@ -192,8 +196,8 @@ namespace SyreFen.Actions
                             }
                         }
 
-                        // if this is true it means we have found all the values
-                        if (actionSettings.RequiredField.Count() == paramValues.Count)
+                        // if this is true it means we have found the value for this field
+                        if (paramValues.Count > valuesBefore)
                         {
                             break;
                         }
