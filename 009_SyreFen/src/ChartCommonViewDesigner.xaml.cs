@@ -300,8 +300,8 @@ namespace SyreFen
             // the new fields with the config as it stood before this save.
             bool newVersionRequired = NewVersionRequired(SeriesFields);
 
-            // The array is sized from SeriesFields but filled only from DataFieldSeriesDataFields.
-            // When there are unused fields the trailing entries stay null.
+            // The array is sized from SeriesFields and filled from DataFieldSeriesDataFields,
+            // followed by the unused fields.
             CpConfig.SeriesDataFields = new SeriesDataField[SeriesFields.Count];
 
             foreach (var item in DataFieldSeriesDataFields)
@@ -319,6 +319,11 @@ namespace SyreFen
                 }
             }
 
+
+            foreach (var item in _unusedFields)
+            {
+                CpConfig.SeriesDataFields[index++] = SeriesDataFieldWrapper.Clone(item.SeriesDataField);
+            }
 
             var sortsArray = sorts.ToArray();
             // The sorts are compared only when the field comparison found no difference, because
@@ -554,6 +559,7 @@ namespace SyreFen
                 _dataAndTextDataFields.Clear();
                 _dataOnlyDataFields.Clear();
                 _numericSeriesFields.Clear();
+                _unusedFields.Clear();
 
                 // A field can go into both the text list and the data-only list, for example a
                 // DateTime that IsChartDataType also accepts. A field that is in neither list
@@ -588,7 +594,7 @@ namespace SyreFen
                 {
                     // DataFieldSeriesDataFields, which is the grid's source and the source of the
                     // sort list, holds the chart data fields first and then the text and date
-                    // fields. A field found in both groups is therefore added twice.
+                    // fields. A field found in both groups is added only once.
                     _dataAndTextDataFields.Add(item);
 
                     // The numeric list leaves out any type whose full name contains "DateTime",
@@ -604,7 +610,7 @@ namespace SyreFen
                 //Value and Text Axis Results Data Fields hold data fields files and special Sage.Data.ChartFieldType.Category DataFiedls
                 foreach (SeriesDataFieldWrapper item in _seriesFields)
                 {
-                    if (item.SeriesDataFieldType == typeof(string) || item.SeriesDataFieldType == typeof(DateTime) || item.SeriesDataFieldType == typeof(DateTime?))
+                    if ((item.SeriesDataFieldType == typeof(string) || item.SeriesDataFieldType == typeof(DateTime) || item.SeriesDataFieldType == typeof(DateTime?)) && !_dataAndTextDataFields.Contains(item))
                     {
                         _dataAndTextDataFields.Add(item);
                     }
@@ -1332,7 +1338,7 @@ namespace SyreFen
                                     {
                                         if (this.comboSortFieldSelection.SelectedValue != null && string.Compare(this.comboSortFieldSelection.SelectedValue.ToString(), items.FieldName, true) != 0)
                                         {
-                                            if (string.Compare(this.comboLabelFieldSelection.SelectedValue.ToString(), items.FieldName, true) != 0)
+                                            if (this.comboLabelFieldSelection.SelectedValue == null || string.Compare(this.comboLabelFieldSelection.SelectedValue.ToString(), items.FieldName, true) != 0)
                                             {
                                                 items.IsAlwaysHidden = true;
                                             }
@@ -1360,7 +1366,7 @@ namespace SyreFen
             {
                 // Index 0 is the "None" item, so with no sort field chosen the direction checkbox
                 // changes no field.
-                if ((checkBox.Name == DESC_CHECKBOX) && (comboSortFieldSelection.SelectedIndex != 0))
+                if ((checkBox.Name == DESC_CHECKBOX) && (comboSortFieldSelection.SelectedIndex > 0))
                 {
                     // Fields before the selected sort field are set back to None. The loop stops
                     // at the match, so fields after it keep their current direction.
