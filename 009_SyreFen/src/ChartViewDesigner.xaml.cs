@@ -94,7 +94,7 @@ namespace SyreFen
             }
             else
             {
-                config.ChartSettings.TrendLineField = "";
+                config.ChartSettings.LabelField = "";
             }
 
             if (!String.IsNullOrEmpty(_designer.maxRecords.Text))
