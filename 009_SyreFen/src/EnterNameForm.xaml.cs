@@ -36,7 +36,7 @@ namespace SyreFen
         {
             // These are assigned before InitializeComponent, while the named text boxes do not
             // exist yet.
-            this.Name = name;
+            this.Id = name;
             this.Caption = caption;
             this.Message = message;
             this.Category = category;
