@@ -42,7 +42,7 @@ namespace EvviVel.Controls
             }
             int index = itemsControl.ItemContainerGenerator.IndexFromContainer(listBoxItem); 
             Brush[] brushes = GetBrushes();
-            if (brushes == null || brushes.Length < 1)
+            if (brushes == null || brushes.Length < 1 || index < 0)
             {
                 return null;
             }
