@@ -111,7 +111,12 @@ namespace SyreFen.FileSystemLookups
             string completePath = Path.Combine(Path.Combine(this.rootPath, subDir), this.searchDirectory);
             DirectoryInfo di = new DirectoryInfo(completePath);
             // Only top-level files are taken, and the ".xml" comparison is case-sensitive. A
-            // missing layer folder makes GetFiles throw DirectoryNotFoundException.
+            // missing layer folder yields no files.
+            if (!di.Exists)
+            {
+                return new List<FileInfo>();
+            }
+
             List<FileInfo> files = di.GetFiles().ToList().FindAll(delegate(FileInfo f) { return f.Extension == ".xml"; });
             
             return files;
