@@ -221,6 +221,8 @@ namespace SyreFen.Layouts
                 {
 
                     var children = flattenedRows.Where(c => c.ContainerPanel == childGrid.Name).ToList();
+                    row = 0;
+                    wrapperColumnCounter = 0;
                     // If any nested entry is narrower than the full width, the entries are laid
                     // out side by side in columns. Otherwise they are stacked, one row per entry.
                     bool containsNestedRows = children.Any(x => x.PanelSpan < NO_OF_COLUMNS);
