@@ -88,8 +88,8 @@ namespace SyreFen.PanelDesigners
         }
 
         /// <summary>
-        /// Matches on tab header text and removes only the first match; the pane stays in
-        /// _paneDesigners and is still saved.
+        /// Matches on tab header text and removes only the first match, together with its pane
+        /// in _paneDesigners.
         /// </summary>
         private void RemoveDesigner(PanelInfo panelInfo)
         {
@@ -97,6 +97,7 @@ namespace SyreFen.PanelDesigners
             {
                 if (((TabItem)informationPanelTabs.Items[index]).Header.ToString() == panelInfo.PanelName)
                 {
+                    _paneDesigners.Remove(((TabItem)informationPanelTabs.Items[index]).Content as InformationPaneDesigner);
                     informationPanelTabs.Items.RemoveAt(index);
                     break;
                 }
@@ -170,8 +171,12 @@ namespace SyreFen.PanelDesigners
                 // match keep their current content.
                 foreach (InformationPaneDesigner informationPaneDesigner in _paneDesigners)
                 {
-                    // workspaceRefference is null if ConfigurePanel fails, and this loop does not
-                    // check for it.
+                    // workspaceRefference is null if ConfigurePanel fails, and then no tab is
+                    // restored.
+                    if (workspaceRefference == null)
+                    {
+                        break;
+                    }
                     foreach (var configPanel in workspaceRefference.Panels)
                     {
                         if (configPanel.Id.GetFriendlyLinkedPanelName() == informationPaneDesigner.LinkedPanelName)
