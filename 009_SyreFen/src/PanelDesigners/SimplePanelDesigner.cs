@@ -727,8 +727,8 @@ namespace SyreFen.PanelDesigners
                     relationship.Target.PanelId = this.PanelName;
                     relationship.Target.FieldName = this.childField.SelectedItem as string;
 
-                    // An existing relationship is found by source and target panel ids and updated
-                    // in place. This keeps one entry per panel pair.
+                    // An existing relationship is found by target panel id and updated
+                    // in place. This keeps one entry per target panel.
                     Schema.V7_0.Relationship exisitingRelationshipInCurrentWorkspace = this.FindRelationshipInCurrentWorkSpace(relationship);
                     
                     if (exisitingRelationshipInCurrentWorkspace != null)
@@ -805,7 +805,7 @@ namespace SyreFen.PanelDesigners
             {
                 // A stored relationship with a null target panel id never matches.
                 relationship = CurrentWorkspace.Relationships.Where(
-                    c => c.Target.PanelId != null && panelRelationship.Source != null && c.Source.PanelId == panelRelationship.Source.PanelId && c.Target.PanelId == panelRelationship.Target.PanelId).FirstOrDefault();
+                    c => c.Target.PanelId != null && panelRelationship.Source != null && c.Target.PanelId == panelRelationship.Target.PanelId).FirstOrDefault();
             }
 
             return relationship;
@@ -906,8 +906,8 @@ namespace SyreFen.PanelDesigners
                 if (TemporaryView != null)
                 {
                     ITextEditor xmlTextEditor = this.ParentDesigner.XMLTextEditor;
-                    // The handler is attached each time the editor opens. Repeated opens add
-                    // further subscriptions on the shared editor.
+                    // The handler is attached each time the editor opens. Each read of
+                    // XMLTextEditor gives a new editor, so subscriptions do not build up.
                     xmlTextEditor.CloseEditor += xmlTextEditor_CloseEditor;
                     // The editor works on the temporary copy. The repository view changes only
                     // when SaveChangesToContentPart runs.
