@@ -50,10 +50,15 @@ namespace SyreFen.TextEditor
             IContentPartDefinition definition = ContentPartDefinitionFactoryHelper.DefinitionFactory.CreateNew(this._view.Id);
             if (definition != null)
             {
-                // If no definition is found, the all-columns fields stay null and the
-                // unused-column build that follows will fail on them.
+                // If no definition is found, the all-columns fields are left empty so the
+                // unused-column build that follows finds no available columns.
                 this.allQueryColumns = definition.Definition.AvailableColumns.ToList<QueryColumnDescriptor>();
                 this.allQueryColumnNames = definition.Definition.AvailableColumnNames;
+            }
+            else
+            {
+                this.allQueryColumns = new List<QueryColumnDescriptor>();
+                this.allQueryColumnNames = new System.Collections.Specialized.StringCollection();
             }
             this.BuildUsedColumnsList();
             this.BuildUnusedColumnLists();
