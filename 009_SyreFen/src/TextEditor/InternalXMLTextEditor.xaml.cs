@@ -752,7 +752,7 @@ namespace SyreFen.TextEditor
                 }
                 else if (response == MessageBoxResult.Yes)
                 {
-                    Save();
+                    return !Save();
                 }
             }
             return false;
@@ -865,6 +865,7 @@ namespace SyreFen.TextEditor
                 {
                     LoadContentPart(addDocumentElementStream);
                     CreateFoldingAndHighlightStrategy();
+                    SetCaptionTextAnchors();
                     var offset = UncollapseSubSection(XmlDocumentElementCreator.GetDescriptionFromEnumValue(elementType));
                     ScrollToNewElement(offset);
                 }
