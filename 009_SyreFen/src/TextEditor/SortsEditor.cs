@@ -14,7 +14,7 @@ namespace SyreFen.TextEditor
     {
         Schema.V7_0.View _view;
         Schema.V7_0.Sort[] SortsArray;
-        System.Collections.Specialized.StringCollection allQueryColumnNames;
+        System.Collections.Specialized.StringCollection allQueryColumnNames = new System.Collections.Specialized.StringCollection();
         private ListContentPartConfig configPart;
         Type configPartType;
         public ObservableCollection<string> UnusedColumns { get; set; }
