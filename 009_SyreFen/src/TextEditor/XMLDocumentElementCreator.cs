@@ -96,8 +96,8 @@ namespace SyreFen.TextEditor
             }
             catch (InvalidOperationException ioe)
             {
-                // Only an InvalidOperationException wrapping an XmlException is rethrown. Any
-                // other InvalidOperationException leaves the returned view null.
+                // An InvalidOperationException wrapping an XmlException is rethrown as an
+                // ErrorInXMLDocumentException. Any other InvalidOperationException is rethrown as is.
                 if (ioe.InnerException is XmlException)
                 {
                     // The original XmlException travels as the inner exception, keeping its
@@ -106,6 +106,8 @@ namespace SyreFen.TextEditor
                         "Error in XML Document", ioe.Message, false, (XmlException)ioe.InnerException);
                     throw exp;
                 }
+
+                throw;
             }
 
             return selectedView;
