@@ -8,11 +8,11 @@ namespace SyreFen
         /// Letters and digits with single spaces between words, plus at most one trailing space.
         /// "Net Amount" passes, while "Net  Amount" and " Net" fail. An empty string passes.
         /// </summary>
-        const string REG_EXP = @"^([a-zA-Z0-9]+\s?)*$";
+        const string REG_EXP = @"^([a-zA-Z0-9]+(\s[a-zA-Z0-9]+)*\s?)?$";
         /// <summary>
         /// Same shape as names but also allows '{', '/' and '}', so "{Sales}/Region" passes.
         /// </summary>
-        const string REG_EXP_CATEGORY = @"^([a-zA-Z0-9{/}]+\s?)*$";
+        const string REG_EXP_CATEGORY = @"^([a-zA-Z0-9{/}]+(\s[a-zA-Z0-9{/}]+)*\s?)?$";
         const string REG_EXP_CAPTION = @"[<>]";
         /// <summary>
         /// check for specific pattren for column/report name
