@@ -614,7 +614,7 @@ namespace SyreFen
         /// <param name="e">The <see cref="RoutedEventArgs"/> instance containing the event data.</param>
         private void btnNewWorkspace_Click(object sender, RoutedEventArgs e)
         {
-            if (_layoutProvider.LayoutsLibrary.Count > 0)
+            if (_layoutProvider.LayoutsLibrary.Count > 0 && this.SaveOnDirty(false))
             {
                 SelectWorkspaceLayout WorkspaceLayoutSelection = new SelectWorkspaceLayout();
                 bool? result = WorkspaceLayoutSelection.ShowDialog();
@@ -781,7 +781,7 @@ namespace SyreFen
             this._workspace.Caption = workspaceCaption.Text;
             this._workspace.Category = workspaceCategory.Text;
 
-            if (this._layout.ContentPanels.Count > 0)
+            if (this._layout != null && this._layout.ContentPanels.Count > 0)
             {
                 for (int i = 0; i < this._layout.ContentPanels.Count(); i++)
                 {
@@ -1301,8 +1301,13 @@ namespace SyreFen
             if (button != null)
             {
                 // PreviewMouseLeftButtonDown fires before the radio button toggles, so IsChecked
-                // still shows the current selection. An already checked button skips the prompt
-                // but still reaches RecreateDesigner.
+                // still shows the current selection. An already checked button leaves the current
+                // designer in place.
+                if (button.IsChecked ?? false)
+                {
+                    return;
+                }
+
                 if (!(button.IsChecked ?? false))
                 {
                     BasePanelDesigner activeDesigner = this.GetDesigner(button.GroupName);
@@ -1479,8 +1484,13 @@ namespace SyreFen
             if (button != null)
             {
                 // PreviewMouseLeftButtonDown fires before the radio button toggles, so IsChecked
-                // still shows the current selection. An already checked button skips the prompt
-                // but still reaches RecreateDesigner.
+                // still shows the current selection. An already checked button leaves the current
+                // designer in place.
+                if (button.IsChecked ?? false)
+                {
+                    return;
+                }
+
                 if (!(button.IsChecked ?? false))
                 {
                     BasePanelDesigner activeDesigner = this.GetDesigner(button.GroupName);
