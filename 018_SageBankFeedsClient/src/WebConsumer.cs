@@ -84,7 +84,7 @@ namespace Sage.BankFeeds.Client
 		public bool IsRegistered()
 		{
 			// Each resolvable failure raises a UI event and then loops to try sign-in again. Only
-			// cancellation, denied access, handler exceptions or an unrecognised exception leave
+			// cancellation, denied access, handler exceptions, an empty token or an unrecognised exception leave
 			// the loop. The default case of the switch loops again as well.
 			while (true) // Loop so that errors such as Create SageID may be resolved and we retry the operation
 			{
@@ -95,6 +95,7 @@ namespace Sage.BankFeeds.Client
 					if (_hasSageId) return true;
 					_token = _tokenProvider.GetAuthorisationToken();     // check has Sage credentials
 					_hasSageId = !String.IsNullOrEmpty(_token);
+					if (!_hasSageId) break;
 				}
 				catch (AuthorisationErrorResponseException ae)
 				{
@@ -418,14 +419,29 @@ namespace Sage.BankFeeds.Client
 		{
 			string ret = string.Empty;
 
-			JsonErrorList jsonErrorList = GetContent<JsonErrorList>(response);
-			ret = jsonErrorList.Diagnoses.Aggregate(ret, (current, e) => string.Join(Environment.NewLine, new String[] { current, e.Message }));
+			try
+			{
+				JsonErrorList jsonErrorList = GetContent<JsonErrorList>(response);
+				ret = jsonErrorList.Diagnoses.Aggregate(ret, (current, e) => string.Join(Environment.NewLine, new String[] { current, e.Message }));
+			}
+			catch (Exception)
+			{
+				ret = string.Empty;
+			}
 			return ret;
 		}
 
 		private string GetErrorMsgFromJson(IRestResponse response)
 		{
-			JsonResponse json = GetContent<JsonResponse>(response);
+			JsonResponse json;
+			try
+			{
+				json = GetContent<JsonResponse>(response);
+			}
+			catch (Exception)
+			{
+				json = new JsonResponse();
+			}
 			return
 			String.Format("{0}{1}{2}: {3}", String.Format(Properties.Resources.ServerStatus, response.StatusDescription), Environment.NewLine, json.Phase, json.PhaseDetails);
 		}
@@ -528,6 +544,7 @@ namespace Sage.BankFeeds.Client
 			var resource = BfGetAccounts;
 			string errorUrl = null;
 			var retry = false;
+			var pageReceived = false;
 			JsonList<JsonAccount> jsonResponse = null;
 
 
@@ -559,12 +576,12 @@ namespace Sage.BankFeeds.Client
 					};
 					jsonResponse = GetContent<JsonList<JsonAccount>>(restResponse);
 					// When fetching a continuation page, an empty page causes the same page URL to
-					// be requested again until it returns items. A page that stays empty would
-					// loop indefinitely.
-					if (retry && jsonResponse.Resources.Count > 0)
+					// be requested once more.
+					if (retry && (jsonResponse.Resources.Count > 0 || pageReceived || errorUrl == null))
 					{
 						retry = false;
 					}
+					pageReceived = true;
 				}
 				catch (NetworkException)
 				{
@@ -612,6 +629,7 @@ namespace Sage.BankFeeds.Client
 			var resource = BfGetTransactions;
 			string errorUrl = null;
 			var loopAround = false;
+			var reRequested = false;
 			JsonList<JsonTransaction> jsonResponse = null;
 
 
@@ -647,12 +665,13 @@ namespace Sage.BankFeeds.Client
 						// OK, the loop exits with the previous empty result.
 						if (loopAround)
 						{
-							if (jsonResponse.Resources.Count > 0)
+							if (jsonResponse.Resources.Count > 0 || reRequested)
 							{
 								loopAround = false;
 							}
 							else
 							{
+								reRequested = true;
 								request = CreateAuthenticatedRequest(resource, Method.POST, postData);
 								restResponse = MakeRequest(request, cancellationToken, errorUrl);
 								if (restResponse == null)
@@ -695,7 +714,15 @@ namespace Sage.BankFeeds.Client
 					return null;
 
 				case HttpStatusCode.BadRequest:
-					JsonResponse response = GetContent<JsonResponse>(restResponse);
+					JsonResponse response;
+					try
+					{
+						response = GetContent<JsonResponse>(restResponse);
+					}
+					catch (Exception)
+					{
+						response = new JsonResponse();
+					}
 					// This error detail clears the cached sign-in before throwing, so the next
 					// call re-authenticates.
 					if (response.PhaseDetails == InvalidAccountUuidOnMessage)
@@ -765,8 +792,8 @@ namespace Sage.BankFeeds.Client
 		private void InvokeService(string invoker, IRestRequest request, CancellationToken cancellationToken)
 		{
 			IRestResponse restResponse = MakeRequest(request, cancellationToken);
-			// Unlike other callers, a null result caused by cancellation is not checked here and
-			// would throw a NullReferenceException.
+			// A null result means the operation was cancelled.
+			if (restResponse == null) return;
 			if (restResponse.StatusCode == HttpStatusCode.OK || restResponse.StatusCode == HttpStatusCode.NoContent) return;
 			String errorMessage = GetErrorMsgFromJson(restResponse);
 			Logging.Instance.LogError(string.Format(Properties.Resources.ErrorStatusNotOK, invoker, restResponse.StatusCode, errorMessage));
@@ -825,6 +852,10 @@ namespace Sage.BankFeeds.Client
 			IRestRequest request = CreateAuthenticatedRequest(BfUpdateBankCredentials, Method.POST, postData);
 
 			IRestResponse restResponse = MakeRequest(request, cancellationToken);
+			if (restResponse == null)
+			{
+				return null;
+			}
 			if (restResponse.StatusCode != HttpStatusCode.OK)
 			{
 				var error = GetErrorMsgFromJson(restResponse);
