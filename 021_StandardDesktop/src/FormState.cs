@@ -163,14 +163,20 @@ namespace StandardDesktop
                                                         listFormData.SmallImageResourcesKeys[i],
                                                         listFormData.SmallImageResourcesValues[i]);
                                                 }
+                                            }
 
+                                            for (int i = 0; i < listFormData.LargeImageResourcesKeys.Length; i++)
+                                            {
                                                 if (!listForm.LargeImageResources.ContainsKey(listFormData.LargeImageResourcesKeys[i]))
                                                 {
                                                     listForm.LargeImageResources.Add(
                                                         listFormData.LargeImageResourcesKeys[i],
                                                         listFormData.LargeImageResourcesValues[i]);
                                                 }
+                                            }
 
+                                            for (int i = 0; i < listFormData.SmallImageDisabledResourcesKeys.Length; i++)
+                                            {
                                                 if (!listForm.SmallImageDisabledResources.ContainsKey(
                                                         listFormData.SmallImageDisabledResourcesKeys[i]))
                                                 {
@@ -178,7 +184,10 @@ namespace StandardDesktop
                                                         listFormData.SmallImageDisabledResourcesKeys[i],
                                                         listFormData.SmallImageDisabledResourcesValues[i]);
                                                 }
+                                            }
 
+                                            for (int i = 0; i < listFormData.LargeImageDisabledResourcesKeys.Length; i++)
+                                            {
                                                 if (!listForm.LargeImageDisabledResources.ContainsKey(
                                                         listFormData.LargeImageDisabledResourcesKeys[i]))
                                                 {
