@@ -169,8 +169,8 @@ namespace StandardDesktop
 
         private void listForms_ItemActivate(object sender, ListItemEventArgs e)
         {
-            // Launch is enabled only when the selection count is zero at activation.
-            buttonLaunch.Enabled = (listForms.SelectedItems.Count == 0);
+            // Launch is enabled only when exactly one item is selected at activation.
+            buttonLaunch.Enabled = (listForms.SelectedItems.Count == 1);
             buttonAddToFavourites.Enabled = true;
         }
 
