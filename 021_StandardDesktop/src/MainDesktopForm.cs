@@ -1906,10 +1906,18 @@ namespace StandardDesktop
                                                            {
                                                                bool hasAccess = false;
                                                                SAADesktopAPI.HasUserAccessToFeature(SessionContextValues.ActiveUserNumber, "c7460018-11e9-4235-b6e7-2b1cf4a1b47d", out hasAccess);
+                                                               return hasAccess;
+                                                           }).ContinueWith(t =>
+                                                           {
+                                                               if (t.IsFaulted)
+                                                               {
+                                                                   _logger.Error(t.Exception.GetBaseException().Message, t.Exception);
+                                                                   return;
+                                                               }
 
-                                                               if (!hasAccess && contextMenuStripTools.Items.Contains(runSageReportDesignerToolStripMenuItem1))
+                                                               if (!t.Result && contextMenuStripTools.Items.Contains(runSageReportDesignerToolStripMenuItem1))
                                                                    contextMenuStripTools.Items.Remove(runSageReportDesignerToolStripMenuItem1);
-                                                           });
+                                                           }, TaskScheduler.FromCurrentSynchronizationContext());
         }
 
         internal void ReadSettings()
