@@ -120,8 +120,8 @@ namespace StandardDesktop
         /// </summary>
         public void PopulateSearchTags()
         {
-            // This runs at most once per provider instance. Items loaded again after Reset come
-            // back without tags.
+            // This runs at most once per load of the items. Reset clears the flag so items loaded
+            // again receive their tags.
             if (!_searchTagsPopulated)
             {
                 lock (this._navigationItemsFetchLock)
@@ -145,16 +145,17 @@ namespace StandardDesktop
 
                         if (originalItem != null)
                         {
+                            var wasDirty = originalItem.Dirty;
                             originalItem.SearchTag = item.SearchTag;
-                            // Setting the tag marks the item dirty. Clearing the flag afterwards
+                            // Setting the tag marks the item dirty. Restoring the earlier flag
                             // stops SaveItems from sending items that only received tags.
-                            originalItem.Dirty = false;
+                            originalItem.Dirty = wasDirty;
                         }
                     }
                 }
 
                 // The flag is set outside the lock, so two callers racing past the check can both
-                // do the merge. Reset does not clear it.
+                // do the merge. Reset clears it.
                 this._searchTagsPopulated = true;
             }
         }
@@ -391,8 +392,15 @@ namespace StandardDesktop
         public void Reset()
         {
             // Nulling these caches makes the next read reload them for the newly active user.
-            // AllSAATargets and the feature and group caches are not cleared here.
             NavigationItems = null;
+            this._searchTagsPopulated = false;
+            lock (this._featuresFetchLock)
+            {
+                this._features = null;
+                groups = null;
+                relation = null;
+            }
+            AllSAATargets = null;
             NavigationCentreForm.Reset();
             SAARoles = null;
             SAATargets = null;
