@@ -30,7 +30,7 @@ namespace StandardDesktop
                     // A malformed setting makes the Uri constructor throw here, so the getter
                     // fails instead of returning a bad address.
                     Uri testUri = new Uri(baseUri);
-                    uri = testUri.AbsoluteUri + "/";
+                    uri = testUri.AbsoluteUri.TrimEnd(new char[] { '/' }) + "/";
                     return uri;
                 }
 
