@@ -35,13 +35,11 @@ namespace ESubs.Model
 
         private void ValidateEmployments(IValidationResults validationResults)
         {
-            if (_employmentValidator != null)
+            // Employment and EmployeeDetails are checked for null, as in the other methods.
+            if (_employmentValidator != null && _employee.EmployeeDetails != null && _employee.Employment != null)
             {
                 var employeeDescription = GetEmployeeDescription(_employee.EmployeeDetails);
 
-                // Employment is enumerated without a null check, so a null array throws here.
-                // EmployeeDetails is also dereferenced without a check, unlike in the other
-                // methods.
                 foreach (var employment in _employee.Employment)
                 {
                     _employmentValidator.Validate(employment,
