@@ -180,9 +180,10 @@ namespace ESubs.Model
 
             if (employment.FlexibleDrawdownData != null) {
                 var flexibleDrawdown = employment.FlexibleDrawdownData;
-                // A drawdown block is produced only for pension rights access or a death benefit;
-                // ill-health lump sum alone gives null.
-                if (flexibleDrawdown.FlexiblyAccessingPensionRights || flexibleDrawdown.PensionDeathBenefit) {
+                // A drawdown block is produced for pension rights access, a death benefit or a
+                // serious ill-health lump sum.
+                if (flexibleDrawdown.FlexiblyAccessingPensionRights || flexibleDrawdown.PensionDeathBenefit
+                    || flexibleDrawdown.SeriousIllHealthLumpSum) {
 
                     var taxablePayment = MonetaryCalculator.ToNearestPenny(flexibleDrawdown.TaxablePayment);
 
