@@ -179,9 +179,10 @@ namespace ESubs.Model
 
             if (employment.FlexibleDrawdownData != null) {
                 var flexibleDrawdown = employment.FlexibleDrawdownData;
-                // A drawdown block is produced only when pension rights are being accessed or
-                // there is a death benefit; ill-health lump sum alone gives null.
-                if (flexibleDrawdown.FlexiblyAccessingPensionRights || flexibleDrawdown.PensionDeathBenefit) {
+                // A drawdown block is produced for pension rights access, a death benefit or a
+                // serious ill-health lump sum.
+                if (flexibleDrawdown.FlexiblyAccessingPensionRights || flexibleDrawdown.PensionDeathBenefit
+                    || flexibleDrawdown.SeriousIllHealthLumpSum) {
 
                     var taxablePayment = MonetaryCalculator.ToNearestPenny(flexibleDrawdown.TaxablePayment);
 
