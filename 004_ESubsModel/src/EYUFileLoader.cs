@@ -100,8 +100,8 @@ namespace ESubs.Model
         }
 
         /// <summary>
-        /// Tax plus student loan recovered, summed over all employments; each Payment must be
-        /// present.
+        /// Tax plus student and postgraduate loans recovered, summed over all employments; each
+        /// Payment must be present.
         /// </summary>
         private string BuildPAYELiability(EarlierYearUpdateEmployeeEmployment[] employments)
         {
@@ -109,7 +109,7 @@ namespace ESubs.Model
 
             foreach (EarlierYearUpdateEmployeeEmployment employment in employments)
             {
-                payeLiability += employment.Payment.Tax + employment.Payment.StudentLoanRecovered;
+                payeLiability += employment.Payment.Tax + employment.Payment.StudentLoanRecovered + employment.Payment.PostgradLoanRecovered;
             }
 
             return MonetaryCalculator.ToNearestPennyString(System.Convert.ToDouble(payeLiability));
