@@ -42,6 +42,33 @@ namespace Tests.ESubs
         }
     }
 
+    public class PaymentBuilderTests
+    {
+        [Fact]
+        public void AFinalEPSKeepsTheAmountsRecoveredInItsPeriod()
+        {
+            var eps = new EPSData { FinalSubmission = { FinalSubmissionForYear = true }, PaymentData = new EPSPaymentData { SMPRecovered = 250 } };
+
+            var payment = Assert.IsType<RTI.RTIEmployerPaymentSummaryPaymentForPeriod>(new EPSPaymentBuilder_2013().Build(eps));
+
+            Assert.Equal(250m, payment.SMPRecovered);
+        }
+
+        [Fact]
+        public void AnEYUReportsASeriousIllHealthLumpSumPaidAlone()
+        {
+            foreach (var builder in new IEYUEmploymentPaymentBuilder[] { new EYUEmploymentPaymentBuilder_2019(), new EYUEmploymentPaymentBuilder_2020(), new EYUEmploymentPaymentBuilder_2021() })
+            {
+                var employment = new EYUEmploymentData { FlexibleDrawdownData = new FPSFlexibleDrawdownData { SeriousIllHealthLumpSum = true, TaxablePayment = 1000 } };
+
+                var drawdown = builder.Build(employment, EYU.EarlierYearUpdateEmployeeEmployeeDetailsGender.F).FlexibleDrawdown;
+
+                Assert.True(drawdown.SeriousIllHealthLumpSumSpecified);
+                Assert.Equal(1000m, drawdown.TaxablePayment);
+            }
+        }
+    }
+
     public class SummaryLogManagerTests
     {
         [Fact]
