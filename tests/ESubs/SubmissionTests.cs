@@ -113,6 +113,28 @@ namespace Tests.ESubs
         }
 
         /// <summary>
+        /// A gateway that acknowledges the form and then stops answering: both tries of the poll fail, and the
+        /// submission ends in an error, not in success.
+        /// </summary>
+        [Fact]
+        public void AGatewayThatStopsAnsweringGivesNoSuccess()
+        {
+            var gateway = new GatewayFixture();
+            using (var host = new HostFolder(gateway.Url))
+            {
+                var submission = new HostSubmission(host.Settings, host.Data, OutgoingFormType.FPS, new DateTime(2021, 1, 29));
+                submission.Start();
+                submission.BuildForm();
+                submission.Submitter.SubmissionProgress += (sender, e) => gateway.Dispose();
+
+                submission.Submit();
+
+                Assert.NotEqual(SubmissionResult.OK, submission.Data.SubmissionResult);
+                Assert.NotEmpty(submission.Data.SubmissionErrors);
+            }
+        }
+
+        /// <summary>
         /// With the host's option to detect a late FPS set, the host's data gathered for an FPS whose payments are
         /// dated before today brings the late-reason check (which the submission wizard asks before its pages).
         /// </summary>
