@@ -228,6 +228,30 @@ namespace Tests.ESubs
         }
 
         /// <summary>
+        /// A batch of earlier year updates, the second company with employees of its own: once the batch has moved on
+        /// to it, its own employees are read, not the first company's, and the first company's again once it moves back.
+        /// </summary>
+        [Fact]
+        public void ABatchOfEarlierYearUpdatesReadsEachCompanysOwnEmployees()
+        {
+            using (var host = new HostFolder(_gateway.Url))
+            {
+                var own = new XElement(host.Host.Element("IEYUDataProvider7"));
+                own.Descendants("Surname").Single().Value = "Brown";
+                host.Host.Element("IBatchSubmissionDataProvider").Elements("Item").Last().Add(own);
+                var client = new SubmissionClientData(host.Data) { FormType = OutgoingFormType.EYU, PertainsToDate = new DateTime(2020, 3, 31) };
+                var batch = (IBatchSubmissionClientData)client;
+
+                batch.MoveFirstSubmission();
+                Assert.Equal("Smith", client.EmployeeData.Single().Surname);
+                batch.MoveNextSubmission();
+                Assert.Equal("Brown", client.EYUData.Employees.Single().Surname);
+                batch.MoveFirstSubmission();
+                Assert.Equal("Smith", client.EmployeeData.Single().Surname);
+            }
+        }
+
+        /// <summary>
         /// Runs one submission of the host example with its settings, the gateway stand-in and a folder of its own,
         /// checks it through the given assertions, and checks that the submission log records its result and, as the
         /// log window shows them, the details of the form sent: the forms whose saved files the log reads (FPS, EPS,
