@@ -110,4 +110,34 @@ namespace Tests.ESubs
             }
         }
     }
+
+    public class SubmissionLogManagerTests
+    {
+        /// <summary>
+        /// The log file is locked by another user while the log is opened: the next submission saved does not
+        /// overwrite the entries the file holds.
+        /// </summary>
+        [Fact]
+        public void ALogLockedWhenItIsOpenedIsNotOverwritten()
+        {
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xml");
+            new SubmissionLogManager(new XmlFileHandlerPlainText()) { LogFilePath = path }.UpdateSubmission(new SubmissionStateData { SubmissionGUID = "1" });
+            try
+            {
+                SubmissionLogManager log;
+                using (new FileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                {
+                    log = new SubmissionLogManager(new XmlFileHandlerPlainText()) { LogFilePath = path };
+                }
+                log.UpdateSubmission(new SubmissionStateData { SubmissionGUID = "2" });
+
+                var saved = new SubmissionLogManager(new XmlFileHandlerPlainText()) { LogFilePath = path }.LogEntries;
+                Assert.Equal("1", Assert.Single(saved).SubmissionGUID);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+    }
 }
