@@ -8,6 +8,7 @@ using Sage.MMS.SAA.Client;
 using Sage.Workspace.Core;
 using Schema.V7_0;
 using SyreFen;
+using SyreFen.Actions;
 using SyreFen.ExtensionMethods;
 using SyreFen.HelperClasses;
 using SyreFen.Layouts;
@@ -132,6 +133,33 @@ namespace Tests.SyreFen
             // Delete the copy.
             WorkspaceHelper.Repository.DeleteContentPart("CustomerDetails2");
             Assert.Equal(new[] { "CustomerDetails" }, contentParts.Keys);
+        }
+
+        [Fact]
+        public void ActionsAreOfferedForAndGivenTheValuesOfTheirRequiredFields()
+        {
+            // An invoice action needing the account (or its other name) and the balance, and a
+            // refresh needing no field.
+            string actions = Path.Combine(_root, "IM Content", "Default", "Actions");
+            Directory.CreateDirectory(actions);
+            File.WriteAllText(Path.Combine(actions, "Actions.xml"),
+                "<ActionLibrary><Actions>" +
+                "<Action Name=\"CreateInvoice\" Caption=\"Create invoice\"><RequiredField Name=\"AccountNumber\"><AlternativeName Name=\"CustomerAccount\" /></RequiredField><RequiredField Name=\"Balance\" /></Action>" +
+                "<Action Name=\"Refresh\" Caption=\"Refresh\" />" +
+                "</Actions></ActionLibrary>");
+            ActionsFactory.Repository = WorkspaceHelper.Repository;
+            ActionsFactory.Initialise();
+
+            // The content-part designer's action list for columns holding the account under both
+            // names but no balance.
+            var columns = new[] { "CustomerAccount", "AccountNumber", "Name" }.Select(name => new Column { FieldName = name });
+            Assert.Equal(new[] { "Refresh" }, ActionsFactory.GetActionsForFields(columns).Select(a => a.Name));
+
+            // A row holding the account under both names: the action gets the account and the
+            // balance; the refresh gets no value.
+            var row = new Dictionary<string, object> { { "AccountNumber", "ABS001" }, { "CustomerAccount", "ABS001" }, { "Name", "Abbey Supplies" }, { "Balance", 120.5m } };
+            Assert.Equal(new object[] { "ABS001", 120.5m }, ActionsFactory.GetActionParameterValues(new Schema.V7_0.Action { Target = "CreateInvoice" }, row));
+            Assert.Empty(ActionsFactory.GetActionParameterValues(new Schema.V7_0.Action { Target = "Refresh" }, row));
         }
 
         private static string Text(Stream stream)
