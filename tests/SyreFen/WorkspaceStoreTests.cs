@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using Sage.Data;
 using Sage.MMS.SAA.Client;
 using Sage.Workspace.Core;
@@ -160,6 +161,16 @@ namespace Tests.SyreFen
             var row = new Dictionary<string, object> { { "AccountNumber", "ABS001" }, { "CustomerAccount", "ABS001" }, { "Name", "Abbey Supplies" }, { "Balance", 120.5m } };
             Assert.Equal(new object[] { "ABS001", 120.5m }, ActionsFactory.GetActionParameterValues(new Schema.V7_0.Action { Target = "CreateInvoice" }, row));
             Assert.Empty(ActionsFactory.GetActionParameterValues(new Schema.V7_0.Action { Target = "Refresh" }, row));
+        }
+
+        [Fact]
+        public void NamesAndCategoriesWithADisallowedLastCharacterAreRefusedAtOnce()
+        {
+            // Typed in the name form: the check answers, rather than freezing the window.
+            var name = Task.Run(() => Validator.ValidateValue("Outstanding customer balances by region."));
+            var category = Task.Run(() => Validator.ValidateCategory("Sales Ledger {Outstanding}/Balances by region."));
+            Assert.True(Task.WaitAll(new Task[] { name, category }, TimeSpan.FromSeconds(10)));
+            Assert.False(name.Result || category.Result);
         }
 
         private static string Text(Stream stream)
