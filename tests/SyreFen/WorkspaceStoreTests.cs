@@ -173,6 +173,28 @@ namespace Tests.SyreFen
             Assert.False(name.Result || category.Result);
         }
 
+        [Fact]
+        public void XmlEditorInsertsOnAPartTheStoreDoesNotHold()
+        {
+            // The XML editor's Edit Columns and Edit Sorts on a part whose Id was changed in its
+            // text: the store has no definition of it, so nothing is offered, but the part's own
+            // columns and sorts are still edited.
+            var config = new DetailsContentPartConfig { DefinitionId = "Customers", Sorts = new Sort[0], Columns = new[] { new Column { FieldName = "Name" }, new Column { FieldName = "Balance" } } };
+            var view = new View { Id = "Renamed", Caption = "Renamed", Type = "Details", Any = ContentPartConfigHelper.SerializeConfig(config, typeof(DetailsContentPartConfig)) };
+            var columns = new ColumnsEditor(view);
+            columns.RemoveColumnFromContentPart(new List<string> { "Balance" });
+            Assert.Equal(new[] { "Name" }, columns.UsedColumnNames);
+            Assert.Empty(columns.UnusedColumnNames);
+            var sorts = new SortsEditor(view);
+            sorts.AddSortToContentPart(new List<string> { "Name" });
+            Assert.Equal("Name", sorts.SortsOnContentPart.Single().Name);
+            Assert.Empty(sorts.UnusedColumns);
+
+            // On text that is well formed but no content part, the insert fails with the error the
+            // editor reports, before any form opens.
+            Assert.Throws<InvalidOperationException>(() => XmlDocumentElementCreator.AddNewDocumentElement("<Workspace Id=\"Sales\" />", NewDocumentElementTypeEnum.Column));
+        }
+
         private static string Text(Stream stream)
         {
             return new StreamReader(stream).ReadToEnd();
