@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using Sage.BankFeeds.Client;
 using Sage.BankFeeds.Client.Common;
 using Sage.BankFeeds.Client.OAuth;
@@ -120,6 +121,40 @@ namespace Tests.BankFeeds
             Assert.NotEqual(account.LastDownloadDate, Accounts(consumer)[0].LastDownloadDate);
         }
 
+        // Runs a call that must return, not loop for ever.
+        private static T Returns<T>(Func<T> call)
+        {
+            Task<T> task = Task.Run(call);
+            Assert.True(task.Wait(TimeSpan.FromSeconds(30)), "the call did not return");
+            return task.Result;
+        }
+
+        [Fact]
+        public void AContinuationPageThatComesBackEmptyEndsThePaging()
+        {
+            WebConsumer consumer = _service.NewConsumer();
+            IBankAccount account = LinkBank(consumer)[0];
+            LinkBank(consumer);
+            IContinuationToken token = null;
+            Assert.Equal(2, consumer.GetAccounts(ref token, None).Count());
+
+            // the first bank is unlinked while the accounts are paged: nothing is left for the next page
+            consumer.UnlinkBank(new SiteAccount { Uuid = account.SiteAccountID }, None);
+            Assert.Empty(Returns(() => consumer.GetAccounts(ref token, None).ToList()));
+            Assert.False(token.MoreDataAvailable);
+
+            IBankAccount current = Accounts(consumer)[0];
+            consumer.LinkAccount(new Account { Uuid = current.AccountID }, None);
+            var criteria = new RetrievalCriteria { AccountUuid = current.AccountID, StartDate = DateTime.Today.AddDays(-30), EndDate = DateTime.Today };
+            token = null;
+            Assert.Equal(2, consumer.GetTransactions(criteria, ref token, None).Count());
+
+            // the range is narrowed between pages: the next page holds none of the two left
+            criteria.StartDate = DateTime.Today.AddDays(-2);
+            Assert.Empty(Returns(() => consumer.GetTransactions(criteria, ref token, None).ToList()));
+            Assert.False(token.MoreDataAvailable);
+        }
+
         private class TokenProvider : ITokenProvider
         {
             public string Token;
@@ -139,6 +174,14 @@ namespace Tests.BankFeeds
 
             var refused = Assert.Throws<AuthorisationException>(() => consumer.UnRegister(None));
             Assert.Contains("no sign-in token", refused.Message);
+        }
+
+        [Fact]
+        public void SignInThatGivesNoTokenIsNotRegistered()
+        {
+            var consumer = new WebConsumer(_service.Url, null, new TokenProvider { Token = string.Empty });
+
+            Assert.False(Returns(() => consumer.IsRegistered()));
         }
     }
 }
