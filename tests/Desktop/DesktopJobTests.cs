@@ -251,6 +251,26 @@ namespace Tests.Desktop
         }
 
         [Fact]
+        public void NavigationItemRenamedBeforeASearchIsSaved()
+        {
+            using (DesktopSession session = new DesktopSession())
+            {
+                session.Site.NavigationItems.Add(new NavigationItem { NavigationItemID = Guid.NewGuid(), UserNumber = 1, Title = "Reports", ActionType = ActionType.None });
+                session.OpenDesktop();
+                NavigationCentreProvider provider = (NavigationCentreProvider)NavigationCentre.Provider;
+                // renamed in the navigation centre, which marks the item for saving
+                NavigationItem folder = provider.NavigationItems.Single(i => i.Title == "Reports");
+                folder.Title = "Month end";
+                folder.Dirty = true;
+
+                provider.PopulateSearchTags(); // the user searches the navigation centre
+                provider.SaveItems();
+
+                Assert.Contains("Month end", File.ReadAllText(SiteData.FilePath));
+            }
+        }
+
+        [Fact]
         public void SettingsHubLaunchesItsForms()
         {
             const string CompanyDetails = "Sage.MMS.SystemManager.CompanyDetailsForm";
