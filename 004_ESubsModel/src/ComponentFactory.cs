@@ -11,11 +11,11 @@ namespace ESubs.Model
     {
         public static ISubmitter BuildSubmitter(IBatchSubmissionData data)
         {
-            // The message manager from SageMesaldeViaagerBuilder is built on its own and handed to
+            // The message manager from SageMessageManagerBuilder is built on its own and handed to
             // Submitter alongside the HMRC manager. Unlike BuildMailbox, it is not given
             // submission data here.
-            var sage = SageMesaldeViaagerBuilder.Build(data.ConfigurationData);
-            var hmrc = BuildHmrcMesaldeViaager(data.ConfigurationData);
+            var sage = SageMessageManagerBuilder.Build(data.ConfigurationData);
+            var hmrc = BuildHmrcMessageManager(data.ConfigurationData);
             // This resolves to the single-argument private overload below. That overload returns
             // SubmissionLogManagerNull unless component logging is switched on in the client
             // options.
@@ -101,7 +101,7 @@ namespace ESubs.Model
             var mailLogging = BuildMailLogManager(options, fileHandler);
             var clientManager = BuildClientMailManager(mailCategoryProvider, mailStateProvider, incomingData, mailLogging, options);
             var serverManager = BuildServerMailManager(credentials, loader, connection, data.ConfigurationData);
-            var sage = SageMesaldeViaagerBuilder.Build(data.ConfigurationData);
+            var sage = SageMessageManagerBuilder.Build(data.ConfigurationData);
             // The manager is given the submission data here before the Mailbox takes it.
             sage.SetSubmissionData(data);
             return new ESubs.Model.Mailbox.Mailbox(sage, clientManager, serverManager, options, mailLogging);
@@ -181,7 +181,7 @@ namespace ESubs.Model
         /// Builds the manager that creates, sends and reads replies for gateway messages. It starts
         /// from live defaults, and the flags below replace parts of them.
         /// </summary>
-        private static IHmrcMesaldeViaager BuildHmrcMesaldeViaager(IConfigurationData data)
+        private static IHmrcMessageManager BuildHmrcMessageManager(IConfigurationData data)
         {
             IHmrcMessageFactory messageFactory = BuildHmrcMessageFactory();
 
@@ -222,7 +222,7 @@ namespace ESubs.Model
 
             IHmrcResponseManager responseManager = BuildHmrcResponseManager();
 
-            return new HmrcMesaldeViaager(messageFactory, messageSender, new MessageBackgroundWorker(), submissionFileHandler, responseManager, new FPSLateReasonManager(), new HmrcUrlGenerator());
+            return new HmrcMessageManager(messageFactory, messageSender, new MessageBackgroundWorker(), submissionFileHandler, responseManager, new FPSLateReasonManager(), new HmrcUrlGenerator());
         }
 
         /// <summary>

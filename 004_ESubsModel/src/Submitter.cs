@@ -13,26 +13,26 @@ namespace ESubs.Model
     {
         #region Public class interface
 
-        public Submitter(ISubmissionData submissionData, IHmrcMesaldeViaager hmrcMesaldeViaager, ISageMesaldeViaager sageMesaldeViaager, ISubmissionLogManager submissionLogManager)
+        public Submitter(ISubmissionData submissionData, IHmrcMessageManager hmrcMessageManager, ISageMessageManager sageMessageManager, ISubmissionLogManager submissionLogManager)
         {
             _submissionData = submissionData;
-            _hmrcMesaldeViaager = hmrcMesaldeViaager;
-            _sageMesaldeViaager = sageMesaldeViaager;
+            _hmrcMessageManager = hmrcMessageManager;
+            _sageMessageManager = sageMessageManager;
             _submissionLogManager = submissionLogManager;
 
             // Both managers get the same submission data before any handlers are attached, so
             // every event handler below works on that one object.
-            _hmrcMesaldeViaager.SetSubmissionData(submissionData);
-            _sageMesaldeViaager.SetSubmissionData(submissionData);
+            _hmrcMessageManager.SetSubmissionData(submissionData);
+            _sageMessageManager.SetSubmissionData(submissionData);
 
-            _sageMesaldeViaager.VersionCheckMessageComplete += OnVersionCheckMessageComplete;
-            _sageMesaldeViaager.InitialMessageComplete += OnInitialMessageComplete;
-            _sageMesaldeViaager.FinalMessageComplete += OnFinalMessageComplete;
+            _sageMessageManager.VersionCheckMessageComplete += OnVersionCheckMessageComplete;
+            _sageMessageManager.InitialMessageComplete += OnInitialMessageComplete;
+            _sageMessageManager.FinalMessageComplete += OnFinalMessageComplete;
 
-            _hmrcMesaldeViaager.BuildFormComplete += OnBuildFormComplete;
-            _hmrcMesaldeViaager.SubmissionProgress += OnSubmissionProgress;
-            _hmrcMesaldeViaager.DisconnectEnabled += OnDisconnectEnabled;
-            _hmrcMesaldeViaager.SubmissionComplete += OnSubmissionComplete;
+            _hmrcMessageManager.BuildFormComplete += OnBuildFormComplete;
+            _hmrcMessageManager.SubmissionProgress += OnSubmissionProgress;
+            _hmrcMessageManager.DisconnectEnabled += OnDisconnectEnabled;
+            _hmrcMessageManager.SubmissionComplete += OnSubmissionComplete;
 
             _gatherDataWorker.DoWork += DoGatherData;
             _gatherDataWorker.RunWorkerCompleted += GatherDataCompleted;
@@ -45,13 +45,13 @@ namespace ESubs.Model
             // Each version check starts a new GUID, so every run that begins here carries a fresh
             // submission identifier.
             _submissionData.SubmissionGUID = Guid.NewGuid().ToString();
-            _sageMesaldeViaager.SendSageVersionCheckMessage();
+            _sageMessageManager.SendSageVersionCheckMessage();
         }
 
         public event EventHandler<MessageResultInitialEventArgs> InitialMessageComplete;
         public void SendSageInitialMessage()
         {
-            _sageMesaldeViaager.SendSageInitialMessage();
+            _sageMessageManager.SendSageInitialMessage();
         }
 
         public event EventHandler<MessageResultFinalEventArgs> FinalMessageComplete;
@@ -69,7 +69,7 @@ namespace ESubs.Model
         public event EventHandler<BuildFormCompleteArgs> BuildFormComplete;
         public void BuildForm()
         {
-            _hmrcMesaldeViaager.BuildForm();
+            _hmrcMessageManager.BuildForm();
         }
 
         public event EventHandler<PollResultArgs> SubmissionProgress;
@@ -79,22 +79,22 @@ namespace ESubs.Model
         {
             // Client data is told the submission is posted before the form is sent.
             ClientData.NotifySubmissionPosted();
-            _hmrcMesaldeViaager.SubmitForm();
+            _hmrcMessageManager.SubmitForm();
         }
 
         public void DisconnectSubmission()
         {
-            _hmrcMesaldeViaager.DisconnectSubmission();
+            _hmrcMessageManager.DisconnectSubmission();
         }
 
         public void ReconnectSubmission()
         {
-            _hmrcMesaldeViaager.ReconnectSubmission();
+            _hmrcMessageManager.ReconnectSubmission();
         }
 
         public IFPSLateReasonManager FPSLateReasonManager
         {
-            get { return _hmrcMesaldeViaager.FPSLateReasonManager; }
+            get { return _hmrcMessageManager.FPSLateReasonManager; }
         }
 
         public SupportedFormResult MeetsRequirements()
@@ -132,7 +132,7 @@ namespace ESubs.Model
         {
             // Precondition: the submission data must implement IBatchSubmissionData, because
             // BatchSubmissionData is not null-checked here.
-            var checkForUpdatesResult = _sageMesaldeViaager.CheckForUpdates();
+            var checkForUpdatesResult = _sageMessageManager.CheckForUpdates();
 
             return BatchSubmissionData.PrepareData(checkForUpdatesResult.MessageResultVersionCheck);
         }
@@ -143,8 +143,8 @@ namespace ESubs.Model
         #region Private members
 
         private readonly ISubmissionData _submissionData;
-        private readonly IHmrcMesaldeViaager _hmrcMesaldeViaager;
-        private readonly ISageMesaldeViaager _sageMesaldeViaager;
+        private readonly IHmrcMessageManager _hmrcMessageManager;
+        private readonly ISageMessageManager _sageMessageManager;
         private readonly ISubmissionLogManager _submissionLogManager;
         /// <summary>
         /// Runs the gather step on the calling thread, so progress and completion events fire
@@ -213,7 +213,7 @@ namespace ESubs.Model
 
         private void DoGatherData(object sender, DoWorkEventArgs e)
         {
-            _hmrcMesaldeViaager.GatherData();
+            _hmrcMessageManager.GatherData();
         }
 
         private void GatherDataCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -320,7 +320,7 @@ namespace ESubs.Model
             }                
             else
             {
-                _sageMesaldeViaager.SendSageFinalMessage();
+                _sageMessageManager.SendSageFinalMessage();
             }
         }
 

@@ -18,7 +18,7 @@ namespace ESubs.Model.Mailbox
     /// </summary>
     public class Mailbox : IMailbox
 	{
-		private ISageMesaldeViaager _sageMesaldeViaager;
+		private ISageMessageManager _sageMessageManager;
 		private readonly IClientMailManager _clientMailManager;
 		private readonly IServerMailManager _serverMailManager;
 		private readonly ClientOptions _options;
@@ -38,13 +38,13 @@ namespace ESubs.Model.Mailbox
 		/// </summary>
 		private List<MailItem> _mail = new List<MailItem>();
 		
-		public Mailbox(ISageMesaldeViaager sageMesaldeViaager, IClientMailManager clientMailManager, IServerMailManager serverMailManager, ClientOptions options, IMailLogManager appliedMailLogManager)
+		public Mailbox(ISageMessageManager sageMessageManager, IClientMailManager clientMailManager, IServerMailManager serverMailManager, ClientOptions options, IMailLogManager appliedMailLogManager)
 		{
 			// permanently enable TLS 1.0, 1.1 and 1.2 support
 			ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
-			_sageMesaldeViaager = sageMesaldeViaager;
-			_sageMesaldeViaager.VersionCheckMessageComplete += OnVersionCheckMessageComplete;
+			_sageMessageManager = sageMessageManager;
+			_sageMessageManager.VersionCheckMessageComplete += OnVersionCheckMessageComplete;
 			_clientMailManager = clientMailManager;
 			_serverMailManager = serverMailManager;
 			_serverMailManager.IncomingMailProgress += OnIncomingMailProgress;
@@ -60,7 +60,7 @@ namespace ESubs.Model.Mailbox
 
 		public void SendSageVersionCheckMessage()
 		{
-			_sageMesaldeViaager.SendSageVersionCheckMessage();
+			_sageMessageManager.SendSageVersionCheckMessage();
 		}
 
 		public bool RTIEnabled

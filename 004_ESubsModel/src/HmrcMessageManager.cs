@@ -9,7 +9,7 @@ using ESubs.Model.Interfaces;
 
 namespace ESubs.Model
 {
-  public class HmrcMesaldeViaager : IHmrcMesaldeViaager
+  public class HmrcMessageManager : IHmrcMessageManager
   {
     #region private fields
     private ISubmissionData _submissionData;
@@ -37,7 +37,7 @@ namespace ESubs.Model
     #endregion
 
     #region constructors
-    public HmrcMesaldeViaager(IHmrcMessageFactory messageFactory, IMessageSender<GovTalkMessage> messageSender, IMessageBackgroundWorker messageWorker, IHmrcSubmissionFileHandler fileHandler, IHmrcResponseManager responseManager, IFPSLateReasonManager fpsLateReasonManager, IHmrcUrlGenerator hmrcUrlGenerator)
+    public HmrcMessageManager(IHmrcMessageFactory messageFactory, IMessageSender<GovTalkMessage> messageSender, IMessageBackgroundWorker messageWorker, IHmrcSubmissionFileHandler fileHandler, IHmrcResponseManager responseManager, IFPSLateReasonManager fpsLateReasonManager, IHmrcUrlGenerator hmrcUrlGenerator)
     {
       _messageFactory = messageFactory;
       _messageSender = messageSender;

@@ -6,15 +6,15 @@ namespace ESubs.Model
     /// <summary>
     /// Chooses an offline, local or live message manager from configuration.
     /// </summary>
-    public static class SageMesaldeViaagerBuilder
+    public static class SageMessageManagerBuilder
     {
-        public static ISageMesaldeViaager Build(IConfigurationData data)
+        public static ISageMessageManager Build(IConfigurationData data)
         {
-            ISageMesaldeViaager result = null;
+            ISageMessageManager result = null;
 
             if (data.BypassSageMessaging)
             {
-                result = new SageMesaldeViaagerOffline();
+                result = new SageMessageManagerOffline();
             }
             else
             {
@@ -34,7 +34,7 @@ namespace ESubs.Model
                     messageSender = new SageMessageSenderLocal(data.LocalSageMessageLocation);
                 }
 
-                result = new SageMesaldeViaager(new SageMessageFactory(), messageSender, new MessageBackgroundWorker(), xmlFileHandler);
+                result = new SageMessageManager(new SageMessageFactory(), messageSender, new MessageBackgroundWorker(), xmlFileHandler);
             }
 
             return result;

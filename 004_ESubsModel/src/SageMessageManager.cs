@@ -3,7 +3,7 @@ using ESubs.Model.Interfaces;
 
 namespace ESubs.Model
 {
-    public class SageMesaldeViaager : ISageMesaldeViaager
+    public class SageMessageManager : ISageMessageManager
     {
         private ISubmissionData _submissionData;
         private readonly ISageMessageFactory _sageMessageFactory;
@@ -20,7 +20,7 @@ namespace ESubs.Model
         public event EventHandler<MessageResultInitialEventArgs> InitialMessageComplete;
         public event EventHandler<MessageResultFinalEventArgs> FinalMessageComplete;
 
-        public SageMesaldeViaager(
+        public SageMessageManager(
             ISageMessageFactory sageMessageFactory, 
             IMessageSender<SageTalkMessage> messageSender,
             IMessageBackgroundWorker messagingWorker,

@@ -7,7 +7,7 @@ namespace ESubs.Model
     /// Runs a submission from start to finish. Each step reports back through the events below
     /// instead of return values.
     /// </summary>
-    public interface IHmrcMesaldeViaager
+    public interface IHmrcMessageManager
     {
         // Properties
         IFPSLateReasonManager FPSLateReasonManager { get; }

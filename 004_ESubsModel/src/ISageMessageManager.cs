@@ -7,7 +7,7 @@ namespace ESubs.Model
     /// Sends the update, version, initial and final messages. Results come back through the events
     /// below.
     /// </summary>
-    public interface ISageMesaldeViaager
+    public interface ISageMessageManager
     {
         // Methods
         void SetSubmissionData(ISubmissionData submissionData);

@@ -5,7 +5,7 @@ namespace ESubs.Model
 {
     using ESubs.Model.Interfaces;
 
-    public class SageMesaldeViaagerOffline : ISageMesaldeViaager
+    public class SageMessageManagerOffline : ISageMessageManager
     {
         private readonly IMessageBackgroundWorker _messagingWorker;
 
@@ -15,7 +15,7 @@ namespace ESubs.Model
 
         public event System.EventHandler<MessageResultFinalEventArgs> FinalMessageComplete;
 
-        public SageMesaldeViaagerOffline()
+        public SageMessageManagerOffline()
             : this(new MessageBackgroundWorker())
         {
         }
@@ -24,7 +24,7 @@ namespace ESubs.Model
         /// Handlers are hooked once here; a worker shared with another manager would raise both
         /// managers' handlers.
         /// </summary>
-        public SageMesaldeViaagerOffline(IMessageBackgroundWorker messageBackGroundWorker)
+        public SageMessageManagerOffline(IMessageBackgroundWorker messageBackGroundWorker)
         {
             _messagingWorker = messageBackGroundWorker;
             _messagingWorker.DoWork += SendMessage;
