@@ -194,7 +194,7 @@ namespace StandardDesktop
                         // The link is forwarded to the running instance and this process then
                         // exits without opening a window. If that instance has no main window yet,
                         // MainWindowHandle is zero.
-                        MesaldeViaager.SendWindowsStringMessage(instance.MainWindowHandle.ToInt32(), 0, args[0]);
+                        MessageManager.SendWindowsStringMessage(instance.MainWindowHandle.ToInt32(), 0, args[0]);
                     }
                     else
                     {

@@ -399,7 +399,7 @@ namespace Tests.Desktop
                 session.Permit(TargetType.Form, LoginStatusForm);
                 MainDesktopForm desktop = session.OpenDesktop();
 
-                MesaldeViaager.SendWindowsStringMessage(0, 0, "/uri=s200:" + LoginStatusForm + "?type=form");
+                MessageManager.SendWindowsStringMessage(0, 0, "/uri=s200:" + LoginStatusForm + "?type=form");
 
                 Assert.True(DesktopSession.WaitFor(() => Launched(LoginStatusForm) != null));
             }

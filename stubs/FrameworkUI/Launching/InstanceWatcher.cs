@@ -1,6 +1,6 @@
 // Stand-in for the framework's instance watcher (Sage.Common.ApplicationInterface): while it
 // watches, strings that other programs post to the desktop mailbox
-// (Sage.MMS.Desktop.Common.MesaldeViaager) are handed to this program's main window as
+// (Sage.MMS.Desktop.Common.MessageManager) are handed to this program's main window as
 // WM_COPYDATA messages, on the window's thread.
 using System;
 using System.IO;
@@ -19,8 +19,8 @@ namespace Sage.Common.ApplicationInterface
 
         public void StartWatching()
         {
-            Directory.CreateDirectory(MesaldeViaager.MailboxFolder);
-            _watcher = new FileSystemWatcher(MesaldeViaager.MailboxFolder, "*.msg");
+            Directory.CreateDirectory(MessageManager.MailboxFolder);
+            _watcher = new FileSystemWatcher(MessageManager.MailboxFolder, "*.msg");
             _watcher.Created += (sender, e) => Deliver(e.FullPath);
             _watcher.Renamed += (sender, e) => Deliver(e.FullPath);
             _watcher.EnableRaisingEvents = true;

@@ -23,7 +23,7 @@ namespace Sage.MMS.Desktop.Common
         public string lpData;
     }
 
-    public static class MesaldeViaager
+    public static class MessageManager
     {
         public static string MailboxFolder =>
             Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "Sage200Desktop", "Messages");
