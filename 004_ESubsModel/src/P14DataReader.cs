@@ -238,7 +238,7 @@ namespace ESubs.Model
             data.SMPPaidTD = _partProvider1.SMPPaidTD;
             data.SPPPaidTD = _partProvider1.SPPPaidTD;
             data.SSPPaidTD = _partProvider1.SSPPaidTD;
-            ((EmployeeData)data).StartDate = _partProvider1.StartDate;
+            data.StartDate = _partProvider1.StartDate;
             data.TotalTaxablePayTD = _partProvider1.TotalTaxablePayTD;
             data.TotalTaxPaidTD = _partProvider1.TotalTaxPaidTD;
             // The NI breakdown rows are read while the employee iterator is still on this
@@ -267,7 +267,7 @@ namespace ESubs.Model
             data.SMPPaidTD = _partProvider2.SMPPaidTD;
             data.SPPPaidTD = _partProvider2.SPPPaidTD;
             data.SSPPaidTD = _partProvider2.SSPPaidTD;
-            ((EmployeeData)data).StartDate = _partProvider2.StartDate;
+            data.StartDate = _partProvider2.StartDate;
             data.TotalTaxablePayTD = _partProvider2.TotalTaxablePayTD;
             data.TotalTaxPaidTD = _partProvider2.TotalTaxPaidTD;
             data.NICatBreakdownData = ReadNICatBreakdownData();
@@ -298,7 +298,7 @@ namespace ESubs.Model
             data.OSPPPaidTD = _partProvider3.OSPPPaidTD;
             data.ASPPPaidTD = _partProvider3.ASPPPaidTD;
             data.SSPPaidTD = _partProvider3.SSPPaidTD;
-            ((EmployeeData)data).StartDate = _partProvider3.StartDate;
+            data.StartDate = _partProvider3.StartDate;
             data.TotalTaxablePayTD = _partProvider3.TotalTaxablePayTD;
             data.TotalTaxPaidTD = _partProvider3.TotalTaxPaidTD;
             data.NICatBreakdownData = ReadNICatBreakdownData();
@@ -328,7 +328,7 @@ namespace ESubs.Model
             data.SMPPaidTD = _provider1.SMPPaidTD;
             data.SPPPaidTD = _provider1.SPPPaidTD;
             data.SSPPaidTD = _provider1.SSPPaidTD;
-            ((EmployeeData)data).StartDate = _provider1.StartDate;
+            data.StartDate = _provider1.StartDate;
             data.TotalTaxablePayTD = _provider1.TotalTaxablePayTD;
             data.TotalTaxPaidTD = _provider1.TotalTaxPaidTD;
             data.NICatBreakdownData = ReadNICatBreakdownData();
@@ -356,7 +356,7 @@ namespace ESubs.Model
             data.SMPPaidTD = _provider2.SMPPaidTD;
             data.SPPPaidTD = _provider2.SPPPaidTD;
             data.SSPPaidTD = _provider2.SSPPaidTD;
-            ((EmployeeData)data).StartDate = _provider2.StartDate;
+            data.StartDate = _provider2.StartDate;
             data.TotalTaxablePayTD = _provider2.TotalTaxablePayTD;
             data.TotalTaxPaidTD = _provider2.TotalTaxPaidTD;
             data.NICatBreakdownData = ReadNICatBreakdownData();
@@ -384,7 +384,7 @@ namespace ESubs.Model
             data.SMPPaidTD = _provider3.SMPPaidTD;
             data.SPPPaidTD = _provider3.SPPPaidTD;
             data.SSPPaidTD = _provider3.SSPPaidTD;
-            ((EmployeeData)data).StartDate = _provider3.StartDate;
+            data.StartDate = _provider3.StartDate;
             data.TotalTaxablePayTD = _provider3.TotalTaxablePayTD;
             data.TotalTaxPaidTD = _provider3.TotalTaxPaidTD;
             data.NICatBreakdownData = ReadNICatBreakdownData();
@@ -415,7 +415,7 @@ namespace ESubs.Model
             data.OSPPPaidTD = _provider4.OSPPPaidTD;
             data.ASPPPaidTD = _provider4.ASPPPaidTD;
             data.SSPPaidTD = _provider4.SSPPaidTD;
-            ((EmployeeData)data).StartDate = _provider4.StartDate;
+            data.StartDate = _provider4.StartDate;
             data.TotalTaxablePayTD = _provider4.TotalTaxablePayTD;
             data.TotalTaxPaidTD = _provider4.TotalTaxPaidTD;
             data.NICatBreakdownData = ReadNICatBreakdownData();

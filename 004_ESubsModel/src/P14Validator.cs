@@ -49,11 +49,11 @@ namespace ESubs.Model
                 {
                     if (prevEmp.TaxablePay != null)
                     {
-                        ValidateTaxFigure(((P35P14.IRnonNegativeMonetaryStructure)prevEmp.TaxablePay).Value, "Taxable Pay in previous employment", "Tax", p14, validationResults);
+                        ValidateTaxFigure(prevEmp.TaxablePay.Value, "Taxable Pay in previous employment", "Tax", p14, validationResults);
                     }
                     if (prevEmp.Tax != null)
                     {
-                        ValidateTaxFigure(((P35P14.IRnonNegativeMonetaryStructure)prevEmp.Tax).Value, "Tax Paid in previous employment figure", "Tax", p14, validationResults);
+                        ValidateTaxFigure(prevEmp.Tax.Value, "Tax Paid in previous employment figure", "Tax", p14, validationResults);
                     }
                 }
 
@@ -62,11 +62,11 @@ namespace ESubs.Model
                 {
                     if (thisEmp.TaxablePay != null)
                     {
-                        ValidateTaxFigure(((P35P14.IRnonNegativeMonetaryStructure)thisEmp.TaxablePay).Value, "Taxable Pay in this employment", "Tax", p14, validationResults);
+                        ValidateTaxFigure(thisEmp.TaxablePay.Value, "Taxable Pay in this employment", "Tax", p14, validationResults);
                     }
                     if (thisEmp.TaxCredit != null)
                     {
-                        ValidateTaxFigure(((P35P14.IRnonNegativeWholeUnitsMonetaryStructure)thisEmp.TaxCredit).Value, "Tax Credits figure", "Statutory Payments", p14, validationResults);
+                        ValidateTaxFigure(thisEmp.TaxCredit.Value, "Tax Credits figure", "Statutory Payments", p14, validationResults);
                     }
                     if (thisEmp.Tax != null)
                     {
@@ -74,11 +74,11 @@ namespace ESubs.Model
                         // larger than the tax paid in previous employment. For example, previous
                         // tax of 300 with this figure at -250 passes, but -350 fails. If there is
                         // no previous tax, any negative value passes here.
-                        if (((P35P14.IRmonetaryStructure)thisEmp.Tax).Value < 0)
+                        if (thisEmp.Tax.Value < 0)
                         {
-                            if (prevEmp != null && prevEmp.Tax != null && -((P35P14.IRmonetaryStructure)thisEmp.Tax).Value > ((P35P14.IRnonNegativeMonetaryStructure)prevEmp.Tax).Value)
+                            if (prevEmp != null && prevEmp.Tax != null && -thisEmp.Tax.Value > prevEmp.Tax.Value)
                             {
-                                validationResults.AddError(string.Format("The Tax Paid in this employment figure exceeds the maximum permissible value of £{0}. Please correct the employee's Tax year to date figures before you continue.", ((P35P14.IRnonNegativeMonetaryStructure)prevEmp.Tax).Value), GetEmployeeDescription(p14), "sgc1008");
+                                validationResults.AddError(string.Format("The Tax Paid in this employment figure exceeds the maximum permissible value of £{0}. Please correct the employee's Tax year to date figures before you continue.", prevEmp.Tax.Value), GetEmployeeDescription(p14), "sgc1008");
                             }
                         }
                     }
@@ -101,25 +101,25 @@ namespace ESubs.Model
         }
 
         /// <summary>
-        /// Unlike the tax figures, these amounts are cast without a null check, so each statutory
+        /// Unlike the tax figures, these amounts are read without a null check, so each statutory
         /// payment structure has to be present.
         /// </summary>
         private void ValidateStatutoryPayment(P35P14.P14 p14, IValidationResults validationResults)
         {
-            ValidateSxPIsNonNegative(p14, validationResults, ((P35P14.IRnonNegativeMonetaryStructure)p14.SMP).Value, "SMP");
-            ValidateSxPIsNonNegative(p14, validationResults, ((P35P14.IRnonNegativeMonetaryStructure)p14.SSP).Value, "SSP");
-            ValidateSxPIsNonNegative(p14, validationResults, ((P35P14.IRnonNegativeMonetaryStructure)p14.SAP).Value, "SAP");
+            ValidateSxPIsNonNegative(p14, validationResults, p14.SMP.Value, "SMP");
+            ValidateSxPIsNonNegative(p14, validationResults, p14.SSP.Value, "SSP");
+            ValidateSxPIsNonNegative(p14, validationResults, p14.SAP.Value, "SAP");
             
             // From tax year 2012 onward, the OSPP and ASPP figures are checked in place of SPP. Up
             // to and including 2011, only SPP is checked.
             if (SubmissionTaxYear > 2011)
             {
-                ValidateSxPIsNonNegative(p14, validationResults, ((P35P14.IRnonNegativeMonetaryStructure)p14.OSPP).Value, "OSPP");
-                ValidateSxPIsNonNegative(p14, validationResults, ((P35P14.IRnonNegativeMonetaryStructure)p14.ASPP).Value, "ASPP");
+                ValidateSxPIsNonNegative(p14, validationResults, p14.OSPP.Value, "OSPP");
+                ValidateSxPIsNonNegative(p14, validationResults, p14.ASPP.Value, "ASPP");
             }
             else
             {
-                ValidateSxPIsNonNegative(p14, validationResults, ((P35P14.IRnonNegativeMonetaryStructure)p14.SPP).Value, "SPP");
+                ValidateSxPIsNonNegative(p14, validationResults, p14.SPP.Value, "SPP");
             }
         }
 
