@@ -31,12 +31,12 @@ namespace ESubs.View
             // The second width set gives the five columns, indexed 0–4, that the body rows
             // address, and a span of 5 covers the full width. Each width set adds up to 100.
             ReportPrinter printer = new ReportPrinter(printableWidth, printableHeight, new[] { 45, 10, 45 }, new[] { 25, 20, 10, 25, 20 });
-            // The cast requires the view model to be a SubmissionLogMoreDetailsViewModel. If
-            // DataContext is some other type, ViewModel is null and reading CompanyName throws.
+            // If DataContext is not a SubmissionLogEPSDetailsViewModel, ViewModel is null and
+            // reading CompanyName throws.
             // TryFindResource returns null for a missing key, and "as Style" returns null for a
             // resource that is not a Style, so the header then gets no style.
-            printer.AddMainHeader(((SubmissionLogMoreDetailsViewModel)ViewModel).CompanyName, TryFindResource("HeaderFontStyle") as Style);
-            printer.AddInformation(string.Format("Submission Date:   {0} {1}", ((SubmissionLogMoreDetailsViewModel)ViewModel).SubmitDate.ToShortDateString(), ((SubmissionLogMoreDetailsViewModel)ViewModel).SubmitDate.ToShortTimeString()));
+            printer.AddMainHeader(ViewModel.CompanyName, TryFindResource("HeaderFontStyle") as Style);
+            printer.AddInformation(string.Format("Submission Date:   {0} {1}", ViewModel.SubmitDate.ToShortDateString(), ViewModel.SubmitDate.ToShortTimeString()));
             printer.AddInformation(string.Format("Employer Payment Summary for Tax Year {0}", ViewModel.RelatedTaxYear));
 
             PrintDetails(printer);
