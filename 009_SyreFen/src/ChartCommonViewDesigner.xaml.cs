@@ -442,7 +442,7 @@ namespace SyreFen
                 // candidates for the series colour list.
                 if (kvp.Value.GetType() == typeof(LinearGradientBrush) && !kvp.Key.ToString().Contains("Brush"))
                 {
-                    lingbrushes.Add(kvp.Key.ToString(), (Brush)(LinearGradientBrush)kvp.Value);
+                    lingbrushes.Add(kvp.Key.ToString(), (LinearGradientBrush)kvp.Value);
                 }
             }
             Dictionary<string, Brush> brushes = new Dictionary<string, Brush>();
@@ -459,7 +459,7 @@ namespace SyreFen
                         string strKey = kvp.Key.ToString().TrimStart('B').Substring(0, kvp.Key.ToString().IndexOf('_') - 1);
                         if (strKey.Length > 0 && strKey == num.ToString())
                         {
-                            brushes.Add(kvp.Key.ToString(), (Brush)(LinearGradientBrush)kvp.Value);
+                            brushes.Add(kvp.Key.ToString(), (LinearGradientBrush)kvp.Value);
                             break;
                         }
                     }
