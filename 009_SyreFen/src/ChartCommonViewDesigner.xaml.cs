@@ -670,7 +670,7 @@ namespace SyreFen
                 seriesDataField.DefaultStyle = querySeriesDataField.ColumnType == typeof(DateTime?)
                                                     ? "CVP_ShortDateFormat" : StyleFactory.DEFAULT_STYLE;
 
-                // BUG 12613 Default label - Name : Sereis Data Fields - Field Name is set according to column desciptors defined in query
+                // Default label - Name : Sereis Data Fields - Field Name is set according to column desciptors defined in query
 
                 //Do not apply any filter by default
                 seriesDataField.FilterOperator = Schema.V7_0.FilterOperator.None;
@@ -1331,7 +1331,6 @@ namespace SyreFen
                                     //If the field itself is selected for the Axis, then make sure it is visible in the grid 
                                     if (string.Compare(items.FieldName, comboLeft.SelectedValue.ToString(), true) == 0)
                                     {
-                                        // BUG 12611
                                         items.IsAlwaysHidden = false;
                                     }
                                     else if (!items.IsAlwaysHidden && items.FilterOperatorEx == Schema.V7_0.FilterOperator.None && items.ChartFieldGroup == ChartFieldType.Series && this.CpConfig.Sorts != null)
