@@ -63,8 +63,7 @@ namespace ESubs.Model
                 year++;
             }
             day = 5;
-            var periodEnd = new DateTime(year, month, day);
-            return periodEnd;
+            return new DateTime(year, month, day);
         }
 
         private IRheaderSender CreateSender(SubmissionCredentials credentials)

@@ -42,9 +42,7 @@ namespace ESubs.Model
                 var startDate = new DateTime(year, TaxYearStartMonth, TaxYearStartDay);
                 // Example: 6 Apr is week 1, 13 Apr is week 2. 5 Apr 2024 is 365 days after 6 Apr
                 // 2023, which gives 365/7+1 = 53.
-                int week = (date - startDate).Days / 7 + 1;
-
-                return week;
+                return (date - startDate).Days / 7 + 1;
             }
 
             return 0;

@@ -19,9 +19,7 @@ namespace ESubs.Model
                                      BasisNonCumulativeSpecified = payment.TaxCodeBasisNonCumulative,
                                      BasisNonCumulative = EmployerAlignmentSubmissionEmployeeEmploymentIrrEmp.No
                                  };
-            var result = new EmployerAlignmentSubmissionEmployeeEmploymentPayment {TaxCode = taxCodeSection};
-
-            return result;
+            return new EmployerAlignmentSubmissionEmployeeEmploymentPayment {TaxCode = taxCodeSection};
         }
     }
 }

@@ -58,9 +58,7 @@ namespace ESubs.Model {
         /// </summary>
         private DateTime CalculatePeriodEnd(DateTime submitDate) 
         {
-            var periodEnd = DateCalculator.YearEndDateForDate(submitDate);
-            
-            return periodEnd;
+            return DateCalculator.YearEndDateForDate(submitDate);
         }
 
         /// <summary>

@@ -142,8 +142,7 @@ namespace ESubs.Model
             var version =
                 ((Assembly.GetExecutingAssembly().GetCustomAttributes(typeof(AssemblyFileVersionAttribute),
                                                                       false)[0] as AssemblyFileVersionAttribute).Version);
-            var assemblyVersion = new Version(version);
-            return assemblyVersion;
+            return new Version(version);
         }
     }
 

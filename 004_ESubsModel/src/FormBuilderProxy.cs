@@ -113,8 +113,7 @@ namespace ESubs.Model
 
         private int GetSchemaVersion(ISubmissionData submissionData)
         {
-            var year = submissionData.InYearSchemaVersion;
-            return year;
+            return submissionData.InYearSchemaVersion;
         }
 
         private int getSchemaKey(int schemaYear, int revision)

@@ -22,9 +22,7 @@ namespace ESubs.Model
       // applies to that request.
       XmlUtilities.ToStream(message, request.GetRequestStream());
 
-      var response = XmlUtilities.FromStream<GovTalkMessage>(request.GetResponse().GetResponseStream());
-      
-      return response;
+      return XmlUtilities.FromStream<GovTalkMessage>(request.GetResponse().GetResponseStream());
     }
     #endregion
   }

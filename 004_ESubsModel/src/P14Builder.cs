@@ -92,8 +92,7 @@ namespace ESubs.Model
         /// <returns>A built P14 SAP structure.</returns>
         private static P14SAP BuildSAP(P14Data p14Data)
         {
-            var p14Sap = new P14SAP {Value = MonetaryCalculator.ToNearestPenny(p14Data.SAPPaidTD)};
-            return p14Sap;
+            return new P14SAP {Value = MonetaryCalculator.ToNearestPenny(p14Data.SAPPaidTD)};
         }
 
         /// <summary>
@@ -103,20 +102,17 @@ namespace ESubs.Model
         /// <returns>A built P14 SPP structure.</returns>
         private static P14SPP BuildSPP(P14Data p14Data)
         {
-            var p14Spp = new P14SPP { Value = MonetaryCalculator.ToNearestPenny(p14Data.SPPPaidTD)};
-            return p14Spp;
+            return new P14SPP { Value = MonetaryCalculator.ToNearestPenny(p14Data.SPPPaidTD)};
         }
 
         private static P14SPP BuildOSPP(P14Data p14Data)
         {
-            var p14Ospp = new P14SPP { Value = MonetaryCalculator.ToNearestPenny(p14Data.OSPPPaidTD) };
-            return p14Ospp;
+            return new P14SPP { Value = MonetaryCalculator.ToNearestPenny(p14Data.OSPPPaidTD) };
         }
 
         private static P14SPP BuildASPP(P14Data p14Data)
         {
-            var p14Aspp = new P14SPP { Value = MonetaryCalculator.ToNearestPenny(p14Data.ASPPPaidTD) };
-            return p14Aspp;
+            return new P14SPP { Value = MonetaryCalculator.ToNearestPenny(p14Data.ASPPPaidTD) };
         }
 
         /// <summary>
@@ -126,8 +122,7 @@ namespace ESubs.Model
         /// <returns>A built P14 SMP structure.</returns>
         private static P14SMP BuildSMP(P14Data p14Data)
         {
-            var p14Smp = new P14SMP {Value = MonetaryCalculator.ToNearestPenny(p14Data.SMPPaidTD)};
-            return p14Smp;
+            return new P14SMP {Value = MonetaryCalculator.ToNearestPenny(p14Data.SMPPaidTD)};
         }
 
         /// <summary>
@@ -137,8 +132,7 @@ namespace ESubs.Model
         /// <returns>A built P14 SSP structure.</returns>
         private static P14SSP BuildSSP(P14Data p14Data)
         {
-            var p14Ssp = new P14SSP {Value = MonetaryCalculator.ToNearestPenny(p14Data.SSPPaidTD)};
-            return p14Ssp;
+            return new P14SSP {Value = MonetaryCalculator.ToNearestPenny(p14Data.SSPPaidTD)};
         }
 
         /// <summary>
