@@ -109,8 +109,7 @@ namespace SyreFen
                 found = panel.Value.Any(y => (y.GetAttribute("View") == cp.Id))
             }).Where(a => a.found).Select(a => a.panel.Key).ToList();
             
-            var containsContentPart = listOfPanelsWithcp.Any();
-            return containsContentPart;   
+            return listOfPanelsWithcp.Any();
         }
         #endregion
 

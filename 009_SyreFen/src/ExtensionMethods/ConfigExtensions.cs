@@ -22,8 +22,7 @@ namespace SyreFen.ExtensionMethods
         {
             // Each overload funnels into GetXmlElement; only the static type chosen differs, and
             // serialization uses the runtime type.
-            XmlElement xmlElement = GetXmlElement(informationPanelConfig);
-            return xmlElement;
+            return GetXmlElement(informationPanelConfig);
         }
 
         /// <summary>
@@ -33,8 +32,7 @@ namespace SyreFen.ExtensionMethods
       /// <returns>XmlElement of SimplePanelConfig object</returns>
         public static XmlElement ConvertConfigToXmlElement(this SimplePanelConfig simplePanelConfig)
         {
-            XmlElement xmlElement = GetXmlElement(simplePanelConfig);
-            return xmlElement;
+            return GetXmlElement(simplePanelConfig);
         }
 
         /// <summary>
@@ -44,8 +42,7 @@ namespace SyreFen.ExtensionMethods
       /// <returns>XmlElement of CompositePanelConfig object.</returns>
         public static XmlElement ConvertConfigToXmlElement(this CompositePanelConfig compositePanelConfig)
         {
-            XmlElement xmlElement = GetXmlElement(compositePanelConfig);
-            return xmlElement;
+            return GetXmlElement(compositePanelConfig);
         }
 
         /// <summary>
@@ -55,8 +52,7 @@ namespace SyreFen.ExtensionMethods
       /// <returns>XmlElement of listContentPartConfig object</returns>
         public static XmlElement ConvertConfigToXmlElement(this ListContentPartConfig listContentPartConfig)
         {
-            XmlElement xmlElement = GetXmlElement(listContentPartConfig);
-            return xmlElement;
+            return GetXmlElement(listContentPartConfig);
         }
 
         /// <summary>

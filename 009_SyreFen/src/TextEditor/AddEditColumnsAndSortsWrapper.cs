@@ -73,8 +73,7 @@ namespace SyreFen.TextEditor {
                 }
             }
 
-            var unusedColumns = allColumns.Except(usedColumns).ToList();
-            return unusedColumns;
+            return allColumns.Except(usedColumns).ToList();
 
         }
 
