@@ -196,8 +196,7 @@ namespace Sage.BankFeeds.Client
 				task = Task.Factory.StartNew(
 						() =>
 						{
-							IRestResponse result = _client.Execute(request);
-							return result;
+							return _client.Execute(request);
 						}, cancellationToken);
 			}
 			catch (AggregateException ae)
