@@ -176,8 +176,7 @@ namespace StandardDesktop
                     return null;
                 }
 
-                Favourite newFavourite = AddToFavourites(action, title, type);
-                return newFavourite;
+                return AddToFavourites(action, title, type);
             }
             catch (Exception e)
             {

@@ -1499,8 +1499,7 @@ namespace StandardDesktop
             // thread, where the prompt is shown.
             return await Task.Run(() =>
                     {
-                        string surveyID = SAAClientAPI.GetLatestSurveyForUser();
-                        return surveyID;
+                        return SAAClientAPI.GetLatestSurveyForUser();
                     });
         }
 

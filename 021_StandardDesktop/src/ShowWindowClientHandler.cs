@@ -7,8 +7,7 @@ namespace StandardDesktop
     {
         public ILaunchpadConfig Load()
         {
-            ILaunchpadConfig config = new AccountsLaunchPadConfig();
-            return config;
+            return new AccountsLaunchPadConfig();
         }
     }
 

@@ -428,9 +428,7 @@ namespace StandardDesktop.Models.Data
 
             // The format needs as many placeholders as there are property names; too few
             // placeholders throws a FormatException.
-            string output = string.Format(format, valueStrings.ToArray());
-
-            return output;
+            return string.Format(format, valueStrings.ToArray());
         }
     }
 }
