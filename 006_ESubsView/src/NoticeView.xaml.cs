@@ -422,7 +422,7 @@ namespace ESubs.View
                     Margin = new Thickness(2, 15, 0, 0),
                     FontWeight = FontWeights.Bold
                 };
-                Grid.SetColumnSpan(title, 9);
+                Grid.SetColumnSpan(title, UnderlyingColumnCount);
                 Grid.SetRow(title, 0);
                 grid.Children.Add(title);
                 TextBlock notice = new TextBlock
@@ -431,7 +431,7 @@ namespace ESubs.View
                     TextWrapping = TextWrapping.Wrap,
                     Margin = new Thickness(2, 5, 0, 0)
                 };
-                Grid.SetColumnSpan(notice, 9);
+                Grid.SetColumnSpan(notice, UnderlyingColumnCount);
                 Grid.SetRow(notice, 1);
                 grid.Children.Add(notice);
                 // The RTI block gets its own new row, appended after any other content.
