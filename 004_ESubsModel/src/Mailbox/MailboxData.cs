@@ -251,8 +251,8 @@ namespace ESubs.Model.Mailbox
         /// </summary>
         private static bool DateInTaxYear(int year, DateTime date)
         {
-            var start = new DateTime(year, 4, 6);
-            var end = new DateTime(year + 1, 4, 5);
+            var start = new DateTime(year, DateCalculator.TaxYearStartMonth, DateCalculator.TaxYearStartDay);
+            var end = new DateTime(year + 1, DateCalculator.TaxYearEndMonth, DateCalculator.TaxYearEndday);
             if (date >= start && date <= end)
                 return true;
             return false;
