@@ -1,4 +1,4 @@
-// Uses the report helper's COM classes (017) as a COM client gets them: plain objects used through
+// Uses the report helper's COM classes (SageManufacturingSrd2007Helper) as a COM client gets them: plain objects used through
 // their COM interfaces, never activated through COM. Registers the data source "Accounts", reads
 // the report's title, exports the report to PDF and, filtered by a criterion, to HTML, prints it,
 // and shows its preview. The files go to the folder given as the first argument (default:

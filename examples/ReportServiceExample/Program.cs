@@ -1,4 +1,4 @@
-// Calls the report web service class (011) directly, as a web-service client's requests would:
+// Calls the report web service class (CyreRia) directly, as a web-service client's requests would:
 // registers the data source "Accounts", stores a report definition beside it, exports it as PDF
 // and as HTML files, and exports a definition sent with the request, filtered by a criterion.
 // Everything goes to the folder given as the first argument (default: report-service-output).

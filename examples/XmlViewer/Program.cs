@@ -1,4 +1,4 @@
-// Example: shows a small XML file through an XSL stylesheet in the XML viewer control (020),
+// Example: shows a small XML file through an XSL stylesheet in the XML viewer control (SageCPGUIControls),
 // and prints the page shown. With --close the window closes once the page is shown.
 using System;
 using System.IO;
