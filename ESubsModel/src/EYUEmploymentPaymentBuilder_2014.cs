@@ -29,7 +29,7 @@ namespace ESubs.Model
                 SSP = ssp,
                 SSPSpecified = ssp != 0m,
                 SMP = smp,
-                SMPSpecified = (gender == EYU.EarlierYearUpdateEmployeeEmployeeDetailsGender.M && MonetaryCalculator.IsNonNegative(smp)) || (gender == EYU.EarlierYearUpdateEmployeeEmployeeDetailsGender.F && MonetaryCalculator.AtLeastAPenny(smp)),
+                SMPSpecified = smp != 0m,
                 OSPP = ospp,
                 OSPPSpecified = ospp != 0m,
                 SAP = sap,
