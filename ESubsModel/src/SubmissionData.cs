@@ -135,12 +135,10 @@ namespace ESubs.Model
                     return SageMessageCategory.SageMailbox;
                 }
 
-                // Only the listed form types go to CIS; every other type, the P45 starter
+                // Only the listed form types go to CIS; every other type, the P45 and P46 forms
                 // included, is PAYE.
                 switch (FormType)
                 {
-                    case OutgoingFormType.P45Leaver:
-                    case OutgoingFormType.P46:
                     case OutgoingFormType.CISVerification:
                     case OutgoingFormType.CISRegistration:
                         return SageMessageCategory.CIS;
