@@ -67,6 +67,29 @@ namespace Tests.ESubs
                 Assert.Equal(1000m, drawdown.TaxablePayment);
             }
         }
+
+        [Fact]
+        public void A2014EYUSendsMaternityPayOnlyWhereItChanges()
+        {
+            var builder = new EYUEmploymentPaymentBuilder_2014();
+
+            Assert.False(builder.Build(new EYUEmploymentData(), EYU.EarlierYearUpdateEmployeeEmployeeDetailsGender.M).SMPSpecified);
+            var payment = builder.Build(new EYUEmploymentData { SMP = -120 }, EYU.EarlierYearUpdateEmployeeEmployeeDetailsGender.F);
+            Assert.True(payment.SMPSpecified);
+            Assert.Equal(-120m, payment.SMP);
+        }
+    }
+
+    public class SubmissionDataTests
+    {
+        [Fact]
+        public void ALeaverOrP46FormIsInThePAYECategory()
+        {
+            foreach (var formType in new[] { OutgoingFormType.P45Leaver, OutgoingFormType.P46 })
+            {
+                Assert.Equal(SageMessageCategory.PAYE, new SubmissionData(null, new Configuration()) { FormType = formType }.FormCategory);
+            }
+        }
     }
 
     public class SummaryLogManagerTests
