@@ -1532,11 +1532,13 @@ namespace SyreFen
 
                     if (null != targetPanel)
                     {
+                        int position = this._panelDesigners.Count;
                         BasePanelDesigner oldDesigner = this.GetDesigner(radioButton.GroupName);
                         if (null != oldDesigner)
                         {
-                            // The replacement designer is added at the end of the designer list,
-                            // not in the old designer's position.
+                            // The replacement designer takes the old designer's position in the
+                            // designer list, which SyncWithWorkspace pairs with the panel array.
+                            position = this._panelDesigners.IndexOf(oldDesigner);
                             targetPanel.Children.Remove(oldDesigner);
                             this._panelDesigners.Remove(oldDesigner);
                             this.RemovePanelInfo(oldDesigner);
@@ -1546,6 +1548,7 @@ namespace SyreFen
                         // carried over, which is why the click handlers ask first when it is
                         // dirty.
                         this.CreatePanelDesigner(targetPanel, isSimplePanelToCreate);
+                        this._panelDesigners.Move(this._panelDesigners.Count - 1, position);
 
                         _isDirty = true;
                     }
