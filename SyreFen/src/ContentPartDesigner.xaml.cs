@@ -52,11 +52,11 @@ namespace SyreFen
             {
                 if(WorkspaceManager.DisplayQueryEditor)
                 {
-                    return Visibility.Collapsed;
+                    return Visibility.Visible;
                 }
                 else
                 {
-                    return Visibility.Visible;
+                    return Visibility.Collapsed;
                 }
             }
         }
