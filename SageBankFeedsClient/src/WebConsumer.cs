@@ -301,10 +301,11 @@ namespace Sage.BankFeeds.Client
 			{
 				throw new AuthorisationException(Properties.Resources.ErrorSageIDAuth);
 			}
-			// Each public call re-fetches the token and resets the accumulated poll time, so the
-			// timeout budget applies per operation.
+			// Each public call re-fetches the token and resets the accumulated poll time and the
+			// retries, so the timeout budget applies per operation.
 			_token = GetAuthorisationToken();       // Should not need to re-retrieve token on each command
 			_accumulatedCallTime = 0;
+			_retryCount = 0;
 			return true;
 
 		}
@@ -369,9 +370,9 @@ namespace Sage.BankFeeds.Client
 				_accumulatedCallTime += this._pollingMillis;
 				if (_accumulatedCallTime > ServerTimeout)
 				{
-					// _retryCount is never reset in the code shown, so the three retries are
-					// shared across all calls on this instance. Once they are used up, every later
-					// timeout throws without asking the user.
+					// _retryCount is reset at the start of each operation, so each operation
+					// offers up to three retries. Once they are used up, a timeout throws without
+					// asking the user.
 					if (_retryCount < MAX_RETRY_COUNT && MessageBox.Show(String.Format("{0}\n\n{1}", Properties.Resources.NoResponseFromServerRetry, Properties.Resources.NoResponseFromServerMoreInfo), "Waiting for Server", MessageBoxButtons.RetryCancel, MessageBoxIcon.Warning) == DialogResult.Retry)
 					{
 						// Resetting the accumulated time gives the retried wait a full new
